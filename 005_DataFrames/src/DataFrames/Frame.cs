@@ -1,0 +1,7 @@
+namespace DataFrames
+{
+    [System.Serializable]
+    public abstract class Frame
+    {
+    }
+}

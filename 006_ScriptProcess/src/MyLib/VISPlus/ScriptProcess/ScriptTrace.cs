@@ -1,0 +1,9 @@
+namespace ScriptProcess
+{
+    public enum ScriptTraceTypes
+    {
+        Message = 0,
+        Error,
+        RawInput,
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace ScriptProcess
+{
+    public class ScriptException : Exception
+    {
+        public ScriptException( string msg):base(msg)
+        {
+        }
+    }
+}

@@ -1,0 +1,31 @@
+using System.Windows;
+
+namespace LinkToolUv
+{
+    public interface ISystemDataList_OutDoor
+    {
+        /// <summary>ウィンドウを表示します。</summary>
+        void Show();
+
+        /// <summary>ウィンドウをアクティブにします。</summary>
+        bool Activate();
+
+        /// <summary>ウィンドウを閉じます。</summary>
+        void Close();
+
+        /// <summary>フォーカスを設定します。</summary>
+        bool Focus();
+
+        /// <summary>親ウィンドウを取得または設定します。</summary>
+        Window Owner { get; set; }
+
+        /// <summary>ウィンドウの状態を取得または設定します。</summary>
+        WindowState WindowState { get; set; }
+
+        /// <summary>
+        /// アウトドアのユニット構成更新
+        /// </summary>
+        void UpdateOutdoorItems();
+
+    }
+}

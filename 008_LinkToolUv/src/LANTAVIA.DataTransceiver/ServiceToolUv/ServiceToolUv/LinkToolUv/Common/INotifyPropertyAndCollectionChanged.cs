@@ -1,0 +1,7 @@
+namespace LinkToolUv.Common
+{
+    public interface INotifyPropertyAndCollectionChanged
+    {
+        event PropertyAndCollectionChangedEventHandler PropertyAndCollectionChanged;
+    }
+}

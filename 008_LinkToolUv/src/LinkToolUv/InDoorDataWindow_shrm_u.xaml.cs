@@ -1,0 +1,365 @@
+using System;
+using System.Collections.Generic;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Shapes;
+using Communication;
+
+namespace LinkToolUv
+{
+    /// <summary>
+    /// InDoorDataWindow.xaml の相互作用ロジック
+    /// </summary>
+    public partial class InDoorDataWindow_shrm_u : Window, IInDoorDataWindow
+    {
+        private CmnInfo m_cmnInfo = CmnInfo.GetInstance();
+        public Button OK_BTN { get; set; } = new Button(); //メインメニューへオーバーライドする為にボタンをPublicにする。
+
+        public List<StackPanel> InDoorUnitStackPanel = new List<StackPanel>();                  //ユニット、設定展開用
+        public List<Grid> InDoorUnitGrid = new List<Grid>();
+        public List<CheckBox> InDoorUnitCheckBox { get; set; } = new List<CheckBox>();
+        public List<Label> InDoorUnitNo { get; set; } = new List<Label>();
+        public List<Label> InDoorUnitHP = new List<Label>();
+        public List<Label> InDoorUnitTYPE = new List<Label>(); 
+
+        public bool F_InDoorGraph1 { get; set; } = true;                 //スレッドが存在するかのフラグ True = コンプレッサ １と２が非表示時 Falseで処理
+        public bool F_InDoorGraph2 { get; set; } = true;                 //スレッドが存在するかのフラグ True = マスタユニットChange１と２が非表示時 Falseで処理
+        public int CheckNumMax { get; } = 20;  //比較グラフ用チェック最大数
+        public InDoorDataWindow_shrm_u()
+        {
+            InitializeComponent();
+
+
+            //Mainメニューへオーバーライドする為にボタンをPublicにする。
+            OK_BTN = OK_Button;
+
+            InDoorUnitStackPanel.Clear();
+            InDoorUnitGrid.Clear();
+            InDoorUnitCheckBox.Clear();
+            InDoorUnitNo.Clear();
+            InDoorUnitHP.Clear();
+            InDoorUnitTYPE.Clear();
+
+            int index = m_cmnInfo._SystemConfigPage.SelectedId;
+
+            StackPanel sp = new StackPanel() { Orientation = Orientation.Vertical };
+            for (int i = 0; i < 128; i++)
+            {
+                InDoorUnitStackPanel.Add(new StackPanel() { Orientation = Orientation.Horizontal });
+                InDoorUnitGrid.Add(new Grid() { Width = 45, Margin = new Thickness(0, 5, 0, 0) });
+                InDoorUnitCheckBox.Add(new CheckBox() { IsChecked = false, HorizontalAlignment = HorizontalAlignment.Center });
+                InDoorUnitGrid[i].Children.Add(InDoorUnitCheckBox[i]);
+                InDoorUnitNo.Add(new Label() { Content = i + 1, Width = 30, HorizontalContentAlignment = HorizontalAlignment.Center, Padding = new Thickness(5, 5, 5, 0) });
+                InDoorUnitHP.Add(new Label() { Width = 80, HorizontalContentAlignment = HorizontalAlignment.Right, Padding = new Thickness(5, 5, 5, 0) });
+                InDoorUnitTYPE.Add(new Label() { Width = 150, HorizontalContentAlignment = HorizontalAlignment.Left, Padding = new Thickness(5, 5, 5, 0) });
+                InDoorUnitStackPanel[i].Children.Add(InDoorUnitGrid[i]);
+                InDoorUnitStackPanel[i].Children.Add(new Border() { BorderBrush = System.Windows.Media.Brushes.Transparent, BorderThickness = new Thickness(1, 0, 0, 0) });
+                InDoorUnitStackPanel[i].Children.Add(InDoorUnitNo[i]);
+                InDoorUnitStackPanel[i].Children.Add(new Border() { BorderBrush = System.Windows.Media.Brushes.Transparent, BorderThickness = new Thickness(1, 0, 0, 0) });
+                InDoorUnitStackPanel[i].Children.Add(InDoorUnitHP[i]);
+                InDoorUnitStackPanel[i].Children.Add(new Border() { BorderBrush = System.Windows.Media.Brushes.Transparent, BorderThickness = new Thickness(1, 0, 0, 0) });
+                InDoorUnitStackPanel[i].Children.Add(InDoorUnitTYPE[i]);
+                sp.Children.Add(InDoorUnitStackPanel[i]);
+
+                for (int j = 0; j < m_cmnInfo._SystemConfigPage.UnitDataSet.Count; j++)
+                {
+                    if (m_cmnInfo._SystemConfigPage.UnitDataSet[j].InDoorData_get(i + 1).HP != null && m_cmnInfo._SystemConfigPage.UnitDataSet[j].InDoorData_get(i + 1).HP != "")
+                    {
+                        InDoorUnitHP[i].Content = m_cmnInfo._SystemConfigPage.UnitDataSet[j].InDoorData_get(i + 1).HP;
+                        break;
+                    }
+                }
+                for (int j = 0; j < m_cmnInfo._SystemConfigPage.UnitDataSet.Count; j++)
+                {
+                    if (m_cmnInfo._SystemConfigPage.UnitDataSet[j].InDoorData_get(i + 1).KIND_INFO != null && m_cmnInfo._SystemConfigPage.UnitDataSet[j].InDoorData_get(i + 1).KIND_INFO != "")
+                    {
+                        InDoorUnitTYPE[i].Content = m_cmnInfo._SystemConfigPage.UnitDataSet[j].InDoorData_get(i + 1).KIND_INFO;
+                        break;
+                    }
+                }
+
+                InDoorUnitStackPanel[i].Visibility = Visibility.Collapsed;
+                for (int j = 0; j < m_cmnInfo._SystemConfigPage.UnitDataSet.Count; j++)
+                {
+                    if (m_cmnInfo._SystemConfigPage.UnitDataSet[j].InDoorData_get(i + 1).IsValid == true)
+                    {
+                        InDoorUnitStackPanel[i].Visibility = Visibility.Visible;
+                    }
+                }
+            }
+            sp.Children.Add(new Rectangle() { Height = 5 });
+            InUnitData_Scroll.Content = sp;
+            DataUpdate();
+        }
+        bool hwm_enable;
+        
+
+        private void Window_Closed(object sender, EventArgs e)
+        {
+            if (m_cmnInfo._MainLinkToolUvWindow != null)
+            {
+                m_cmnInfo._MainLinkToolUvWindow.f_InDoorData = true;
+            }
+
+        }
+
+        private void ALLCheck_Button_Click(object sender, RoutedEventArgs e)
+        {
+            for (int i = 0; i < InDoorUnitCheckBox.Count; i++)
+            {
+                for (int j = 0; j < m_cmnInfo._SystemConfigPage.UnitDataSet.Count; j++)
+                {
+                    if (m_cmnInfo._SystemConfigPage.UnitDataSet[j].InDoorData_get(i + 1).IsValid == true)
+                    {
+                        InDoorUnitCheckBox[i].IsChecked = true;
+                    }
+                }
+            }
+
+            InDoorUnitCheckBox_Cheched(null, null);
+        }    //すべてチェック
+
+        private void ALLUnCheck_Button_Click(object sender, RoutedEventArgs e)
+        {
+            for (int i = 0; i < InDoorUnitCheckBox.Count; i++)
+            {
+                InDoorUnitCheckBox[i].IsChecked = false;
+            }
+        }  //すべてチェック解除
+
+        private void Window_Loaded(object sender, RoutedEventArgs e)
+        {
+            for (int i = 0; i < InDoorUnitCheckBox.Count; i++)
+            {
+                InDoorUnitCheckBox[i].Checked += InDoorUnitCheckBox_Cheched;
+                InDoorUnitCheckBox[i].Unchecked += InDoorUnitCheckBox_Cheched;
+
+            }
+        }
+
+        private void InDoorUnitCheckBox_Cheched(object sender, RoutedEventArgs e)
+        {
+            int unit_cnt = 0;
+            bool HWM_INV = false;
+            bool HWM_OTHER = false;
+
+            for (int i = 0; i < InDoorUnitCheckBox.Count; i++)
+            {
+                if (InDoorUnitCheckBox[i].IsChecked == true)
+                {
+                    unit_cnt++;
+                    if ((string)InDoorUnitTYPE[i].Content == "Hot Water" || (string)InDoorUnitTYPE[i].Content == "温水" || (string)InDoorUnitTYPE[i].Content == "高温水")
+                    {
+                        HWM_INV = true;
+                    }
+                    else
+                    {
+                        HWM_OTHER = true;
+                    }
+                }
+            }
+
+            if (HWM_INV == true && HWM_OTHER == false)
+            {
+                hwm_enable = true;
+            }
+            else
+            {
+                hwm_enable = false;
+            }
+
+            if (unit_cnt == 0) //チェック無し.
+            {
+                InUnitdata_Cycle_Stack.IsEnabled = false;
+                InUnitdata_Cycle_CheckBox.IsChecked = false;
+                InUnitdata_Control_Stack.IsEnabled = false;
+                InUnitdata_Control_CheckBox.IsChecked = false;
+                InUnitdata_Comparison1_Stack.IsEnabled = false;
+                InUnitdata_Comparison1_CheckBox.IsChecked = false;
+                InUnitdata_Comparison2_Stack.IsEnabled = false;
+                InUnitdata_Comparison2_CheckBox.IsChecked = false;
+                InUnitdata_HWM_Stack.IsEnabled = false;
+                InUnitdata_HWM_CheckBox.IsChecked = false;
+
+            }
+            else if (unit_cnt == 1)//チェック１台
+            {
+                InUnitdata_Cycle_Stack.IsEnabled = true;
+                InUnitdata_Control_Stack.IsEnabled = true;
+                InUnitdata_Comparison1_Stack.IsEnabled = true;
+                InUnitdata_Comparison1_CheckBox.IsChecked = false;
+                InUnitdata_Comparison2_Stack.IsEnabled = true;
+                InUnitdata_Comparison2_CheckBox.IsChecked = false;
+                if (hwm_enable == true)
+                {
+                    InUnitdata_HWM_Stack.IsEnabled = true;
+                }
+                else
+                {
+                    InUnitdata_HWM_Stack.IsEnabled = false;
+                }
+                InUnitdata_HWM_CheckBox.IsChecked = false;
+            }
+            else if ((unit_cnt >= 2) && (unit_cnt <= CheckNumMax))//チェック２台以上
+            {
+                InUnitdata_Cycle_Stack.IsEnabled = false;
+                InUnitdata_Cycle_CheckBox.IsChecked = false;
+                InUnitdata_Control_Stack.IsEnabled = false;
+                InUnitdata_Control_CheckBox.IsChecked = false;
+                InUnitdata_Comparison1_Stack.IsEnabled = true;
+                InUnitdata_Comparison2_Stack.IsEnabled = true;
+                if (hwm_enable == true)
+                {
+                    InUnitdata_HWM_Stack.IsEnabled = true;
+                }
+                else
+                {
+                    InUnitdata_HWM_Stack.IsEnabled = false;
+                }
+            }
+            else//CheckNumMax台超
+            {
+                InUnitdata_Cycle_Stack.IsEnabled = false;
+                InUnitdata_Cycle_CheckBox.IsChecked = false;
+                InUnitdata_Control_Stack.IsEnabled = false;
+                InUnitdata_Control_CheckBox.IsChecked = false;
+                InUnitdata_Comparison1_Stack.IsEnabled = false;
+                InUnitdata_Comparison1_CheckBox.IsChecked = false;
+                InUnitdata_Comparison2_Stack.IsEnabled = false;
+                InUnitdata_Comparison2_CheckBox.IsChecked = false;
+                InUnitdata_HWM_Stack.IsEnabled = false;
+                InUnitdata_HWM_CheckBox.IsChecked = false;
+            }
+        }
+
+        private void InUnitdata_CheckBox_Checked(object sender, RoutedEventArgs e)
+        {
+            //スレッドが存在する場合 OKボタンを非活性
+            if (F_InDoorGraph1 && F_InDoorGraph2)
+            {
+                OK_Button.IsEnabled = true;
+            }
+
+            InUnitdata_Comparison1_CheckBox.IsChecked = false;
+            InUnitdata_Comparison2_CheckBox.IsChecked = false;
+            InUnitdata_HWM_CheckBox.IsChecked = false;
+        }
+
+        private void InUnitdata_Compression_CheckBox_Checked(object sender, RoutedEventArgs e)
+        {
+            if (sender == InUnitdata_Comparison1_CheckBox)
+            {
+                InUnitdata_Comparison2_CheckBox.IsChecked = false;
+                InUnitdata_HWM_CheckBox.IsChecked = false;
+            }
+            if (sender == InUnitdata_Comparison2_CheckBox)
+            {
+                InUnitdata_Comparison1_CheckBox.IsChecked = false;
+                InUnitdata_HWM_CheckBox.IsChecked = false;
+            }
+            if (sender == InUnitdata_HWM_CheckBox)
+            {
+                InUnitdata_Comparison1_CheckBox.IsChecked = false;
+                InUnitdata_Comparison2_CheckBox.IsChecked = false;
+            }
+            InUnitdata_Cycle_CheckBox.IsChecked = false;
+            InUnitdata_Control_CheckBox.IsChecked = false;
+            //スレッドが存在する場合 OKボタンを非活性
+            if (F_InDoorGraph1 && F_InDoorGraph2)
+            {
+                OK_Button.IsEnabled = true;
+            }
+        }
+
+        private void InUnitdata_CheckBox_Unchecked(object sender, RoutedEventArgs e)
+        {
+            if (InUnitdata_Cycle_CheckBox.IsChecked != true && InUnitdata_Control_CheckBox.IsChecked != true &&
+                InUnitdata_Comparison1_CheckBox.IsChecked != true && InUnitdata_Comparison2_CheckBox.IsChecked != true &&
+                InUnitdata_HWM_CheckBox.IsChecked != true)
+            {
+                OK_Button.IsEnabled = false;
+            }
+        }
+        private void Cancel_Button_Click(object sender, RoutedEventArgs e)
+        {
+            Close();
+        }
+        private void OK_Button_Click(object sender, RoutedEventArgs e)
+        {
+            Button BT = (Button)sender;
+
+            //スレッドが存在しない場合実行
+            if (F_InDoorGraph1 && F_InDoorGraph2)
+            {
+                if (InUnitdata_Cycle_CheckBox.IsChecked == true)  //サイクルデータ表示
+                {
+                    F_InDoorGraph1 = false;                 //スレッドの実行フラグを非表示
+                    BT.IsEnabled = false;                   //スレッドが存在場合OKボタンを非活性
+                    m_cmnInfo._InDoorCycleDataGraph = new InDoorCycleDataGraph();
+                    m_cmnInfo._InDoorCycleDataGraph.Owner = m_cmnInfo._TopWindow;
+                    m_cmnInfo._InDoorCycleDataGraph.Show();
+                }
+                if (InUnitdata_Control_CheckBox.IsChecked == true)  //制御データ表示
+                {
+                    F_InDoorGraph2 = false;                 //スレッドの実行フラグを非表示
+                    BT.IsEnabled = false;                   //スレッドが存在場合OKボタンを非活性
+                    m_cmnInfo._InDoorControlDataGraph = new InDoorControlDataGraph();
+                    m_cmnInfo._InDoorControlDataGraph.Owner = m_cmnInfo._TopWindow;
+                    m_cmnInfo._InDoorControlDataGraph.Show();
+                }
+                if (InUnitdata_Comparison1_CheckBox.IsChecked == true)
+                {
+                    F_InDoorGraph1 = false;                 //スレッドの実行フラグを非表示
+                    BT.IsEnabled = false;                   //スレッドが存在場合OKボタンを非活性
+                    m_cmnInfo._InDoorCompression1Graph = new InDoorCompression1Graph();
+                    m_cmnInfo._InDoorCompression1Graph.Owner = m_cmnInfo._TopWindow;
+                    m_cmnInfo._InDoorCompression1Graph.Show();
+                }
+                if (InUnitdata_Comparison2_CheckBox.IsChecked == true)
+                {
+                    F_InDoorGraph1 = false;                 //スレッドの実行フラグを非表示
+                    BT.IsEnabled = false;                   //スレッドが存在場合OKボタンを非活性
+                    m_cmnInfo._InDoorCompression2Graph = new InDoorCompression2Graph();
+                    m_cmnInfo._InDoorCompression2Graph.Owner = m_cmnInfo._TopWindow;
+                    m_cmnInfo._InDoorCompression2Graph.Show();
+                }
+                if (InUnitdata_HWM_CheckBox.IsChecked == true)
+                {
+                    F_InDoorGraph1 = false;                 //スレッドの実行フラグを非表示
+                    BT.IsEnabled = false;                   //スレッドが存在場合OKボタンを非活性
+                    m_cmnInfo._InDoorHwmGraph = new InDoorHwmGraph();
+                    m_cmnInfo._InDoorHwmGraph.Owner = m_cmnInfo._TopWindow;
+                    m_cmnInfo._InDoorHwmGraph.Show();
+                }
+            }
+            Close();
+        }
+        
+        public void DataUpdate()
+        {
+            if (m_cmnInfo.Region == "NA")
+            {
+                if (m_cmnInfo.capacityWeightUnit == CmnInfo.CapacityWeightUnit.BTU)
+                {
+                    HPLabel.Content = LinkToolUv.Properties.Resources.UI04_0024;   //BTU/h
+                }
+                else
+                {
+                    HPLabel.Content = LinkToolUv.Properties.Resources.UI04_0025;   //kcal/h
+                }
+
+                for (int i = 0; i < 128; i++)
+                {
+                    for (int j = 0; j < m_cmnInfo._SystemConfigPage.UnitDataSet.Count; j++)
+                    {
+                        if (m_cmnInfo._SystemConfigPage.UnitDataSet[j].InDoorData_get(i + 1).HP != null && m_cmnInfo._SystemConfigPage.UnitDataSet[j].InDoorData_get(i + 1).HP != "")
+                        {
+                            InDoorUnitHP[i].Content = m_cmnInfo._SystemConfigPage.UnitDataSet[j].InDoorData_get(i + 1).HP;
+                            break;
+                        }
+                    }
+                }
+            }
+        }
+    }
+}

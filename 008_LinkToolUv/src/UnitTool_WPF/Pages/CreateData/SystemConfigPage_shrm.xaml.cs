@@ -1,0 +1,684 @@
+using System;
+using System.ComponentModel;
+using System.IO.Compression;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Documents;
+
+using LinkToolUv;
+using CreateData;
+using DataFrames;
+
+using LinkToolUv.ParamSetting;
+using LinkToolUv.Common;
+
+namespace LinkToolUv
+{
+    /// <summary>
+    /// SystemConfigPage_shrm.xaml の相互作用ロジック
+    /// </summary>
+    public partial class SystemConfigPage_shrm_u : Page, ISystemConfigPage
+    {
+            #region ViewModel
+
+            public partial class CreateDataViewModel : ViewModelBase
+            {
+                /// <summary>
+                /// 室外機データの更新
+                /// </summary>
+                /// <param name="update"></param>
+                /// <param name="org"></param>
+                private void UpdateOutDoorUnit(OutDoorUnitClass org, OutDoorUnitClass update)
+                {
+                    if (update.IsValid != null) { org.IsValid = update.IsValid; }
+                    if (update.LastDTime != null) { org.LastDTime = update.LastDTime; }
+
+                    if (update.No != null) { org.No = update.No; }
+                    if (update.Addr != null) { org.Addr = update.Addr; }
+                    if (update.DTime != null) { org.DTime = update.DTime; }
+                    if (update.ModelName != null) { org.ModelName = update.ModelName; }
+                    if (update.TypeCode != null) { org.TypeCode = update.TypeCode; }
+                    if (update.SerialNumber != null) { org.SerialNumber = update.SerialNumber; }
+                    if (update.Version != null) { org.Version = update.Version; }
+
+                    if (update.Hp != null) { org.Hp = update.Hp; }
+
+                    if (update.Cmp1 != null) { org.Cmp1 = update.Cmp1; }
+                    if (update.Cmp2 != null) { org.Cmp2 = update.Cmp2; }
+                    if (update.Fan != null) { org.Fan = update.Fan; }
+
+                    if (update.Pd != null) { org.Pd = update.Pd; }
+                    if (update.Ps != null) { org.Ps = update.Ps; }
+
+                    if (update.Td1 != null) { org.Td1 = update.Td1; }
+                    if (update.Td2 != null) { org.Td2 = update.Td2; }
+                    if (update.Te1 != null) { org.Te1 = update.Te1; }
+                    if (update.Tl1 != null) { org.Tl1 = update.Tl1; }
+                    if (update.Tl3 != null) { org.Tl3 = update.Tl3; }
+                    if (update.Ts1 != null) { org.Ts1 = update.Ts1; }
+                    if (update.Ts2 != null) { org.Ts2 = update.Ts2; }
+                    if (update.Ts3 != null) { org.Ts3 = update.Ts3; }
+                    if (update.To != null) { org.To = update.To; }
+
+                    if (update.Tk1 != null) { org.Tk1 = update.Tk1; }
+                    if (update.Tk2 != null) { org.Tk2 = update.Tk2; }
+                    if (update.i1 != null) { org.i1 = update.i1; }
+                    if (update.i2 != null) { org.i2 = update.i2; }
+
+                    if (update.Pmv1 != null) { org.Pmv1 = update.Pmv1; }
+                    if (update.Pmv4 != null) { org.Pmv4 = update.Pmv4; }
+                    if (update.Pmv5 != null) { org.Pmv5 = update.Pmv5; }
+                    if (update.Pmv6 != null) { org.Pmv6 = update.Pmv6; }
+
+                    if (update.Sv41 != null) { org.Sv41 = update.Sv41; }
+                    if (update.Sv42 != null) { org.Sv42 = update.Sv42; }
+
+                    if (update.Sv2 != null) { org.Sv2 = update.Sv2; }
+                    if (update.Sv7 != null) { org.Sv7 = update.Sv7; }
+
+                    if (update.Sv3D != null) { org.Sv3D = update.Sv3D; }
+                    if (update.Sv51 != null) { org.Sv51 = update.Sv51; }
+                    if (update.Sv52 != null) { org.Sv52 = update.Sv52; }
+
+                    if (update.CheckCode != null) { org.CheckCode = update.CheckCode; }
+                    if (update.NoticeCode != null) { org.NoticeCode = update.NoticeCode; }
+                    if (update.BackUp != null) { org.BackUp = update.BackUp; }
+                    if (update.StarPrio != null) { org.StarPrio = update.StarPrio; }
+                    if (update.DefrostGr != null) { org.DefrostGr = update.DefrostGr; }
+                    if (update.LineAddress != null) { org.LineAddress = update.LineAddress; }
+                    if (update.Tg != null) { org.Tg = update.Tg; }
+                    if (update.Tu != null) { org.Tu = update.Tu; }
+                    if (update.Te2 != null) { org.Te2 = update.Te2; }
+                    if (update.Te3 != null) { org.Te3 = update.Te3; }
+                    if (update.Tg1 != null) { org.Tg1 = update.Tg1; }
+                    if (update.Tg2 != null) { org.Tg2 = update.Tg2; }
+                    if (update.Tg3 != null) { org.Tg3 = update.Tg3; }
+
+                    if (update.Tl2 != null) { org.Tl2 = update.Tl2; }
+                    if (update.Th1 != null) { org.Th1 = update.Th1; }
+                    if (update.Th2 != null) { org.Th2 = update.Th2; }
+                    if (update.Thf1 != null) { org.Thf1 = update.Thf1; }
+                    if (update.Thf2 != null) { org.Thf2 = update.Thf2; }
+                    if (update.OilLvChk != null) { org.OilLvChk = update.OilLvChk; }
+                    if (update.CmpForceStop != null) { org.CmpForceStop = update.CmpForceStop; }
+                    if (update.CmpBackup != null) { org.CmpBackup = update.CmpBackup; }
+
+                    if (update.Uc0_pmv1 != null) { org.Uc0_pmv1 = update.Uc0_pmv1; }
+                    if (update.Sh0_pmv1 != null) { org.Sh0_pmv1 = update.Sh0_pmv1; }
+                    if (update.Ucact_pmv1 != null) { org.Ucact_pmv1 = update.Ucact_pmv1; }
+                    if (update.Shact_pmv1 != null) { org.Shact_pmv1 = update.Shact_pmv1; }
+                    if (update.Uc0_pmv2 != null) { org.Uc0_pmv2 = update.Uc0_pmv2; }
+                    if (update.Sh0_pmv2 != null) { org.Sh0_pmv2 = update.Sh0_pmv2; }
+                    if (update.Ucact_pmv2 != null) { org.Ucact_pmv2 = update.Ucact_pmv2; }
+                    if (update.Shact_pmv2 != null) { org.Shact_pmv2 = update.Shact_pmv2; }
+                    if (update.Uc0_pmv3 != null) { org.Uc0_pmv3 = update.Uc0_pmv3; }
+                    if (update.Sh0_pmv3 != null) { org.Sh0_pmv3 = update.Sh0_pmv3; }
+                    if (update.Ucact_pmv3 != null) { org.Ucact_pmv3 = update.Ucact_pmv3; }
+                    if (update.Shact_pmv3 != null) { org.Shact_pmv3 = update.Shact_pmv3; }
+                    if (update.Uc0_pmv4 != null) { org.Uc0_pmv4 = update.Uc0_pmv4; }
+                    if (update.Ucact_pmv4 != null) { org.Ucact_pmv4 = update.Ucact_pmv4; }
+                    if (update.Shact_pmv4 != null) { org.Shact_pmv4 = update.Shact_pmv4; }
+
+                    if (update.SystemStopSignal != null) { org.SystemStopSignal = update.SystemStopSignal; }
+                    if (update.UnitStopSignal != null) { org.UnitStopSignal = update.UnitStopSignal; }
+                    if (update.Pmv2 != null) { org.Pmv2 = update.Pmv2; }
+                    if (update.Pmv3 != null) { org.Pmv3 = update.Pmv3; }
+                    if (update.FourWay != null) { org.FourWay = update.FourWay; }
+                    if (update.FourWay2 != null) { org.FourWay2 = update.FourWay2; }
+                    if (update.FourWay3 != null) { org.FourWay3 = update.FourWay3; }
+                    if (update.Sv3F != null) { org.Sv3F = update.Sv3F; }
+                    if (update.Sv5B != null) { org.Sv5B = update.Sv5B; }
+                    if (update.EstimatedCapacity != null) { org.EstimatedCapacity = update.EstimatedCapacity; }
+                    if (update.Eer != null) { org.Eer = update.Eer; }
+                    if (update.DipSW101 != null) { org.DipSW101 = update.DipSW101; }
+                    if (update.DipSW102 != null) { org.DipSW102 = update.DipSW102; }
+                    if (update.DipSW103 != null) { org.DipSW103 = update.DipSW103; }
+                    if (update.DipSW104 != null) { org.DipSW104 = update.DipSW104; }
+                    if (update.DipSW105 != null) { org.DipSW105 = update.DipSW105; }
+                    if (update.DipSW106 != null) { org.DipSW106 = update.DipSW106; }
+                    if (update.Cmp1Heater != null) { org.Cmp1Heater = update.Cmp1Heater; }
+                    if (update.Cmp2Heater != null) { org.Cmp2Heater = update.Cmp2Heater; }
+                    if (update.AccumHeater != null) { org.AccumHeater = update.AccumHeater; }
+                    if (update.PwrOnTime != null) { org.PwrOnTime = update.PwrOnTime; }
+
+                    if (update.PreCheckCode != null) { org.PreCheckCode = update.PreCheckCode; }
+                    if (update.ProtectStop != null) { org.ProtectStop = update.ProtectStop; }
+                    if (update.CtrlStop != null) { org.CtrlStop = update.CtrlStop; }
+                    if (update.ModeChgStop != null) { org.ModeChgStop = update.ModeChgStop; }
+                    if (update.ThermoOffOrIduFPStop != null) { org.ThermoOffOrIduFPStop = update.ThermoOffOrIduFPStop; }
+                    if (update.PdHPStop != null) { org.PdHPStop = update.PdHPStop; }
+                    if (update.HeatHighHeatExTempStop != null) { org.HeatHighHeatExTempStop = update.HeatHighHeatExTempStop; }
+                    if (update.PdHeatHPStop != null) { org.PdHeatHPStop = update.PdHeatHPStop; }
+                    if (update.PDHPRelease != null) { org.PDHPRelease = update.PDHPRelease; }
+                    if (update.CtrlPressure != null) { org.CtrlPressure = update.CtrlPressure; }
+                    if (update.DischargeTempRel != null) { org.DischargeTempRel = update.DischargeTempRel; }
+                    if (update.INVCurrentRel != null) { org.INVCurrentRel = update.INVCurrentRel; }
+                    if (update.CtrlCurrentINV1 != null) { org.CtrlCurrentINV1 = update.CtrlCurrentINV1; }
+                    if (update.OpeCurrentINV1 != null) { org.OpeCurrentINV1 = update.OpeCurrentINV1; }
+                    if (update.OpeCurrentINV2 != null) { org.OpeCurrentINV2 = update.OpeCurrentINV2; }
+                    if (update.HeatSinkOverheatRel != null) { org.HeatSinkOverheatRel = update.HeatSinkOverheatRel; }
+                    if (update.HeatSinkTempTH1 != null) { org.HeatSinkTempTH1 = update.HeatSinkTempTH1; }
+                    if (update.HeatSinkTempTH2 != null) { org.HeatSinkTempTH2 = update.HeatSinkTempTH2; }
+                    if (update.DefPreparation != null) { org.DefPreparation = update.DefPreparation; }
+                    if (update.DuringDefControl != null) { org.DuringDefControl = update.DuringDefControl; }
+                    if (update.DefFinishAction != null) { org.DefFinishAction = update.DefFinishAction; }
+                    if (update.CoolStartCtrl != null) { org.CoolStartCtrl = update.CoolStartCtrl; }
+                    if (update.HeatStartCtrl != null) { org.HeatStartCtrl = update.HeatStartCtrl; }
+                    if (update.OilRecoveryCool != null) { org.OilRecoveryCool = update.OilRecoveryCool; }
+                    if (update.OilRecoveryHeat != null) { org.OilRecoveryHeat = update.OilRecoveryHeat; }
+                    if (update.OilEqualizingCtrl != null) { org.OilEqualizingCtrl = update.OilEqualizingCtrl; }
+                    if (update.OduCapaCorrect != null) { org.OduCapaCorrect = update.OduCapaCorrect; }
+                    if (update.UpControl != null) { org.UpControl = update.UpControl; }
+                    if (update.DownControl != null) { org.DownControl = update.DownControl; }
+                    if (update.TotalControlStep != null) { org.TotalControlStep = update.TotalControlStep; }
+                    if (update.IduCapaCorrectFactor != null) { org.IduCapaCorrectFactor = update.IduCapaCorrectFactor; }
+                    if (update.DemandRelease != null) { org.DemandRelease = update.DemandRelease; }
+                    if (update.DemandReleaseRatio != null) { org.DemandReleaseRatio = update.DemandReleaseRatio; }
+                    if (update.SoundReductionCtrl != null) { org.SoundReductionCtrl = update.SoundReductionCtrl; }
+                    if (update.SnowfallFanCtrl != null) { org.SnowfallFanCtrl = update.SnowfallFanCtrl; }
+                    if (update.IduTotalHP != null) { org.IduTotalHP = update.IduTotalHP; }
+                    if (update.ConnectIduNum != null) { org.ConnectIduNum = update.ConnectIduNum; }
+                    if (update.OperationIduNum != null) { org.OperationIduNum = update.OperationIduNum; }
+
+                    if (update.UnitStopKeepTimer != null) { org.UnitStopKeepTimer = update.UnitStopKeepTimer; }
+                    if (update.SysStopKeepTimer != null) { org.SysStopKeepTimer = update.SysStopKeepTimer; }
+                    if (update.UnitOnTimeFromStart != null) { org.UnitOnTimeFromStart = update.UnitOnTimeFromStart; }
+                    if (update.Rsw1 != null) { org.Rsw1 = update.Rsw1; }
+                    if (update.Rsw2 != null) { org.Rsw2 = update.Rsw2; }
+                    if (update.Rsw3 != null) { org.Rsw3 = update.Rsw3; }
+                    if (update.SevenSegmentDisplay != null) { org.SevenSegmentDisplay = update.SevenSegmentDisplay; }
+                    if (update.SevenSegmentExist != null) { org.SevenSegmentExist = update.SevenSegmentExist; }
+                    if (update.UpControl != null) { org.UpControl = update.UpControl; }
+                    if (update.IduAddrWithTerminator != null) { org.IduAddrWithTerminator = update.IduAddrWithTerminator; }
+                    if (update.CommProtocol != null) { org.CommProtocol = update.CommProtocol; }
+                    if (update.CommSpeedAtUvLine != null) { org.CommSpeedAtUvLine = update.CommSpeedAtUvLine; }
+                    if (update.OduConnect != null) { org.OduConnect = update.OduConnect; }
+                    if (update.IduConnect != null) { org.IduConnect = update.IduConnect; }
+                    if (update.SystemHP != null) { org.SystemHP = update.SystemHP; }
+                    if (update.Connect != null) { org.Connect = update.Connect; }
+                    if (update.MainMcuVersion != null) { org.MainMcuVersion = update.MainMcuVersion; }
+                    if (update.SubMcuVersion != null) { org.SubMcuVersion = update.SubMcuVersion; }
+                    if (update.Comp1softVersion != null) { org.Comp1softVersion = update.Comp1softVersion; }
+                    if (update.Comp2softVersion != null) { org.Comp2softVersion = update.Comp2softVersion; }
+                    if (update.Fan1softVersion != null) { org.Fan1softVersion = update.Fan1softVersion; }
+                    if (update.Fan2softVersion != null) { org.Fan2softVersion = update.Fan2softVersion; }
+
+                    if (update.FlexMode != null) { org.FlexMode = update.FlexMode; }
+                    if (update.HeatRecovery != null) { org.HeatRecovery = update.HeatRecovery; }
+                    if (update.Refrigerant != null) { org.Refrigerant = update.Refrigerant; }
+                    if (update.FlowSelector != null) { org.FlowSelector = update.FlowSelector; }
+                    if (update.ShutOFFffValve != null) { org.ShutOFFffValve = update.ShutOFFffValve; }
+                    if (update.LeakDetectorCnt != null) { org.LeakDetectorCnt = update.LeakDetectorCnt; }
+                    if (update.DriveMode != null) { org.DriveMode = update.DriveMode; }
+                    if (update.Sys_Max != null) { org.Sys_Max = update.Sys_Max; }
+                    if (update.Real_FA != null) { org.Real_FA = update.Real_FA; }
+                }
+
+                private void UpdateInDoorUnit(InDoorUnitClass org, InDoorUnitClass update)
+                {
+                    if (update.IsValid != null) { org.IsValid = update.IsValid; }
+                    if (update.LastDTime != null) { org.LastDTime = update.LastDTime; }
+                    if (update.Addr != null) { org.Addr = update.Addr; }
+                    if (update.DTime != null) { org.DTime = update.DTime; }
+                    if (update.ModelName != null) { org.ModelName = update.ModelName; }
+                    if (update.SerialNumber != null) { org.SerialNumber = update.SerialNumber; }
+                    if (update.Version != null) { org.Version = update.Version; }
+                    if (update.RealRun != null) { org.RealRun = update.RealRun; }
+                    if (update.Run != null) { org.Run = update.Run; }
+                    if (update.TestRun != null) { org.TestRun = update.TestRun; }
+                    if (update.Type != null) { org.Type = update.Type; }
+                    if (update.RealTher != null) { org.RealTher = update.RealTher; }
+                    if (update.Ability != null) { org.Ability = update.Ability; }
+                    if (update.TempSetting != null) { org.TempSetting = update.TempSetting; }
+                    if (update.Fan != null) { org.Fan = update.Fan; }
+                    if (update.FanShift != null) { org.FanShift = update.FanShift; }
+                    if (update.Pmv != null) { org.Pmv = update.Pmv; }
+                    if (update.Controltemp != null) { org.Controltemp = update.Controltemp; }
+                    if (update.TC2temp != null) { org.TC2temp = update.TC2temp; }
+                    if (update.TWOtemp != null) { org.TWOtemp = update.TWOtemp; }
+                    if (update.TCJtemp != null) { org.TCJtemp = update.TCJtemp; }
+                    if (update.TC1temp != null) { org.TC1temp = update.TC1temp; }
+                    if (update.TAtemp != null) { org.TAtemp = update.TAtemp; }
+                    if (update.TOAtemp != null) { org.TOAtemp = update.TOAtemp; }
+                    if (update.THOtemp != null) { org.THOtemp = update.THOtemp; }
+                    if (update.TSAtemp != null) { org.TSAtemp = update.TSAtemp; }
+                    if (update.Tf != null) { org.Tf = update.Tf; }
+                    if (update.TCJ2temp != null) { org.TCJ2temp = update.TCJ2temp; }
+                    if (update.Hp != null) { org.Hp = update.Hp; }
+                    if (update.NoticeCode != null) { org.NoticeCode = update.NoticeCode; }
+                    if (update.CheckCode != null) { org.CheckCode = update.CheckCode; }
+                    if (update.OutAirProcess != null) { org.OutAirProcess = update.OutAirProcess; }
+                    if (update.Kind != null) { org.Kind = update.Kind; }
+                    if (update.RCMode != null) { org.RCMode = update.RCMode; }
+                    if (update.RCSetPoint != null) { org.RCSetPoint = update.RCSetPoint; }
+                    if (update.RCFanMode != null) { org.RCFanMode = update.RCFanMode; }
+                    if (update.RCFanShift != null) { org.RCFanShift = update.RCFanShift; }
+                    if (update.RCFlapPosition != null) { org.RCFlapPosition = update.RCFlapPosition; }
+                    if (update.DuringIduFPCtrl != null) { org.DuringIduFPCtrl = update.DuringIduFPCtrl; }
+                    if (update.RequirementCapa != null) { org.RequirementCapa = update.RequirementCapa; }
+                    if (update.TempControl != null) { org.TempControl = update.TempControl; }
+                    if (update.TASensorValue != null) { org.TASensorValue = update.TASensorValue; }
+                    if (update.TWItemp != null) { org.TWItemp = update.TWItemp; }
+                    if (update.HWMPump != null) { org.HWMPump = update.HWMPump; }
+                    if (update.HWMHeater != null) { org.HWMHeater = update.HWMHeater; }
+                    if (update.HWMValve != null) { org.HWMValve = update.HWMValve; }
+                    if (update.CentralControlAddr_L != null) { org.CentralControlAddr_L = update.CentralControlAddr_L; }
+                    if (update.CentralControlAddr_U != null) { org.CentralControlAddr_U = update.CentralControlAddr_U; }
+                    if (update.GroupControl != null) { org.GroupControl = update.GroupControl; }
+                    if (update.FSorSV != null) { org.FSorSV = update.FSorSV; }
+                    if (update.PmvL != null) { org.PmvL = update.PmvL; }
+                    if (update.PmvD != null) { org.PmvD = update.PmvD; }
+                    if (update.PmvS != null) { org.PmvS = update.PmvS; }
+                    if (update.Leak_Detector != null) { org.Leak_Detector = update.Leak_Detector; }
+                }
+            }
+            #endregion // ViewModel
+        /// <summary>
+        /// CycleSystemDataDispInfoクラス
+        /// </summary>
+        public partial class CycleSystemDataDispInfo : INotifyPropertyChanged
+        {
+            #region ベース画像
+            private string _Base_Image;
+            #endregion
+
+            #region 室外機ボタン
+            private string _Outunit_Hp_Name;                 // 室外機画像部容量名
+            private string _Outunit_Hp_Num;                  // 室外機画像部容量値
+            private string _Outunit_Checkcode_Name;          // 室外機画像部確認コード名
+            private string _Outunit_Checkcode_Num;           // 室外機画像部確認コード値
+            private string _Outunit_Norticecode_Name;        // 室外機画像部注意コード名
+            private string _Outunit_Norticecode_Num;         // 室外機画像部注意コード値
+            private string _EXCHANGER_FanOut1_Image;
+            private string _EXCHANGER_FanOut2_Image;
+            private string _Exchanger2_1_Image;
+            private string _Exchanger2_2_Image;
+            private string _Exchanger4_1_Image;
+            private string _Exchanger4_2_Image;
+            private string _Exchanger4_3_Image;
+            private string _Cmp1_1_Image;
+            private string _Cmp1_2_Image;
+            private string _Cmp2_2_Image;
+            private string _Fourway_Image;
+            private string _Fourway2_Image;
+            private string _Fourway3_Image;
+
+            private string _To_Name;                        // 外気温度
+            private string _To_Num;                         // 外気温度
+
+            private string _Tl3_Name;                       // 液管温度（過冷却出口）
+            private string _Tl3_Num;                        // 液管温度（過冷却出口）
+
+            private string _Pmv4_Name;                       // インジェクション回路PMV開度(THERMO-ON)
+            private string _Pmv4_Num;                        // インジェクション回路PMV開度(THERMO-ON)
+
+            private string _Pmv5_Name;                       // 減圧弁PMV開度(熱交1 中間蒸発温度制御用)
+            private string _Pmv5_Num;                        // 減圧弁PMV開度(熱交1 中間蒸発温度制御用)
+            private string _Pmv5_2_Name;                     // 減圧弁PMV開度(熱交2 中間蒸発温度制御用)
+            private string _Pmv5_2_Num;                      // 減圧弁PMV開度(熱交2 中間蒸発温度制御用)
+            private string _Pmv6_Name;                       // 減圧弁PMV開度(サブクーラー過熱度制御用)
+            private string _Pmv6_Num;                        // 減圧弁PMV開度(サブクーラー過熱度制御用)
+
+            private string _Ts3_Name;                        // アキュムレータ前温度
+            private string _Ts3_Num;                        // アキュムレータ前温度
+
+            private string _Tl1_Name;                        // 液管温度（過冷却入口）
+            private string _Tl1_Num;                        // 液管温度（過冷却入口）
+            private string _Tl2_Name;                        // 液管温度（過冷却出口）
+            private string _Tl2_Num;                        // 液管温度（過冷却出口）
+            private string _Tl2_2_Name;                      // 液管温度（過冷却出口）
+            private string _Tl2_2_Num;                      // 液管温度（過冷却出口）
+
+            private string _Pmv1_Name;                       // 減圧弁PMV開度
+            private string _Pmv1_Num;                        // 減圧弁PMV開度
+            private string _Pmv2_Name;                       // 減圧弁PMV開度
+            private string _Pmv2_Num;                        // 減圧弁PMV開度
+            private string _Pmv2_2_Name;                     // 減圧弁PMV開度
+            private string _Pmv2_2_Num;                      // 減圧弁PMV開度
+            private string _Pmv3_Name;                       // 減圧弁PMV開度
+            private string _Pmv3_Num;                        // 減圧弁PMV開度
+
+            private string _Fan_Name;                       // 室外機ファン回転数
+            private string _Fan1_Num;                        // 室外機ファン回転数
+            private string _Te1_Name;                        // 室外熱交(1)入口液温度
+            private string _Te1_Num;                        // 室外熱交(1)入口液温度
+
+            private string _Te2_Name;                       // PGCサブコン温度
+            private string _Te2_Num;                        // PGCサブコン温度
+            private string _Te3_Name;                       // 室外熱交(2)入口液温度
+            private string _Te3_Num;                        // 室外熱交(2)入口液温度
+
+            private string _Tg1_Name;                       // 室外熱交（1）ガス出口温度
+            private string _Tg1_Num;                        // 室外熱交（1）ガス出口温度
+            private string _Tg2_Name;                       // 室外熱交（2）ガス出口温度
+            private string _Tg2_Num;                        // 室外熱交（2）ガス出口温度
+            private string _Tg3_Name;                       // 室外熱交（3-経由GAS）ガス出口温度
+            private string _Tg3_Num;                        // 室外熱交（3-経由GAS）ガス出口温度
+
+            private string _Ts1_Name;                        // サクション温度(TS1)
+            private string _Ts1_Num;                        // サクション温度(TS1)
+            private string _Ts2_Name;                        // RAB温度
+            private string _Ts2_Num;                        // RAB温度
+
+            private string _FOURWAY_Name;                   // 四方弁(TS7)
+            private string _FOURWAY_Num;                    // 四方弁(TS7)
+            private string _FOURWAY2_Name;                  // 四方弁2(TS7)
+            private string _FOURWAY2_Num;                   // 四方弁2(TS7)
+            private string _FOURWAY3_Name;                  // 四方弁3(TS7)
+            private string _FOURWAY3_Num;                   // 四方弁3(TS7)
+            private string _Ps_Name;                        // 室外低圧圧力
+            private string _Ps_Num;                        // 室外低圧圧力
+            private string _Pd_Name;                        // 室外高圧圧力
+            private string _Pd_Num;                        // 室外高圧圧力
+
+            private string _Sv3d_Name;                       // SV3D（サブクーラーPMV側近又は過冷却配管）
+            private string _Sv3d_Num;                        // SV3D（サブクーラーPMV側近又は過冷却配管）
+            private string _Sv2_Name;                       // SV2（GAS側自己冷却バイパス電磁弁）
+            private string _Sv2_Num;                        // SV2（GAS側自己冷却バイパス電磁弁）
+            private string _Sv7_Name;                       // SV7（液側自己冷却バイパス電磁弁）
+            private string _Sv7_Num;                        // SV7（液側自己冷却バイパス電磁弁）
+            private string _Sv3f_Name;                       // SV3f(熱交2液電磁弁,SV3f23Eは熱交2液電磁弁と自己冷却バイパス電磁弁を二つ合わせたもの)*20180829*
+            private string _Sv3f_Num;                        // SV3f(熱交2液電磁弁,SV3f23Eは熱交2液電磁弁と自己冷却バイパス電磁弁を二つ合わせたもの)*20180829*
+            private string _Sv5b_Name;                       // SV5B(PMV6バイパス電磁弁)
+            private string _Sv5b_Num;                        // SV5B(PMV6バイパス電磁弁)
+            private string _Hp1_Name;                        // インバータ基板ヒートシンク温度1+インバータ目標周波数
+            private string _Hp1_Num;                        // インバータ基板ヒートシンク温度1+インバータ目標周波数
+            private string _Hp2_Name;                        // インバータ基板ヒートシンク温度2+インバータ目標周波数
+            private string _Hp2_Num;                        // インバータ基板ヒートシンク温度2+インバータ目標周波数
+            private string _Td1_Name;                        // 吐出温度
+            private string _Td1_Num;                        // 吐出温度
+            private string _Td2_Name;                        // 吐出温度
+            private string _Td2_Num;                        // 吐出温度
+
+            private string _Sv41_1_Name;                     // SV41_1（INV側油戻し電磁弁）
+            private string _Sv41_1_Num;                      // SV41_1（INV側油戻し電磁弁）
+            private string _Sv41_2_Name;                     // SV41_2（INV側油戻し電磁弁）
+            private string _Sv41_2_Num;                      // SV41_2（INV側油戻し電磁弁）
+            private string _Sv42_2_Name;                     // SV42_2（COMP2側油戻し電磁弁）
+            private string _Sv42_2_Num;                      // SV42_2（COMP2側油戻し電磁弁）
+            private string _Cmp1_1_Name;                     // CMP1_1電流値
+            private string _Cmp1_1_Num;                      // CMP1_1電流値
+            private string _Cmp1_2_Name;                     // CMP1_2通信値
+            private string _Cmp1_2_Num;                      // CMP1_2通信値
+            private string _Cmp2_2_Name;                     // CMP2_2通信値
+            private string _Cmp2_2_Num;                      // CMP2_2通信値
+
+            private string _Tk1_1_Name;                     // TK1_1（Comp1底面温度）
+            private string _Tk1_1_Num;                      // TK1_1（Comp1底面温度）
+            private string _Tk1_2_Name;                     // TK1_2（Comp1底面補助温度）
+            private string _Tk1_2_Num;                      // TK1_2（Comp1底面補助温度）
+            private string _Tk2_2_Name;                     // TK2_2（Comp2底面温度）
+            private string _Tk2_2_Num;                      // TK2_2（Comp2底面温度）
+            #endregion
+
+            private Visibility _Outunitnum;       // 室外機コンポーネント表示「Num」項目
+
+            /// <summary>
+            /// 各プロパティが変更された場合呼び出される。
+            /// </summary>
+            public event PropertyChangedEventHandler PropertyChanged;
+
+            /// <summary>
+            /// 「室外機のボタンデータ」プロパティを更新する。
+            /// </summary>
+            protected void OutUnitButtonDataChanged(string propertyName)
+            {
+                if (null != PropertyChanged)
+                {
+                    PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+                }
+            }
+
+            #region ベース画像
+            /// <summary>
+            /// ベース画像
+            /// </summary>
+            public string BASE_Image
+            {
+                get { return this._Base_Image; }
+
+                set
+                {
+                    if (this._Base_Image == value)
+                    { return; }
+
+                    this._Base_Image = value;
+                    OutUnitButtonDataChanged("BASE_Image");
+                }
+            }
+            #endregion
+
+            #region 室外機ボタン
+            /// <summary>
+            /// 室外機画像部容量名
+            /// </summary>
+            public string OUTUNIT_HP_Name
+            {
+                get { return this._Outunit_Hp_Name; }
+
+                set
+                {
+                    if (this._Outunit_Hp_Name == value)
+                    { return; }
+
+                    this._Outunit_Hp_Name = value;
+                    OutUnitButtonDataChanged("OUTUNIT_HP_Name");
+                }
+            }
+
+            /// <summary>
+            /// 室外機画像部容量値
+            /// </summary>
+            public string OUTUNIT_HP_Num
+            {
+                get { return this._Outunit_Hp_Num; }
+
+                set
+                {
+                    if (this._Outunit_Hp_Num == value)
+                    { return; }
+
+                    this._Outunit_Hp_Num = value;
+                    OutUnitButtonDataChanged("OUTUNIT_HP_Num");
+                }
+            }
+            /// <summary>
+            /// 室外機画像部確認コード名
+            /// </summary>
+            public string OUTUNIT_CHECKCODE_Name
+            {
+                get { return this._Outunit_Checkcode_Name; }
+
+                set
+                {
+                    if (this._Outunit_Checkcode_Name == value)
+                    { return; }
+
+                    this._Outunit_Checkcode_Name = value;
+                    OutUnitButtonDataChanged("OUTUNIT_CHECKCODE_Name");
+                }
+            }
+
+            /// <summary>
+            /// 室外機画像部確認コード値
+            /// </summary>
+            public string OUTUNIT_CHECKCODE_Num
+            {
+                get { return this._Outunit_Checkcode_Num; }
+
+                set
+                {
+                    if (this._Outunit_Checkcode_Num == value)
+                    { return; }
+
+                    this._Outunit_Checkcode_Num = value;
+                    OutUnitButtonDataChanged("OUTUNIT_CHECKCODE_Num");
+                }
+            }
+            /// <summary>
+            /// 室外機画像部注意コード名
+            /// </summary>
+            public string OUTUNIT_NORTICECODE_Name
+            {
+                get { return this._Outunit_Norticecode_Name; }
+
+                set
+                {
+                    if (this._Outunit_Norticecode_Name == value)
+                    { return; }
+
+                    this._Outunit_Norticecode_Name = value;
+                    OutUnitButtonDataChanged("OUTUNIT_NORTICECODE_Name");
+                }
+            }
+
+            /// <summary>
+            /// 室外機画像部注意コード値
+            /// </summary>
+            public string OUTUNIT_NORTICECODE_Num
+            {
+                get { return this._Outunit_Norticecode_Num; }
+
+                set
+                {
+                    if (this._Outunit_Norticecode_Num == value)
+                    { return; }
+
+                    this._Outunit_Norticecode_Num = value;
+                    OutUnitButtonDataChanged("OUTUNIT_NORTICECODE_Num");
+                }
+            }
+
+            /// <summary>
+            /// 外気温度
+            /// </summary>
+            public string TO_Name
+            {
+                get { return this._To_Name; }
+
+                set
+                {
+                    if (this._To_Name == value)
+                    { return; }
+
+                    this._To_Name = value;
+                    OutUnitButtonDataChanged("TO_Name");
+                }
+            }
+            /// <summary>
+            /// 外気温度
+            /// </summary>
+            public string TO_Num
+            {
+                get { return this._To_Num; }
+
+                set
+                {
+                    if (this._To_Num == value)
+                    { return; }
+
+                    this._To_Num = value;
+                    OutUnitButtonDataChanged("TO_Num");
+                }
+            }
+            /// <summary>
+            /// 液管温度（過冷却出口）
+            /// </summary>
+            public string TL3_Name
+            {
+                get { return this._Tl3_Name; }
+
+                set
+                {
+                    if (this._Tl3_Name == value)
+                    { return; }
+
+                    this._Tl3_Name = value;
+                    OutUnitButtonDataChanged("TL3_Name");
+                }
+            }
+            /// <summary>
+            /// 液管温度（過冷却出口）
+            /// </summary>
+            public string TL3_Num
+            {
+                get { return this._Tl3_Num; }
+
+                set
+                {
+                    if (this._Tl3_Num == value)
+                    { return; }
+
+                    this._Tl3_Num = value;
+                    OutUnitButtonDataChanged("TL3_Num");
+                }
+            }
+
+            /// <summary>
+            /// インジェクション回路PMV開度(THERMO-ON)
+            /// </summary>
+            public string PMV4_Name
+            {
+                get { return this._Pmv4_Name; }
+
+                set
+                {
+                    if (this._Pmv4_Name == value)
+                    { return; }
+
+                    this._Pmv4_Name = value;
+                    OutUnitButtonDataChanged("PMV4_Name");
+                }
+            }
+            /// <summary>
+            /// インジェクション回路PMV開度(THERMO-ON)
+            /// </summary>
+            public string PMV4_Num
+            {
+                get { return this._Pmv4_Num; }
+
+                set
+                {
+                    if (this._Pmv4_Num == value)
+                    { return; }
+
+                    this._Pmv4_Num = value;
+                    OutUnitButtonDataChanged("PMV4_Num");
+                }
+            }
+            /// <summary>
+            /// 減圧弁PMV開度
+            /// </summary>
+            public string PMV5_Name
+            {
+                get { return this._Pmv5_Name; }
+
+                set
+                {
+                    if (this._Pmv5_Name == value)
+                    { return; }
+
+                    this._Pmv5_Name = value;
+                    OutUnitButtonDataChanged("PMV5_Name");
+                }
+            }
+            /// <summary>
+            /// 減圧弁PMV開度
+            /// </summary>
+            public string PMV5_Num
+            {
+                get { return this._Pmv5_Num; }
+
+                set
+                {
+                    if (this._Pmv5_Num == value)
+                    { return; }
+
+                    this._Pmv5_Num = value;
+                    OutUnitButtonDataChanged("PMV5_Num");
+                }
+            }
+            #endregion
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace ServiceToolUart.Controllers
+{
+    public class NewUserAnswer
+    {
+        public int status { get; set; }
+        public string message { get; set; }
+        public string registrationid { get; set; }
+    }
+}

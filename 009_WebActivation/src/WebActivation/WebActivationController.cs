@@ -7,13 +7,10 @@ using System.Runtime.Serialization;
 using System.Text;
 using System.Text.Json;
 using System.Threading.Tasks;
-using System.Windows.Forms;
-using Microsoft.Extensions.Configuration;
-using ServiceToolUart.Extensions;
-using ServiceToolUart.Manager;
-using ServiceToolUart.Models;
+using ServiceTool.WebActivation.Extensions;
+using ServiceTool.WebActivation.Models;
 
-namespace ServiceToolUart.Controllers
+namespace ServiceTool.WebActivation
 {
     /// <summary>
     /// アクティベーションエラーコード
@@ -99,21 +96,23 @@ namespace ServiceToolUart.Controllers
 
         public WebUserInformation UserInfo { get; private set; }
 
+        // サーバーアドレス (環境変数 LINKTOOLUV_LICENSE_SERVER があればそのアドレス)
+        public static string ServerAddress => Environment.GetEnvironmentVariable("LINKTOOLUV_LICENSE_SERVER") ?? "https://selection-tool.vendor.example";
         // 登録
-        readonly string registURL      = "https://selection-tool.vendor.example/ts/regist";
+        readonly string registURL      = ServerAddress + "/ts/regist";
         // ライセンス認証情報取得
-        readonly string updateInfoURL  = "https://selection-tool.vendor.example/ts/datacheck/updateinfo";
+        readonly string updateInfoURL  = ServerAddress + "/ts/datacheck/updateinfo";
         // アップデートファイル情報取得
-        readonly string checkVersionURL = "https://selection-tool.vendor.example/ts/datacheck/version";
+        readonly string checkVersionURL = ServerAddress + "/ts/datacheck/version";
         // ファイルダウンロード
-        public readonly string downloadURL    = "https://selection-tool.vendor.example/ts/download";
+        public readonly string downloadURL    = ServerAddress + "/ts/download";
 
         // APIアクセス鍵
         public readonly string sendKey = "AnyString";
         // 申請ソフト(Fix)
         readonly string applicationName = "Service Tool Uv";
 
-        public ServiceToolUart.Models.ProxySetting ProxySetting = new ProxySetting();
+        public ProxySetting ProxySetting = new ProxySetting();
 
 
         public WebActivationController()
@@ -130,7 +129,7 @@ namespace ServiceToolUart.Controllers
 
         public string GetMachineKey()
         {
-            return SystemInformation.ComputerName;
+            return Environment.MachineName;
         }
 
         public async Task<CheckUpdateAnswer> LoginAsync()

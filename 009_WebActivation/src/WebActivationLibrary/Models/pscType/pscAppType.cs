@@ -1,4 +1,4 @@
-namespace ServiceToolUart
+namespace ServiceTool.WebActivation
 {
     /// <summary>権限</summary>
     public enum Authority : int
@@ -12,7 +12,7 @@ namespace ServiceToolUart
     }
 
     /// <summary>登録データ転送ステータスフラグ</summary>
-    public enum Datastatusflg : int
+    public enum ApprovalStatus : int
     {
         WatingForApproval=0,
         WatingFor2ndApproval = 1,       // 未使用

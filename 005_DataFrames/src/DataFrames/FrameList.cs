@@ -21,5 +21,10 @@ namespace DataFrames
         {
             return this.frameList;
         }
+
+        public List<Frame> Frames
+        {
+            get { return this.frameList; }
+        }
     }
 }

@@ -11,7 +11,7 @@ namespace DataFrames
                 {
                     return "---";
                 }
-                return temperatureUnit == FridgeTemperatureUnit.C ? TOA_strval_C : TOA_strval_F;
+                return temperatureUnit == TemperatureUnit.CELCIUS ? TOA_strval_C : TOA_strval_F;
             }
         }
 
@@ -23,7 +23,7 @@ namespace DataFrames
                 {
                     return "---";
                 }
-                return temperatureUnit == FridgeTemperatureUnit.C ? TC1_strval_C : TC1_strval_F;
+                return temperatureUnit == TemperatureUnit.CELCIUS ? TC1_strval_C : TC1_strval_F;
             }
         }
 

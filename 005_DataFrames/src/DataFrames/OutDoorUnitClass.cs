@@ -18,7 +18,7 @@ namespace DataFrames
                     
                     if(ModelSeriesType.Info(CheckTypeCode(TypeCode)).TE3)
                     {
-                        if(temperatureUnit == TemperatureUnit.Celsius)
+                        if(temperatureUnit == TemperatureUnit.CELCIUS)
                         {
                             vs = TE3_strval_C;
                         }
@@ -140,7 +140,7 @@ namespace DataFrames
                     if(ModelSeriesType.Info(CheckTypeCode(TypeCode)).TE2)
                     {
                        
-                        if(temperatureUnit == TemperatureUnit.Celsius)
+                        if(temperatureUnit == TemperatureUnit.CELCIUS)
                         {
                             vs = TE2_strval_C;
                         }
@@ -253,7 +253,7 @@ namespace DataFrames
                 string vs = "";
                 if(TypeCode != null)
                 {
-                    if(temperatureUnit == TemperatureUnit.Celsius)
+                    if(temperatureUnit == TemperatureUnit.CELCIUS)
                     {
                         vs = TG_strval_C;
                     }

@@ -762,7 +762,7 @@ namespace DataFrames
                 if ("NA" == Region)
                 {
                     //0:Ton 디폴트는 Ton
-                    if (capacityWeightUnit == CapacityWeightUnitType.Ton)
+                    if (capacityWeightUnit == CapacityWeightUnit.Ton)
                     {
                         _strval = Ton;
                     }
@@ -1169,7 +1169,7 @@ namespace DataFrames
                 // RC設定じょう温度の情報が
                 if (RCSetPoint != null)
                 {
-                    if (temperatureUnit == TemperatureUnitType.Celsius)
+                    if (temperatureUnit == TemperatureUnit.CELCIUS)
                     {
                         _strval = RCSetPoint_strval_C;
                     }
@@ -1885,7 +1885,7 @@ namespace DataFrames
         {
            get
            {
-            if (temperatureUnit == TemperatureUnitType.Celsius)
+            if (temperatureUnit == TemperatureUnit.CELCIUS)
             {
                 return ControlTemp_strval_C;
             }

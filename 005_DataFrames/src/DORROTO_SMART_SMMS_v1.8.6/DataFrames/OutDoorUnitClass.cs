@@ -523,7 +523,7 @@ namespace DataFrames
                 if (FlowSelector != null)
                 {
                     //SMART MINIの場合認識しない
-                    if(this.modelType == ModelType.SMMS_MINI)
+                    if(modelType == ModelType.SMMS_MINI)
                     {
                         ret = "----";
                     }

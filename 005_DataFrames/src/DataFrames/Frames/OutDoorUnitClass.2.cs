@@ -113,7 +113,7 @@ namespace DataFrames
                 string vt="";
                 if (TypeCode != null)
                     if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).TG1)
-                        if (temperatureUnit == TemperatureUnitType.Celsius)       //CELCI
+                        if (temperatureUnit == TemperatureUnit.CELCIUS)       //CELCI
                             vt = TG1_strval_C;
                         else
                             vt = TG1_strval_F;
@@ -235,7 +235,7 @@ namespace DataFrames
                 if (TypeCode != null)
                     if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).TG2)
                     {
-                        if (temperatureUnit == TemperatureUnitType.Celsius)       //CELCI
+                        if (temperatureUnit == TemperatureUnit.CELCIUS)       //CELCI
                             vt = TG2_strval_C;
                         else
                             vt = TG2_strval_F;

@@ -102,7 +102,7 @@ namespace DataFrames
                 if (SystemHP != null)
                 {
                   if (Region == "NA") {
-                      if(capacityWeightUnit == CapacityWeightUnit.TON) {
+                      if(capacityWeightUnit == CapacityWeightUnit.Ton) {
 
                       ret = capacity_table_Ton[(int)SystemHP].ToString();
                       }
@@ -123,7 +123,7 @@ namespace DataFrames
             {
                 string ret = "";
                 if(Region == "NA"){
-                  if(capacityWeightUnit == CapacityWeightUnit.TON) {
+                  if(capacityWeightUnit == CapacityWeightUnit.Ton) {
                     ret = "Ton";
                   }
                   else {
@@ -300,7 +300,7 @@ namespace DataFrames
                     if (Hp != null)
                     {
                         if (Region == "NA") {
-                            if(capacityWeightUnit == CapacityWeightUnit.TON) {
+                            if(capacityWeightUnit == CapacityWeightUnit.Ton) {
                               ret = Ton;
                             }
                             else {

@@ -3,7 +3,7 @@ using System;
 namespace DataFrames
 {
     [Serializable]
-    public class OutDoorUnitClass : Frame
+    public partial class OutDoorUnitClass : Frame
     {
         #region メンバー
         public Boolean? IsValid { get; set; }
@@ -208,17 +208,17 @@ namespace DataFrames
 
             if (TypeCode != null)
             {
-                switch (this.modelType)
+                switch (modelType)
                 {
                     case ModelType.SMMS_U:
-                        if ("NA" == this.Region)
+                        if ("NA" == Region)
                         {　// 北米
                             if ((TypeCode < 0x1B) || (0x1D < TypeCode))
                             {   // 定義済みの機種コード以外
                                 blnRet = true;
                             }
                         }
-                        else if (!this.OrgLanguageJP)
+                        else if (!OrgLanguageJP)
                         {   // ヨーロッパ
                             if ((TypeCode < 0x01) || (0x09 < TypeCode))
                             {	// 定義済みの機種コードの最小値未満
@@ -252,7 +252,7 @@ namespace DataFrames
                         }
                         break;
                     case ModelType.SMMS_MINI:
-                        if ("NA" == this.Region)
+                        if ("NA" == Region)
                         {　// 北米
                             if (TypeCode != 0x82)
                             {   // 定義済みの機種コード以外
@@ -268,7 +268,7 @@ namespace DataFrames
                         }
                         break;
                     case ModelType.SHRM_U:
-                        if (OutDoorUnitClass.GetCultureType() == "ja")
+                        if (GetCultureType() == "ja")
                         {
                             if ((TypeCode < 0x21) || (0x22 < TypeCode))
                             {   // 定義済みの機種コード以外
@@ -301,17 +301,17 @@ namespace DataFrames
 
             if (TypeCode != null)
             {
-                switch (this.modelType)
+                switch (modelType)
                 {
                     case ModelType.SMMS_U:
-                        if ("NA" == this.Region)
+                        if ("NA" == Region)
                         {　// 北米
                             if ((TypeCode < 0x1B) || (0x1D < TypeCode))
                             {   // 定義済みの機種コード以外
                                 type = 0x1D;    // 対応する機種が無いために適当に設定
                             }
                         }
-                        else if (!this.OrgLanguageJP)
+                        else if (!OrgLanguageJP)
                         {   // ヨーロッパ
                             if ((TypeCode < 0x01) || (0x09 < TypeCode))
                             {	// 定義済みの機種コードの最小値未満
@@ -345,7 +345,7 @@ namespace DataFrames
                         }
                         break;
                     case ModelType.SMMS_MINI:
-                        if ("NA" == this.Region)
+                        if ("NA" == Region)
                         {　// 北米
                             if (TypeCode != 0x82)
                             {   // 定義済みの機種コード以外
@@ -361,7 +361,7 @@ namespace DataFrames
                         }
                         break;
                     case ModelType.SHRM_U:
-                        if (OutDoorUnitClass.GetCultureType() == "ja")
+                        if (GetCultureType() == "ja")
                         {
                             if ((TypeCode < 0x21) || (0x22 < TypeCode))
                             {   // 定義済みの機種コード以外

@@ -86,7 +86,7 @@ namespace DataFrames
             get
             {
                 string str = "";
-                if (this.temperatureUnit == TemperatureUnitType.Celsius)
+                if (temperatureUnit == TemperatureUnit.CELCIUS)
                 {
                     str = TU_strval_C;
                 }
@@ -243,7 +243,7 @@ namespace DataFrames
             get
             {
                 string str = "";
-                if (this.temperatureUnit == TemperatureUnitType.Celsius)
+                if (temperatureUnit == TemperatureUnit.CELCIUS)
                 {
                     str = TH1_strval_C;
                 }
@@ -400,7 +400,7 @@ namespace DataFrames
             get
             {
                 string str = "";
-                if (this.temperatureUnit == TemperatureUnitType.Celsius)
+                if (temperatureUnit == TemperatureUnit.CELCIUS)
                 {
                     str = TH2_strval_C;
                 }

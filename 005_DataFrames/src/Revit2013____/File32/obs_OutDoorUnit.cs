@@ -99,7 +99,7 @@ namespace DataFrames
                     {
                         if (Pmv1 !=null && 1 <= Pmv1 && (Cmp1 !=null && (double)0 < Cmp1 || Cmp2 !=null && 0 < Cmp2))
                         {
-                            if (modelType == ModelType.SHRM)
+                            if (modelType == ModelType.SHRM_A || modelType == ModelType.SHRM_U)
                             {
                                 if (FourWay != null && 0 < FourWay) result = "Img02_3_1_heat.png"; else result = "Img02_3_1_cool.png"; 
                             }
@@ -149,7 +149,7 @@ namespace DataFrames
                     {
                         if (Pmv3 !=null && 1 <= Pmv3 && (Cmp1 !=null && (double)0 < Cmp1 || Cmp2 !=null && 0 < Cmp2))
                         {
-                            if (modelType == ModelType.SHRM)
+                            if (modelType == ModelType.SHRM_A || modelType == ModelType.SHRM_U)
                             {
                                 if (FourWay != null && 0 < FourWay) result = "Img02_3_3_heat.png"; else result = "Img02_3_3_cool.png"; 
                             }

@@ -969,12 +969,12 @@ namespace DataFrames
                     if(type_code != null)
                     {
                         byte code = (byte)type_code;
-                        if (code >= (byte)ModelType.VRF_HR1 && code <= (byte)ModelType.VRF_HR3)
+                        if (code >= 10 && code <= 12)
                         {
                             // 室外機単品の場合は、単独で表示する
                             if (this.Uc0_pmv1 != null)
                             {
-                                if (this.temperatureUnit == Models.TemperatureUnit.Celsius)
+                                if (temperatureUnit == TemperatureUnit.CELCIUS)
                                 {
                                     val = this.Uc0_pmv1.ToString();
                                 }
@@ -990,7 +990,7 @@ namespace DataFrames
                             {
                                 if (this.Sh0_pmv1 != null)
                                 {
-                                    if (this.temperatureUnit == Models.TemperatureUnit.Celsius)
+                                    if (temperatureUnit == TemperatureUnit.CELCIUS)
                                     {
                                         val = this.Uc0_pmv1.ToString() + " / " + this.Sh0_pmv1.ToString();
                                     }
@@ -1010,7 +1010,7 @@ namespace DataFrames
                         {
                             if (this.Sh0_pmv1 != null)
                             {
-                                if (this.temperatureUnit == Models.TemperatureUnit.Celsius)
+                                if (temperatureUnit == TemperatureUnit.CELCIUS)
                                 {
                                     val = this.Uc0_pmv1.ToString() + " / " + this.Sh0_pmv1.ToString();
                                 }
@@ -1044,12 +1044,12 @@ namespace DataFrames
                     if (type_code != null)
                     {
                         byte code = (byte)type_code;
-                        if (code >= (byte)ModelType.VRF_HR1 && code <= (byte)ModelType.VRF_HR3)
+                        if (code >= 10 && code <= 12)
                         {
                             // 室外機単品の場合は、単独で表示する
                             if (this.Ucact_pmv1 != null)
                             {
-                                if (this.temperatureUnit == Models.TemperatureUnit.Celsius)
+                                if (temperatureUnit == TemperatureUnit.CELCIUS)
                                 {
                                     val = this.Ucact_pmv1.ToString();
                                 }
@@ -1065,7 +1065,7 @@ namespace DataFrames
                             {
                                 if (this.Shact_pmv1 != null)
                                 {
-                                    if (this.temperatureUnit == Models.TemperatureUnit.Celsius)
+                                    if (temperatureUnit == TemperatureUnit.CELCIUS)
                                     {
                                         val = this.Ucact_pmv1.ToString() + " / " + this.Shact_pmv1.ToString();
                                     }
@@ -1085,7 +1085,7 @@ namespace DataFrames
                         {
                             if (this.Shact_pmv1 != null)
                             {
-                                if (this.temperatureUnit == Models.TemperatureUnit.Celsius)
+                                if (temperatureUnit == TemperatureUnit.CELCIUS)
                                 {
                                     val = this.Ucact_pmv1.ToString() + " / " + this.Shact_pmv1.ToString();
                                 }
@@ -1116,7 +1116,7 @@ namespace DataFrames
                 {
                     if (this.Sh0_pmv2 != null)
                     {
-                        if (temperatureUnit == Models.TemperatureUnit.Celsius)
+                        if (temperatureUnit == TemperatureUnit.CELCIUS)
                         {
                             val = this.Uc0_pmv2.ToString() + " / " + this.Sh0_pmv2.ToString();
                         }
@@ -1145,7 +1145,7 @@ namespace DataFrames
                 {
                     if (this.Shact_pmv2 != null)
                     {
-                        if (temperatureUnit == Models.TemperatureUnit.Celsius)
+                        if (temperatureUnit == TemperatureUnit.CELCIUS)
                         {
                             val = this.Ucact_pmv2.ToString() + " / " + this.Shact_pmv2.ToString();
                         }
@@ -1174,7 +1174,7 @@ namespace DataFrames
                 {
                     if (this.Sh0_pmv3 != null)
                     {
-                        if (temperatureUnit == Models.TemperatureUnit.Celsius)
+                        if (temperatureUnit == TemperatureUnit.CELCIUS)
                         {
                             val = this.Uc0_pmv3.ToString() + " / " + this.Sh0_pmv3.ToString();
                         }
@@ -1203,7 +1203,7 @@ namespace DataFrames
                 {
                     if (this.Shact_pmv3 != null)
                     {
-                        if (temperatureUnit == Models.TemperatureUnit.Celsius)
+                        if (temperatureUnit == TemperatureUnit.CELCIUS)
                         {
                             val = this.Ucact_pmv3.ToString() + " / " + this.Shact_pmv3.ToString();
                         }
@@ -1230,7 +1230,7 @@ namespace DataFrames
 
                 if (this.Uc0_pmv4 != null)
                 {
-                    if (temperatureUnit == Models.TemperatureUnit.Celsius)
+                    if (temperatureUnit == TemperatureUnit.CELCIUS)
                     {
                         val = this.Uc0_pmv4.ToString();
                     }
@@ -1254,13 +1254,13 @@ namespace DataFrames
                 string val = "";
                 if (this.TypeCode != null)
                 {
-                    switch (this.modelType)
+                    switch (modelType)
                     {
-                        case Models.ModelType.SMMS_INF:
+                        case ModelType.SMMS_INF:
                             // SMMSの場合でも、INFの場合は、UCの情報を表示
                             if (this.Ucact_pmv4 != null)
                             {
-                                if (temperatureUnit == Models.TemperatureUnit.Celsius)
+                                if (temperatureUnit == TemperatureUnit.CELCIUS)
                                 {
                                     val = this.Ucact_pmv4.ToString();
                                 }
@@ -1277,7 +1277,7 @@ namespace DataFrames
                             {
                                 if (this.Shact_pmv4 != null)
                                 {
-                                    if (temperatureUnit == Models.TemperatureUnit.Celsius)
+                                    if (temperatureUnit == TemperatureUnit.CELCIUS)
                                     {
                                         val = this.Ucact_pmv4.ToString() + " / " + this.Shact_pmv4.ToString();
                                     }

@@ -71,7 +71,7 @@ namespace DataFrames
                 {
                     if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).TK1)
                     {
-                        if (temperatureUnit == TemperatureUnit.Celsius)
+                        if (temperatureUnit == TemperatureUnit.CELCIUS)
                             str_val = TK1_strval_C;
                         else
                             str_val = TK1_strval_F;
@@ -152,7 +152,7 @@ namespace DataFrames
                 {
                     if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).TK2)
                     {
-                        if (temperatureUnit == TemperatureUnit.Celsius)
+                        if (temperatureUnit == TemperatureUnit.CELCIUS)
                             str_val = TK2_strval_C;
                         else
                             str_val = TK2_strval_F;

@@ -132,7 +132,7 @@ namespace DataFrames
                 }
                 else
                 {
-                    if (temperatureUnit == _temperatureUnit.Degree_C)
+                    if (temperatureUnit == TemperatureUnit.CELCIUS)
                         return TA_strval_C;
                     else
                         return TA_strval_F;
@@ -262,7 +262,7 @@ namespace DataFrames
                 }
                 else
                 {
-                    if (temperatureUnit == _temperatureUnit.Degree_C)
+                    if (temperatureUnit == TemperatureUnit.CELCIUS)
                         return TEMPCTRL_strval_C;
                     else
                         return TEMPCTRL_strval_F;

@@ -269,7 +269,7 @@ namespace DataFrames
                 {
                     if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).TE1)
                     {
-                        if (temperatureUnit == TemperatureKind.PentigradeType)
+                        if (temperatureUnit == TemperatureUnit.CELCIUS)
                         {
                             s = TE1_strval_C;
                         }
@@ -297,7 +297,7 @@ namespace DataFrames
                 {
                     if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).TD1)
                     {
-                        if (temperatureUnit == TemperatureKind.PentigradeType)
+                        if (temperatureUnit == TemperatureUnit.CELCIUS)
                         {
                             s = TD1_strval_C;
                         }
@@ -325,7 +325,7 @@ namespace DataFrames
                 {
                     if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).TD2)
                     {
-                        if (temperatureUnit == TemperatureKind.PentigradeType)
+                        if (temperatureUnit == TemperatureUnit.CELCIUS)
                         {
                             s = TD2_strval_C;
                         }

@@ -1,6 +1,5 @@
 using System;
 using DataFrames.Properties;
-using CommunicationDataFrame;
 
 namespace DataFrames
 {
@@ -132,7 +131,7 @@ namespace DataFrames
                     return "---";
                 }
                 
-                if (temperatureUnit == TemperatureUnitEnum.C)
+                if (temperatureUnit == TemperatureUnit.CELCIUS)
                     return TC2_strval_C;
                 else
                     return TC2_strval_F;
@@ -264,7 +263,7 @@ namespace DataFrames
                     return "---";
                 }
 
-                if (temperatureUnit == TemperatureUnitEnum.C)
+                if (temperatureUnit == TemperatureUnit.CELCIUS)
                     return TCJ_strval_C;
                 else
                     return TCJ_strval_F;

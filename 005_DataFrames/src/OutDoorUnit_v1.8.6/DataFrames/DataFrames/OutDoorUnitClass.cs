@@ -1,6 +1,5 @@
 using DataFrames;
 using System;
-using VRFDataObj.DataStructure.DataFrame.G10DataStructureContents.OutdoorUnit;
 
 namespace DataFrames
 {
@@ -13,7 +12,7 @@ public partial class OutDoorUnitClass : Frame
             string rtn = "";
             if (this.TypeCode != null)
             {
-                if (VRFDataObj.DataStructure.DataFrame.G10DataStructureContents.OutdoorUnit.ModelSeriesType.Info(CheckTypeCode(TypeCode)).TE1)
+                if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).TE1)
                 {
                     if (Te1 != null)
                         rtn = TE1_strval;
@@ -30,7 +29,7 @@ public partial class OutDoorUnitClass : Frame
             string rtn = "";
             if (this.TypeCode != null)
             {
-                if (VRFDataObj.DataStructure.DataFrame.G10DataStructureContents.OutdoorUnit.ModelSeriesType.Info(CheckTypeCode(TypeCode)).TE2)
+                if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).TE2)
                 {
                     if (Te2 != null)
                         rtn = "TE2";
@@ -47,7 +46,7 @@ public partial class OutDoorUnitClass : Frame
             string rtn = "";
             if (this.TypeCode != null)
             {
-                if (VRFDataObj.DataStructure.DataFrame.G10DataStructureContents.OutdoorUnit.ModelSeriesType.Info(CheckTypeCode(TypeCode)).TE2)
+                if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).TE2)
                 {
                     if (Te2 != null)
                         rtn = TE2_strval;
@@ -64,7 +63,7 @@ public partial class OutDoorUnitClass : Frame
             string rtn = "";
             if (this.TypeCode != null)
             {
-                if (VRFDataObj.DataStructure.DataFrame.G10DataStructureContents.OutdoorUnit.ModelSeriesType.Info(CheckTypeCode(TypeCode)).TE3)
+                if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).TE3)
                 {
                     if (Te3 != null)
                         rtn = "TE3";
@@ -81,7 +80,7 @@ public partial class OutDoorUnitClass : Frame
             string rtn = "";
             if (this.TypeCode != null)
             {
-                if (VRFDataObj.DataStructure.DataFrame.G10DataStructureContents.OutdoorUnit.ModelSeriesType.Info(CheckTypeCode(TypeCode)).TE3)
+                if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).TE3)
                 {
                     if (Te3 != null)
                         rtn = TE3_strval;
@@ -98,7 +97,7 @@ public partial class OutDoorUnitClass : Frame
             string rtn = "";
             if (this.TypeCode != null)
             {
-                if (VRFDataObj.DataStructure.DataFrame.G10DataStructureContents.OutdoorUnit.ModelSeriesType.Info(CheckTypeCode(TypeCode)).TG1)
+                if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).TG1)
                 {
                     if (Tg1 != null)
                         rtn = "TG1";
@@ -115,7 +114,7 @@ public partial class OutDoorUnitClass : Frame
             string rtn = "";
             if (this.TypeCode != null)
             {
-                if (VRFDataObj.DataStructure.DataFrame.G10DataStructureContents.OutdoorUnit.ModelSeriesType.Info(CheckTypeCode(TypeCode)).TG1)
+                if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).TG1)
                 {
                     if (Tg1 != null)
                         rtn = TG1_strval;
@@ -132,7 +131,7 @@ public partial class OutDoorUnitClass : Frame
             string rtn = "";
             if (this.TypeCode != null)
             {
-                if (VRFDataObj.DataStructure.DataFrame.G10DataStructureContents.OutdoorUnit.ModelSeriesType.Info(CheckTypeCode(TypeCode)).TG2)
+                if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).TG2)
                 {
                     if (this.TypeCode != null)
                     {
@@ -152,7 +151,7 @@ public partial class OutDoorUnitClass : Frame
             string rtn = "";
             if (this.TypeCode != null)
             {
-                if (VRFDataObj.DataStructure.DataFrame.G10DataStructureContents.OutdoorUnit.ModelSeriesType.Info(CheckTypeCode(TypeCode)).TG2)
+                if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).TG2)
                 {
                     if (Tg2 != null)
                         rtn = TG2_strval;
@@ -169,7 +168,7 @@ public partial class OutDoorUnitClass : Frame
             string rtn = "";
             if (this.TypeCode != null)
             {
-                if (VRFDataObj.DataStructure.DataFrame.G10DataStructureContents.OutdoorUnit.ModelSeriesType.Info(CheckTypeCode(TypeCode)).TG3)
+                if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).TG3)
                 {
                     if (Tg3 != null)
                         rtn = "TG3";
@@ -186,7 +185,7 @@ public partial class OutDoorUnitClass : Frame
             string rtn = "";
             if (this.TypeCode != null)
             {
-                if (VRFDataObj.DataStructure.DataFrame.G10DataStructureContents.OutdoorUnit.ModelSeriesType.Info(CheckTypeCode(TypeCode)).TG3)
+                if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).TG3)
                 {
                     if (Tg3 != null)
                         rtn = TG3_strval;
@@ -203,7 +202,7 @@ public partial class OutDoorUnitClass : Frame
             string rtn = "";
             if (this.TypeCode != null)
             {
-                if (VRFDataObj.DataStructure.DataFrame.G10DataStructureContents.OutdoorUnit.ModelSeriesType.Info(CheckTypeCode(TypeCode)).TS1)
+                if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).TS1)
                 {
                     if (Ts1 != null)
                         rtn = "TS1";
@@ -220,7 +219,7 @@ public partial class OutDoorUnitClass : Frame
             string rtn = "";
             if (this.TypeCode != null)
             {
-                if (VRFDataObj.DataStructure.DataFrame.G10DataStructureContents.OutdoorUnit.ModelSeriesType.Info(CheckTypeCode(TypeCode)).TS1)
+                if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).TS1)
                 {
                     if (Ts1 != null)
                         rtn = TS1_strval;
@@ -237,11 +236,11 @@ public partial class OutDoorUnitClass : Frame
             string rtn = "";
             if (this.TypeCode != null)
             {
-                if (VRFDataObj.DataStructure.DataFrame.G10DataStructureContents.OutdoorUnit.ModelSeriesType.Info(CheckTypeCode(TypeCode)).FourWay)
+                if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).FourWay)
                 {
                     if (FourWay != null)
                     {
-                        if (modelType == VRFDataObj.DataStructure.DataFrame.G10DataStructureContents.OutdoorUnit.ModelType.SHRM_A || modelType == VRFDataObj.DataStructure.DataFrame.G10DataStructureContents.OutdoorUnit.ModelType.SHRM_U)
+                        if (modelType == ModelType.SHRM_A || modelType == ModelType.SHRM_U)
                             rtn = "4WV1";
                         else
                             rtn = "4WV";
@@ -260,7 +259,7 @@ public partial class OutDoorUnitClass : Frame
 
             if (this.TypeCode != null)
             {
-                if (VRFDataObj.DataStructure.DataFrame.G10DataStructureContents.OutdoorUnit.ModelSeriesType.Info(CheckTypeCode(TypeCode)).FourWay)
+                if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).FourWay)
                 {
                     if (FourWay != null)
                         rtn = FOURWAY_strval;
@@ -277,7 +276,7 @@ public partial class OutDoorUnitClass : Frame
             string rtn = "";
             if (this.TypeCode != null)
             {
-                if (VRFDataObj.DataStructure.DataFrame.G10DataStructureContents.OutdoorUnit.ModelSeriesType.Info(CheckTypeCode(TypeCode)).FourWay2)
+                if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).FourWay2)
                 {
                     if (FourWay2 != null)
                         rtn = "4WV2";
@@ -294,7 +293,7 @@ public partial class OutDoorUnitClass : Frame
             string rtn = "";
             if (this.TypeCode != null)
             {
-                if (VRFDataObj.DataStructure.DataFrame.G10DataStructureContents.OutdoorUnit.ModelSeriesType.Info(CheckTypeCode(TypeCode)).FourWay2)
+                if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).FourWay2)
                 {
                     if (FourWay2 != null)
                         rtn = FOURWAY2_strval;
@@ -312,7 +311,7 @@ public partial class OutDoorUnitClass : Frame
             string rtn = "";
             if (this.TypeCode != null)
             {
-                if (VRFDataObj.DataStructure.DataFrame.G10DataStructureContents.OutdoorUnit.ModelSeriesType.Info(CheckTypeCode(TypeCode)).FourWay3)
+                if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).FourWay3)
                 {
                     if (FourWay3 != null)
                         rtn = "4WV3";
@@ -330,7 +329,7 @@ public partial class OutDoorUnitClass : Frame
 
             if (this.TypeCode != null)
             {
-                if (VRFDataObj.DataStructure.DataFrame.G10DataStructureContents.OutdoorUnit.ModelSeriesType.Info(CheckTypeCode(TypeCode)).FourWay3)
+                if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).FourWay3)
                 {
                     if (FourWay3 != null)
                         rtn = FOURWAY3_strval;
@@ -348,7 +347,7 @@ public partial class OutDoorUnitClass : Frame
             string rtn = "";
             if (this.TypeCode != null)
             {
-                if (VRFDataObj.DataStructure.DataFrame.G10DataStructureContents.OutdoorUnit.ModelSeriesType.Info(CheckTypeCode(TypeCode)).Ps)
+                if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).Ps)
                 {
                     if (Ps != null)
                         rtn = "PS";
@@ -365,7 +364,7 @@ public partial class OutDoorUnitClass : Frame
             string rtn = "";
             if (this.TypeCode != null)
             {
-                if (VRFDataObj.DataStructure.DataFrame.G10DataStructureContents.OutdoorUnit.ModelSeriesType.Info(CheckTypeCode(TypeCode)).Ps)
+                if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).Ps)
                 {
                     if (Ps != null)
                         rtn = PS_strval;
@@ -382,7 +381,7 @@ public partial class OutDoorUnitClass : Frame
             string rtn = "";
             if (this.TypeCode != null)
             {
-                if (VRFDataObj.DataStructure.DataFrame.G10DataStructureContents.OutdoorUnit.ModelSeriesType.Info(CheckTypeCode(TypeCode)).Pd)
+                if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).Pd)
                 {
                     if (Pd != null)
                         rtn = "PD";
@@ -399,7 +398,7 @@ public partial class OutDoorUnitClass : Frame
             string rtn = "";
             if (this.TypeCode != null)
             {
-                if (VRFDataObj.DataStructure.DataFrame.G10DataStructureContents.OutdoorUnit.ModelSeriesType.Info(CheckTypeCode(TypeCode)).Pd)
+                if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).Pd)
                 {
                     if (Pd != null)
                         rtn = PD_strval;
@@ -416,7 +415,7 @@ public partial class OutDoorUnitClass : Frame
             string rtn = "";
             if (this.TypeCode != null)
             {
-                if (VRFDataObj.DataStructure.DataFrame.G10DataStructureContents.OutdoorUnit.ModelSeriesType.Info(CheckTypeCode(TypeCode)).PL)
+                if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).PL)
                 {
                     if (Pl != null)
                         rtn = "PL";
@@ -433,7 +432,7 @@ public partial class OutDoorUnitClass : Frame
             string rtn = "";
             if (this.TypeCode != null)
             {
-                if (VRFDataObj.DataStructure.DataFrame.G10DataStructureContents.OutdoorUnit.ModelSeriesType.Info(CheckTypeCode(TypeCode)).PL)
+                if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).PL)
                 {
                     if (Pl != null)
                         rtn = PL_strval;
@@ -450,7 +449,7 @@ public partial class OutDoorUnitClass : Frame
             string rtn = "";
             if (this.TypeCode != null)
             {
-                if (VRFDataObj.DataStructure.DataFrame.G10DataStructureContents.OutdoorUnit.ModelSeriesType.Info(CheckTypeCode(TypeCode)).SV3D)
+                if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).SV3D)
                 {
                     if (Sv3D != null)
                         rtn = "SV3D";
@@ -467,7 +466,7 @@ public partial class OutDoorUnitClass : Frame
             string rtn = "";
             if (this.TypeCode != null)
             {
-                if (VRFDataObj.DataStructure.DataFrame.G10DataStructureContents.OutdoorUnit.ModelSeriesType.Info(CheckTypeCode(TypeCode)).SV3D)
+                if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).SV3D)
                 {
                     if (Sv3D != null)
                         rtn = SV3D_strval;
@@ -484,7 +483,7 @@ public partial class OutDoorUnitClass : Frame
             string rtn = "";
             if (this.TypeCode != null)
             {
-                if (VRFDataObj.DataStructure.DataFrame.G10DataStructureContents.OutdoorUnit.ModelSeriesType.Info(CheckTypeCode(TypeCode)).SV3F)
+                if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).SV3F)
                 {
                     if (Sv3F != null)
                         rtn = "SV3F";
@@ -501,7 +500,7 @@ public partial class OutDoorUnitClass : Frame
             string rtn = "";
             if (this.TypeCode != null)
             {
-                if (VRFDataObj.DataStructure.DataFrame.G10DataStructureContents.OutdoorUnit.ModelSeriesType.Info(CheckTypeCode(TypeCode)).SV3F)
+                if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).SV3F)
                 {
                     if (Sv3F != null)
                         rtn = SV3F_strval;
@@ -518,7 +517,7 @@ public partial class OutDoorUnitClass : Frame
             string rtn = "";
             if (this.TypeCode != null)
             {
-                if (VRFDataObj.DataStructure.DataFrame.G10DataStructureContents.OutdoorUnit.ModelSeriesType.Info(CheckTypeCode(TypeCode)).Comp_NUM != 0)
+                if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).Comp_NUM != 0)
                 {
                     if (Hp != null)
                         rtn = "HP";
@@ -535,7 +534,7 @@ public partial class OutDoorUnitClass : Frame
             string rtn = "";
             if (this.TypeCode != null)
             {
-                if (VRFDataObj.DataStructure.DataFrame.G10DataStructureContents.OutdoorUnit.ModelSeriesType.Info(CheckTypeCode(TypeCode)).Comp_NUM != 0)
+                if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).Comp_NUM != 0)
                 {
                     if (Hp != null)
                         rtn = "SW1";
@@ -554,7 +553,7 @@ public partial class OutDoorUnitClass : Frame
             string rtn = "";
             if (this.TypeCode != null)
             {
-                if (VRFDataObj.DataStructure.DataFrame.G10DataStructureContents.OutdoorUnit.ModelSeriesType.Info(CheckTypeCode(TypeCode)).Comp_NUM == 2)
+                if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).Comp_NUM == 2)
                 {
                     if (Hp != null)
                         rtn = "HP";
@@ -571,7 +570,7 @@ public partial class OutDoorUnitClass : Frame
             string rtn = "";
             if (this.TypeCode != null)
             {
-                if (VRFDataObj.DataStructure.DataFrame.G10DataStructureContents.OutdoorUnit.ModelSeriesType.Info(CheckTypeCode(TypeCode)).Comp_NUM == 2)
+                if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).Comp_NUM == 2)
                 {
                     if (Hp != null)
                         rtn = "SW2";
@@ -655,11 +654,11 @@ public partial class OutDoorUnitClass : Frame
             string rtn = "";
             if (this.TypeCode != null)
             {
-                if (VRFDataObj.DataStructure.DataFrame.G10DataStructureContents.OutdoorUnit.ModelSeriesType.Info(CheckTypeCode(TypeCode)).TD1)
+                if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).TD1)
                 {
                     if (Td1 != null)
                     {
-                        if (modelType == VRFDataObj.DataStructure.DataFrame.G10DataStructureContents.OutdoorUnit.ModelType.SMMS_MINI)
+                        if (modelType == ModelType.SMMS_MINI)
                             rtn = "TD";
                         else
                             rtn = "TD1";
@@ -677,7 +676,7 @@ public partial class OutDoorUnitClass : Frame
             string rtn = "";
             if (this.TypeCode != null)
             {
-                if (VRFDataObj.DataStructure.DataFrame.G10DataStructureContents.OutdoorUnit.ModelSeriesType.Info(CheckTypeCode(TypeCode)).TD1)
+                if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).TD1)
                 {
                     if (Td1 != null)
                         rtn = TD1_strval;
@@ -694,18 +693,18 @@ public partial class OutDoorUnitClass : Frame
             string rtn = "";
             if (this.TypeCode != null)
             {
-                if (VRFDataObj.DataStructure.DataFrame.G10DataStructureContents.OutdoorUnit.ModelSeriesType.Info(CheckTypeCode(TypeCode)).Comp_NUM == 2)
+                if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).Comp_NUM == 2)
                 {
                     if (Td1 != null)
                         rtn = "TD1";
                 }
                 else
                 {
-                    if (VRFDataObj.DataStructure.DataFrame.G10DataStructureContents.OutdoorUnit.ModelSeriesType.Info(CheckTypeCode(TypeCode)).Comp_NUM == 1)
+                    if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).Comp_NUM == 1)
                     {
                         if (Td1 != null)
                         {
-                            if (modelType == VRFDataObj.DataStructure.DataFrame.G10DataStructureContents.OutdoorUnit.ModelType.SMMS_MINI)
+                            if (modelType == ModelType.SMMS_MINI)
                                 rtn = "TD";
                             else
                                 rtn = "TD1";
@@ -724,7 +723,7 @@ public partial class OutDoorUnitClass : Frame
             string rtn = "";
             if (this.TypeCode != null)
             {
-                if (VRFDataObj.DataStructure.DataFrame.G10DataStructureContents.OutdoorUnit.ModelSeriesType.Info(CheckTypeCode(TypeCode)).Comp_NUM == 1)
+                if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).Comp_NUM == 1)
                 {
                     if (Td1 != null)
                         rtn = TD1_strval;
@@ -741,7 +740,7 @@ public partial class OutDoorUnitClass : Frame
             string rtn = "";
             if (this.TypeCode != null)
             {
-                if (VRFDataObj.DataStructure.DataFrame.G10DataStructureContents.OutdoorUnit.ModelSeriesType.Info(CheckTypeCode(TypeCode)).Comp_NUM == 2)
+                if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).Comp_NUM == 2)
                 {
                     if (Td1 != null)
                         rtn = "TD1";
@@ -758,7 +757,7 @@ public partial class OutDoorUnitClass : Frame
             string rtn = "";
             if (this.TypeCode != null)
             {
-                if (VRFDataObj.DataStructure.DataFrame.G10DataStructureContents.OutdoorUnit.ModelSeriesType.Info(CheckTypeCode(TypeCode)).Comp_NUM == 2)
+                if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).Comp_NUM == 2)
                 {
                     if (Td1 != null)
                         rtn = TD1_strval;
@@ -776,7 +775,7 @@ public partial class OutDoorUnitClass : Frame
             string rtn = "";
             if (this.TypeCode != null)
             {
-                if (VRFDataObj.DataStructure.DataFrame.G10DataStructureContents.OutdoorUnit.ModelSeriesType.Info(CheckTypeCode(TypeCode)).Comp_NUM == 2)
+                if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).Comp_NUM == 2)
                 {
                     if (Td2 != null)
                         rtn = "TD2";
@@ -793,7 +792,7 @@ public partial class OutDoorUnitClass : Frame
             string rtn = "";
             if (this.TypeCode != null)
             {
-                if (VRFDataObj.DataStructure.DataFrame.G10DataStructureContents.OutdoorUnit.ModelSeriesType.Info(CheckTypeCode(TypeCode)).Comp_NUM == 2)
+                if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).Comp_NUM == 2)
                 {
                     if (Td2 != null)
                         rtn = TD2_strval;
@@ -810,11 +809,11 @@ public partial class OutDoorUnitClass : Frame
             string rtn = "";
             if (this.TypeCode != null)
             {
-                if (VRFDataObj.DataStructure.DataFrame.G10DataStructureContents.OutdoorUnit.ModelSeriesType.Info(CheckTypeCode(TypeCode)).Comp_NUM == 1)
+                if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).Comp_NUM == 1)
                 {
                     if (Sv41 != null)
                     {
-                        if (modelType == VRFDataObj.DataStructure.DataFrame.G10DataStructureContents.OutdoorUnit.ModelType.SMMS_MINI)
+                        if (modelType == ModelType.SMMS_MINI)
                             rtn = "SV4";
                         else
                             rtn = "SV41";

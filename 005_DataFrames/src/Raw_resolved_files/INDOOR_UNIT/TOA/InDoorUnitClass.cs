@@ -106,7 +106,7 @@ namespace DataFrames
                 {
                     return "---";
                 }
-                return temperatureUnit == TemperatureUnit.C ? TSA_strval_C : TSA_strval_F;
+                return temperatureUnit == TemperatureUnit.CELCIUS ? TSA_strval_C : TSA_strval_F;
             }
         }
         private string TSA_strval_C
@@ -198,7 +198,7 @@ namespace DataFrames
                 {
                     return "---";
                 }
-                return temperatureUnit == TemperatureUnit.C ? TF_strval_C : TF_strval_F;
+                return temperatureUnit == TemperatureUnit.CELCIUS ? TF_strval_C : TF_strval_F;
             }
         }
     }

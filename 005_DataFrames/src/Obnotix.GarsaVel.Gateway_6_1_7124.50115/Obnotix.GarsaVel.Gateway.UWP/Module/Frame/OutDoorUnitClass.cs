@@ -145,7 +145,7 @@ namespace DataFrames
                     bool isTL3 = ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).TL3;
                     if (isTL3)
                     {
-                        if (temperatureUnit == TemperatureUnitEnum.C)
+                        if (temperatureUnit == TemperatureUnit.CELCIUS)
                         {
                             val_str = TL3_strval_C;
                         }
@@ -295,7 +295,7 @@ namespace DataFrames
                     bool isTL3 = ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).TS1;
                     if (isTL3)
                     {
-                        if (temperatureUnit == TemperatureUnitEnum.C)
+                        if (temperatureUnit == TemperatureUnit.CELCIUS)
                         {
                             val_str = TS1_strval_C;
                         }

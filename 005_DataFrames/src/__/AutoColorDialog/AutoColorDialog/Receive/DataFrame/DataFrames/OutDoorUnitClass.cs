@@ -213,7 +213,7 @@ namespace DataFrames
 				{
 					if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).TO)
 					{
-						if (temperatureUnit == TemperatureUnit.Celcius)
+						if (temperatureUnit == TemperatureUnit.CELCIUS)
 						{
 							result = TO_strval_C;
 						}
@@ -240,7 +240,7 @@ namespace DataFrames
 				{
 					if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).TS2)
 					{
-						if (temperatureUnit == TemperatureUnit.Celcius)
+						if (temperatureUnit == TemperatureUnit.CELCIUS)
 						{
 							result = TS2_strval_C;
 						}
@@ -267,7 +267,7 @@ namespace DataFrames
 				{
 					if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).TS3)
 					{
-						if (temperatureUnit == TemperatureUnit.Celcius)
+						if (temperatureUnit == TemperatureUnit.CELCIUS)
 						{
 							result = TS3_strval_C;
 						}

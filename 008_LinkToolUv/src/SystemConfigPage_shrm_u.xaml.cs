@@ -3,17 +3,11 @@ namespace LinkToolUv
     using System.ComponentModel;
     using System.Windows;
     using System.Windows.Controls;
-    using CmnRealTimeMonitorManage;
     using Microsoft.Win32;
     using Newtonsoft.Json;    
     using ScriptProcess;
 
     using ServiceTool;
-    using ServiceTool.Common;
-    using ServiceTool.Operation;
-    using ServiceTool.Operation.Setting;
-    using ServiceTool.Setting;
-    using SingleModeConfigViewLibrary.SystemInfo;
     using System.Printing;
     using System.Windows.Threading;
     using Communication;

@@ -6,19 +6,14 @@ using System.Windows.Data;
 using System.Windows.Documents;
 using System.Windows.Shapes;
 using DataFrames;
-using Microsoft.WindowsAPICodePack.Dialogs;
 using OxyPlot.Annotations;
 using OxyPlot.Axes;
 using OxyPlot;
 using OxyPlot.Series;
 using OxyPlot.Wpf;
 using ServiceTool.WebActivation;
-using SetEnvironment;
 using System.Net.Http;
-using CommunicationNetWork;
-using CalcTable;
 using ScriptProcess;
-using Table = CreateData.Table;
 
 namespace LinkToolUv
 {

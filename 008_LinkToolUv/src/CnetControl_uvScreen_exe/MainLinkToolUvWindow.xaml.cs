@@ -2,7 +2,6 @@ using DataFrames;
 using LinkToolUv.Common;
 using LinkToolUv.Model;
 using LinkToolUv.Properties;
-using Microsoft.WindowsAPICodePack.Taskbar;
 using ServiceTool.WebActivation;
 using ServiceTool.WebActivation.Models;
 using System;
@@ -1956,7 +1955,7 @@ namespace LinkToolUv
             MainWindowVM.InitSeqResultCallback = (result) =>
             {
                 MainWindowVM.InitSeqResultCallback = null;
-                if (result.Result == UvCommand.InitSeqResultType.OK)
+                if (result.Result == UvCommand.InitSeqResultType.SUCCESS)
                 {
                     // 空調機器とデータに接続できた
                     m_cmnInfo.ComInitResult = CmnInfo.ComInitSeqResultType.OK;

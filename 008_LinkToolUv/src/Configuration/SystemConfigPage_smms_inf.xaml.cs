@@ -5,8 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Input;
-using LSUtils;
-using NLog;
 
 
 namespace LinkToolUv

@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Documents;
 using System.IO;
-using UnitInformationFromRAC;
 using System.ComponentModel;
 using System.Windows.Markup;
 

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.Windows.Controls;
 using System.Windows.Media;
 
-using CommonDefine;
-using OutDoorWindowSmmsIf;
 
 namespace LinkToolUv
 {

@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using CreateData;
 using Microsoft.Win32;
 using Communication;
-using CommonXaml_Log.ViewModel;
 using System.Windows.Threading;
 using System.Windows.Media.Animation;
 using System.Windows.Resources;
@@ -15,7 +14,6 @@ using OxyPlot;
 using OxyPlot.Axes;
 using OxyPlot.Series;
 using DataFrames;
-using SharedResources;
 
 namespace LinkToolUv
 {

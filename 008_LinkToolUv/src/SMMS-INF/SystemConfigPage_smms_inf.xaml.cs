@@ -3,9 +3,7 @@ using System.Collections.ObjectModel;
 using System.IO;
 using System.Windows;
 using System.Windows.Controls;
-using CommonClass;
 using DataFrames;
-using ViewModel;
 
 namespace LinkToolUv
 {
@@ -186,10 +184,10 @@ namespace LinkToolUv
 		}
 		#endregion ISystemConfigPage member
 
-		private static UnitStatusClass createEmptyUnitStatusClass(System.Collections.ObjectModel.ObservableCollection<ViewModel.OutUnitButtonInfo> bindOutUnitButtonInfoList,
-		                                                          System.Collections.ObjectModel.ObservableCollection<ViewModel.InUnitButtonInfo> bindInUnitButtonInfoList,
-		                                                          System.Collections.ObjectModel.ObservableCollection<ViewModel.OutUnitCycleInfo> bindOutUnitCycleInfoList,
-		                                                          System.Collections.ObjectModel.ObservableCollection<ViewModel.InUnitCycleInfo> bindInUnitCycleInfoList)
+		private static UnitStatusClass createEmptyUnitStatusClass(System.Collections.ObjectModel.ObservableCollection<OutUnitButtonInfo> bindOutUnitButtonInfoList,
+		                                                          System.Collections.ObjectModel.ObservableCollection<InUnitButtonInfo> bindInUnitButtonInfoList,
+		                                                          System.Collections.ObjectModel.ObservableCollection<OutUnitCycleInfo> bindOutUnitCycleInfoList,
+		                                                          System.Collections.ObjectModel.ObservableCollection<InUnitCycleInfo> bindInUnitCycleInfoList)
 		{
 			UnitStatusClass u = new UnitStatusClass();
 			for (int i = 1; i <= 5; i++)

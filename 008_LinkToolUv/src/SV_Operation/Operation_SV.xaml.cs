@@ -1,4 +1,3 @@
-using CreateData.DataFile;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,7 +1,4 @@
 using ScriptProcess;
-using ScriptProcess.ScriptFuncs.ManualFunc;
-using ScriptProcess.ScriptFuncs.ScriptFunc;
-using ScriptProcess.ScriptFuncs.Tool;
 using ServiceTool;
 using System;
 

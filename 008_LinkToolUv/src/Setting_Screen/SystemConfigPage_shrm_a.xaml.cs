@@ -1,14 +1,6 @@
-using CommCatch;
-using CommCmdMake;
 using CreateData;
-using Microsoft.WindowsAPICodePack.Dialogs;
-using Microsoft.WindowsAPICodePack.Shell;
 using Newtonsoft.Json;
 using ScriptProcess;
-using LinkToolUv.Control;
-using LinkToolUv.Setting;
-using LinkToolUv.Setting_Screen;
-using LinkToolUv.Test_Manage;
 using System;
 using System.IO;
 using System.IO.Compression;

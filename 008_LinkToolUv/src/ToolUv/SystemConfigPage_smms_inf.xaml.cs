@@ -10,10 +10,6 @@ using System.Linq.Expressions;
 using System.Resources;
 using System.Windows.Threading;
 using LinkToolUv.Model;
-using LinkToolUv.View;
-using LinkTool.Function;
-using LinkTool.Function.DataBase.SQLite.TDataInfo;
-using LinkTool.Resources;
 using Newtonsoft.Json;
 
 namespace LinkToolUv

@@ -12,7 +12,7 @@ using static LinkToolUv.Model.MainModel;
 namespace LinkToolUv {
     class MainWindowViewModel : ViewModelBase {
         public Action<List<string>> ReloadedLogDbListCallback;
-        public Action<UvCmdInitSeqResultType> InitSeqResultCallback;
+        public Action<UvCommand.InitSeqResult> InitSeqResultCallback;
         private readonly MainModel model = MainModel.Instance;
         private readonly CmnInfo cmnInfo = CmnInfo.GetInstance();
         private string _portName;

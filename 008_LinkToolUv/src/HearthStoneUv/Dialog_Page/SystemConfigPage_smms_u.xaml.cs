@@ -1,5 +1,4 @@
 using DataFrames;
-using ServiceToolOp;
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -9,13 +8,10 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Shapes;
 using System.Windows.Threading;
-using WPFCustomMessageBox;
 using ScriptProcess;
 using Communication;
-using CommHrv_Func;
 using ServiceTool;
 using System.Windows.Data;
-using LinkToolUv.Class;
 
 namespace LinkToolUv
 {

@@ -8,7 +8,6 @@ using DataFrames;
 using System.IO;
 using System.Timers;
 using ScriptProcess;
-using ServiceToolUv.Properties;
 using System.Linq.Expressions;
 using System.Security.Cryptography;
 using CreateData;

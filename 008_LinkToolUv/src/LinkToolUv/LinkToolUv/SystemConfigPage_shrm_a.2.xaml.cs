@@ -10,38 +10,26 @@ using System.Windows.Markup;
 
 using System.Windows.Controls.Primitives;
 
-using NLog;
 using CreateData;
 using LinkToolUv.Common;
 using LinkToolUv.Model;
 using System.Windows.Threading;
 using System.Windows.Shell;
 using OxyPlot;
-using LinkToolUv.Editor;
 using OxyPlot.Axes;
 using OxyPlot.Series;
-using Time;
 using Microsoft.Win32;
 using System.Runtime.InteropServices.ComTypes;
-using System.Runtime.InteropServices.WindowsRuntime;
 using System.Windows.Interop;
-using Graph;
 
-using LibAdbsharp1.ExportCsv;
 using Microsoft;
 
 using ServiceTool.WebActivation;
 using System.Diagnostics.Eventing.Reader;
-using LibPaDC;
-using static CommLog.ClcFileNameAnalizeClass;
-using Microsoft.WindowsAPICodePack.Shell;
 
 using System.Windows.Controls.Ribbon;
 using OxyPlot.Wpf;
-using NLogDbMng.Reference;
-using NLogDbMng.Editor;
 using static System.Formats.Asn1.AsnWriter;
-using static LinkToolUv.CommainClass;
 
 using System.Windows.Media.Animation;//Lockedボタン用
 using System.Net.Http.Json;

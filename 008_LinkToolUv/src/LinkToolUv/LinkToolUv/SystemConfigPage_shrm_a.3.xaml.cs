@@ -1,6 +1,5 @@
 using DataFrames;
 using LinkToolUv.Common;
-using Microsoft.WindowsAPICodePack.Dialogs;
 using Newtonsoft.Json;
 using System;
 using System.ComponentModel;

@@ -17,7 +17,6 @@ using OxyPlot.Series;
 using OxyPlot.Axes;
 using System.Windows.Threading;
 using OxyPlot.Annotations;
-using System.Runtime.Remoting.Messaging;
 
 namespace LinkToolUv
 {

@@ -13,7 +13,6 @@ using CommLog;
 using CommFrames;
 using CreateData;
 using Communication;
-using LinkToolUv.LoggingService;
 using System.Reflection;
 
 namespace LinkToolUv

@@ -8,20 +8,13 @@ using System.Collections; // IEnumerableのため
 using System.Collections.Generic; // IEnumerableのため
 using System.Windows.Controls.Primitives; // TabPanelのため
 using ServiceTool.WebActivation;
-using CommonServiceTool.NSSystemConfig;
-using DataFrames.SystemConfig;
 using DataFrames;
-using DataFrames.ShareItem;
 using System.Collections.ObjectModel;
 using Communication;
 using ScriptProcess;
-using CommonServiceTool;
-using NSSystemConfig;
-using CommonUiPartsLibrary.Date;
 using System.IO;
 using System.IO.Compression;
 using Microsoft.Win32;
-using Microsoft.Windows.Controls;
 using System.Windows.Data;
 
 namespace LinkToolUv

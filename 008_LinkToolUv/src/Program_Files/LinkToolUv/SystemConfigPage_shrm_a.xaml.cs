@@ -1,20 +1,14 @@
 using System.Windows.Controls;
 using System.Windows.Input;
-using System.Runtime.Remoting.Contexts;
-using Common;
 using System.Linq.Expressions;
 using System.Drawing.Printing;
 using System.Windows;
 using System.Windows.Media.Animation;
 using static LinkToolUv.CmnInfo;
-using Microsoft.WindowsAPICodePack.Dialogs;
 using System.Windows.Media.Media3D;
 using OxyPlot.Wpf;
 using System.Windows.Media.Effects;
 using Communication;
-using NLog;
-using Logics;
-using NLog.Fluent;
 
 namespace LinkToolUv
 {

@@ -9,12 +9,8 @@ using System.Windows.Media;
 using System.Windows.Shapes;
 using Communication;
 using Microsoft.Win32;
-using Com = Communication;
-using CI = Communication.CommunicationInstance;
 using DataFrames;
 using System.IO;
-using FrameView = Communication.FrameViewRegister<DataFrames.MMiFrameCoC1>;
-using DataAccess;
 using System.Windows.Ink;
 
 

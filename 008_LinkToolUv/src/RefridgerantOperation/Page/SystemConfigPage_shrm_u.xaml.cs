@@ -8,13 +8,7 @@ using System.Windows.Documents;
 using System.Windows.Media;
 using System.Windows.Shapes;
 
-using RefridgerantOperationClassLibrary;
-using RefridgerantOperationClassLibrary.OriginalUserControl;
 
-using InUnitClass = CommonNet35.TcpHttpServeice.ViewModel.Info_ShrmCluUnitClass.Info_InUnitClass;
-using FSUnitClass = CommonNet35.TcpHttpServeice.ViewModel.Info_ShrmCluUnitClass.Info_FSUnitClass;
-using HcuClass = CommonNet35.TcpHttpServeice.ViewModel.Info_ShrmCluUnitClass.Info_HcuClass;
-using CommonNet35.TcpHttpServeice.ViewModel.Info_ShrmCluUnitClass.Enum;
 
 namespace LinkToolUv {
   public partial class SystemConfigPage_shrm_u : Page, ISystemConfigPage {

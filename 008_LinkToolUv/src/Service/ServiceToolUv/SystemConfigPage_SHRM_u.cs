@@ -8,8 +8,6 @@ using Microsoft.Win32;
 using CommLog;
 using Communication;
 using ScriptProcess;
-using NLog;
-using RegistrySettings;
 using System.Runtime.CompilerServices;
 using Newtonsoft.Json;
 using DataFrames;

@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using Communication;
-using CommunicationLog;
 using System.Collections.ObjectModel;
 
 namespace LinkToolUv {

@@ -1,19 +1,8 @@
-using CommunicateMonitor;
-using CommunicateMonitor.Converters;
-using LogAnalyze.SignalAnalyzer.PCI;
-using LogAnalyze.SignalAnalyzer.Sycleanalyze.Cycle;
-using LogAnalyze.SignalAnalyzer.Sycleanalyze.ModelInfo.ModelInfo;
-using LogAnalyze.SignalAnalyzer.Sycleanalyze.ModelInfo.SmmsMiniConfig;
-using LogAnalyze.SignalAnalyzer.Sycleanalyze.ModelInfo.UnitConfig;
-using LogAnalyze.SignalAnalyzer.Sycleanalyze.MonitorModel;
-using LogAnalyze.SignalAnalyzer.Sycleanalyze.MonitorModel.DataFrameStruct;
-using LogAnalyze.SignalAnalyzer.Sycleanalyze.MonitorModel.LinkFrame;
 using System;
 using System.IO;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
-using UserDefinedControl;
 
 namespace LinkToolUv
 {

@@ -2,7 +2,6 @@ using System.Windows;
 
 namespace LinkToolUv
 {
-    using CmnInfo = CreateData.CmnInfo;
 
     public partial class UpdateInfo : Window
     {

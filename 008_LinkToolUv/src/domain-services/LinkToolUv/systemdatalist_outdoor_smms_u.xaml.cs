@@ -9,11 +9,7 @@ using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Media;
 
-using CmnClass;
-using CmnClass.ErrorInfo;
 using DataFrames;
-using Settings;
-using ModelId;
 
 
 namespace LinkToolUv

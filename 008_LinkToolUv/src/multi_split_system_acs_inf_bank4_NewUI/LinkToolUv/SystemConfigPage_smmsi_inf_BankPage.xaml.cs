@@ -8,7 +8,6 @@ using System.Windows;
 using CommFrames;
 using System.Net.Sockets;
 using CreateData;
-using HtmlTemp;
 using ScriptProcess;
 using System.Drawing;
 using System.Windows.Resources;

@@ -2,12 +2,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
-using CommonFramework;
 using CommLog;
-using ServiceToolUv;
 
-using static OUSideBoardIdUtil;
-using static SystemConfigUtil;
 
 namespace LinkToolUv
 {

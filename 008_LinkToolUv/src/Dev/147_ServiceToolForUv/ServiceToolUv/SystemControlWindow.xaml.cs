@@ -1,4 +1,3 @@
-using LogManager;
 using ServiceTool;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,4 +1,3 @@
-using Data;
 using DataFrames;
 using LinkToolUv.Common;
 using Newtonsoft.Json;
@@ -13,8 +12,6 @@ using System.Windows.Controls;
 using System.Windows.Threading;
 using System.Windows.Xps;
 using System.Windows.Xps.Packaging;
-using CommLog.Common;
-using NLog;
 
 namespace LinkToolUv {
     /// <summary>

@@ -8,11 +8,9 @@ using System.Windows.Controls.Primitives;  //ToggleButton用の参照 1/10
 using ServiceTool.WebActivation;
 using System.Xml.Serialization;
 using System.IO;
-using GASSysDataSet;
 
 using DataFrames;
 using CommLog;
-using ScriptProcessing;
 using System.Windows.Threading;
 //*03m 2013/09/09 Upgrade from TES-EC
 namespace LinkToolUv

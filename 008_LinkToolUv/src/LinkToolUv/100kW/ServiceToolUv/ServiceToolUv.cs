@@ -19,7 +19,6 @@ using System.Windows.Xps;
 using System.Windows.Xps.Packaging;
 using System.Windows.Xps.Serialization;
 using CreateData;
-using NLog;
 
 namespace LinkToolUv
 {

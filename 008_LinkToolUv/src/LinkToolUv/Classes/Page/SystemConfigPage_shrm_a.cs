@@ -11,22 +11,17 @@ using System.IO;
 using System.Security.Cryptography;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Forms.VisualStyles;
 using System.Windows.Media;
 using OxyPlot;
 using ScriptProcess;
-using CTRL = LinkToolUv.SelectControlInfo;
-using CTRL_INFO = LinkToolUv.ControlInfo_shrm_v;
 
 
-using Microsoft.WindowsAPICodePack.Dialogs;
 using System.Windows.Controls.Primitives;
 using System.Windows.Data;
 using System.Timers;
 using System.Windows.Media.Animation;
 using System.Windows.Shapes;
 
-using LogDefine = NLog.LogLevel;
 
 namespace LinkToolUv
 {

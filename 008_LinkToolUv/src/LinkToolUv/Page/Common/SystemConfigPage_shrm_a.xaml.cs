@@ -1,4 +1,3 @@
-using CommClassLibrary;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Windows;

@@ -1,4 +1,3 @@
-using DataFrameMC8;
 using Communication;
 using CreateData;
 using Newtonsoft.Json;
@@ -6,8 +5,6 @@ using OxyPlot;
 using OxyPlot.Series;
 using ScriptProcess;
 using ServiceTool;
-using ServiceTool.WebActivation.Common;
-using Shared;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.ObjectModel;
@@ -19,10 +16,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Data;
-using System.Windows.Forms;
 using System.Windows.Input;
-using static Shared.InboardManage_Mutex;
-using CommLog.Common;
 
 namespace LinkToolUv
 {
@@ -48,7 +42,7 @@ namespace LinkToolUv
             private readonly Model.MainModel model = Model.MainModel.Instance;
 
             // SystemConfigPage class
-            public System.Collections.ObjectModel.ObservableCollection<CreateData.UnitStatusClass> unitDataSet;   /// Collection of products to bind to the view
+            public System.Collections.ObjectModel.ObservableCollection<UnitStatusClass> unitDataSet;   /// Collection of products to bind to the view
 
             // Variable for binding in the button of the indoor unit.
             // Binding variable for the IndoorUnitButton in the screen
@@ -77,7 +71,7 @@ namespace LinkToolUv
             //---------------------------------
             // Constructor
             //---------------------------------
-            public CreateDataViewModel(System.Windows.FrameworkElement view, System.Collections.ObjectModel.ObservableCollection<CreateData.UnitStatusClass> unitDataSet,
+            public CreateDataViewModel(System.Windows.FrameworkElement view, System.Collections.ObjectModel.ObservableCollection<UnitStatusClass> unitDataSet,
                                         System.Collections.ObjectModel.ObservableCollection<OutUnitButtonInfo> bindOutUnitButtonInfoList, System.Collections.ObjectModel.ObservableCollection<InUnitButtonInfo> bindInUnitButtonInfoList,
                                         System.Collections.ObjectModel.ObservableCollection<OutUnitCycleInfo> bindOutUnitCycleInfoList, System.Collections.ObjectModel.ObservableCollection<InUnitCycleInfo> bindInUnitCycleInfoList)
                                         : base(view)

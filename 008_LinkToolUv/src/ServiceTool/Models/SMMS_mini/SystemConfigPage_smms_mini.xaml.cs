@@ -1,6 +1,5 @@
 using DataFrames;
 using LinkToolUv.Common;
-using LinkToolUv.RsClass;
 using Newtonsoft.Json;
 using OxyPlot;
 using OxyPlot.Axes;

@@ -1,17 +1,11 @@
-using FF.ControlManager;
 using LinkToolUv.Model;
-using LinkToolUv.ViewModels;
 using Microsoft.Win32;
-using Microsoft.WindowsAPICodePack.Shell.PropertySystem;
-using Microsoft.WindowsAPICodePack.Shell.PropertySystem.PropertyTypes;
 using Newtonsoft.Json;
-using NLog;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq.Expressions;
 using System.Net.Http.Headers;
-using System.Reflection.Emit;
 using System.Security.Cryptography;
 using System.Timers;
 using System.Windows;
@@ -24,7 +18,6 @@ using System.Windows.Markup.Primitives;
 using System.Windows.Threading;
 using System.Xml.XPath;
 using static LinkToolUv.SystemConfigPage_shrm_u;
-using static ServiceTool.ViewActivator.ViewActivator;
 
 namespace LinkToolUv
 {

@@ -9,7 +9,6 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Shapes;
-using static LinkToolUv.MainWindow;
 using OxyPlot.Wpf;
 using OxyPlot;
 

@@ -1,7 +1,5 @@
 using CommLog;
 using DataFrames;
-using LinkTool.CreateData;
-using LinkTool.CreateData.HT;
 using ServiceTool.WebActivation;
 using System.Net.Http;
 using System.Windows;

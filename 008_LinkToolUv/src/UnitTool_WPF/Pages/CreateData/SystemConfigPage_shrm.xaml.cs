@@ -9,7 +9,6 @@ using LinkToolUv;
 using CreateData;
 using DataFrames;
 
-using LinkToolUv.ParamSetting;
 using LinkToolUv.Common;
 
 namespace LinkToolUv

@@ -4,11 +4,9 @@ using System.Windows.Controls;
 using DataFrames;
 using LinkToolUv.Common;
 using System.Runtime;
-using LinkToolUv.Server;
 using OxyPlot.Series;
 using OxyPlot;
 using Communication;
-using Communication.Settings;
 using CommLog;
 using ScriptProcess;
 

@@ -1,4 +1,3 @@
-using CmnLib;
 using CreateData;
 using System;
 using System.Collections.ObjectModel;

@@ -6,14 +6,10 @@ using System.Windows.Controls;
 using LinkToolUv;
 using CreateData;
 using System.Collections.ObjectModel;
-using LinkToolUv.Common.Converter;
 using System.Windows.Input;
 using System.Windows.Threading;
-using CommonHPT;
 using System.ComponentModel;
 using static LinkToolUv.CmnInfo;
-using ServiceTool.Common.Model;
-using ServiceTool.Common.View;
 using ServiceTool.WebActivation;
 
 namespace LinkToolUv

@@ -11,9 +11,6 @@ using System.Windows.Interop;
 using System.Windows.Shapes;
 using System.Windows.Threading;
 using LinkToolUv.Common;
-using ServiceToolUv.Include;
-using static LinkToolUv.SystemConfigPage_smms_mini;
-using static LinkToolUv.SystemConfigPage_smms_mini.AnalyzeInfoClass;
 
 namespace LinkToolUv
 {

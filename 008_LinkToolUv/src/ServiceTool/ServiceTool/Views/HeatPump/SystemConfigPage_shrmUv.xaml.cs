@@ -1,13 +1,9 @@
 using System;
-using System.Reflection.Emit;
 using System.Timers;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Shapes;
-using CydaLix.SerialCommunication;
-using CydaLix.Utility;
-using ProcessData;
 using ServiceTool;
 
 namespace LinkToolUv

@@ -1,9 +1,4 @@
 using Communication;
-using DataFrames.Model;
-using LinkToolUv.ServiceTool;
-using LinkToolUv.Service_Tool;
-using LinkToolUv.UI_User;
-using LinkToolUv.UserDefine;
 using Newtonsoft.Json.Linq;
 using ScriptProcess;
 using ServiceTool.WebActivation;

@@ -1,5 +1,3 @@
-using ServiceTool.CsvData;
-using ScriptProcess.Scripts;
 using System;
 using System.Collections.ObjectModel;
 using System.Globalization;
@@ -9,10 +7,6 @@ using System.Windows.Navigation;
 using System.Runtime.CompilerServices;
 using CreateData;
 using ServiceTool;
-using ServiceTool.WebAccess;
-using DebugDefine;
-using WebServiceTool;
-using NLog;
 using System.Windows.Threading;
 
 namespace LinkToolUv

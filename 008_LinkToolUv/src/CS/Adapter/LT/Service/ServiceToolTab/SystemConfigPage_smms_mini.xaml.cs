@@ -4,8 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using DataFrames;
-using CommonTools;
-using ServiceToolUv;
 
 namespace LinkToolUv
 {

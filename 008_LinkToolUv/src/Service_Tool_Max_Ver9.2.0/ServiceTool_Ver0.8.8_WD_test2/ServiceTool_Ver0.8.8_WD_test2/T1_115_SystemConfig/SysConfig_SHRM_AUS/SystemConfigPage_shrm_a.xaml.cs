@@ -7,9 +7,7 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Shapes;
 using System.Windows.Media;
-using ExcelUtility;
 using Newtonsoft.Json.Linq;
-using NLog;
 
 namespace LinkToolUv
 {

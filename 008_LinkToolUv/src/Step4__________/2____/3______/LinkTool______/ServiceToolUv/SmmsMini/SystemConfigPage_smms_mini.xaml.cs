@@ -11,10 +11,8 @@ using DataFrames;
 
 using LinkToolUv.Common;
 using LinkToolUv.Model;
-using static LinkToolUv.Constans.SplitTimeConst;
 
 using Newtonsoft.Json;
-using NLog;
 using OxyPlot;
 using System.Windows.Threading;
 using OxyPlot.Axes;

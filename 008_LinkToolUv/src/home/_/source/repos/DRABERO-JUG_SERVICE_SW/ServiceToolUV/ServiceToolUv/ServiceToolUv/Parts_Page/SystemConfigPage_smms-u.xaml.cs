@@ -1,13 +1,8 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using ServiceTool.Common;
-using ServiceTool.Communication;
-using ServiceTool.DbAccess;
-using ServiceTool.EFI;
 using System.Net.Sockets;
 using System.Windows.Controls.Primitives;
-using ServiceTool.ConfigPage;
 
 namespace LinkToolUv
 {

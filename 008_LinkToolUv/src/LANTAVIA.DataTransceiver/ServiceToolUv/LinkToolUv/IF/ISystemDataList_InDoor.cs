@@ -22,6 +22,12 @@ namespace LinkToolUv
         /// <summary>ウィンドウの状態を取得または設定します。</summary>
         WindowState WindowState { get; set; }
 
+        /// <summary>ウィンドウがアクティブかどうかを取得します。</summary>
+        bool IsActive { get; }
+
+        /// <summary>ウィンドウが表示されているかどうかを取得します。</summary>
+        bool IsVisible { get; }
+
         /// <summary>インドアユニット構成更新</summary>
         void UpdateIndoorItems();
 

@@ -40,7 +40,8 @@ namespace LinkToolUv.Tests.CommFrames
             var second = new LinkAdapterFrame(false) { Count = 2, Text = new byte[] { 0xC3, 0xD4 } }.GetBytes();
             byte[] noise = { 0x55, 0x66, 0x77 };
             byte[] broken = { LinkAdapterFrame.SOH, (byte)'0', (byte)'1', LinkAdapterFrame.EOT };
-            var stream = noise.Concat(first).Concat(broken).Concat(noise).Concat(second).ToArray();
+            var truncated = first.Take(10).ToArray();
+            var stream = noise.Concat(first).Concat(broken).Concat(noise).Concat(truncated).Concat(second).ToArray();
 
             var found = new List<byte[]>();
             var errors = new List<(int Code, byte[] Data)>();
@@ -54,9 +55,9 @@ namespace LinkToolUv.Tests.CommFrames
             finder.ReceiveFrame(stream.Skip(10).ToArray(), stream.Length - 10);
 
             Assert.Equal(new[] { first, second }, found);
-            var error = Assert.Single(errors);
-            Assert.Equal((int)LinkAdapterFrameErrorTypes.INVALID_FRAME_END, error.Code);
-            Assert.Equal(broken, error.Data);
+            // 途中で切れたフレームはエラーになり、次のフレームの SOH は残る
+            Assert.Equal(new[] { ((int)LinkAdapterFrameErrorTypes.INVALID_FRAME_END, broken), ((int)LinkAdapterFrameErrorTypes.SOH_DUPLICATE, truncated) },
+                errors);
         }
     }
 }

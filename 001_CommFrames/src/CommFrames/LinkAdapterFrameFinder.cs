@@ -35,7 +35,8 @@ namespace CommFrames {
           pos = ex.ErrorPosition;
         }
 
-        byte[] buff = receiveBuffer.Pop (pos + 1);
+        // SOH_DUPLICATE の位置は次のフレームの SOH なので、それは残す。
+        byte[] buff = receiveBuffer.Pop (exception?.ErrorType == LinkAdapterFrameErrorTypes.SOH_DUPLICATE ? pos : pos + 1);
 
         if (null == exception) {
           if (pos < 0) break; // 引数のデータが足りないので戻って返る。

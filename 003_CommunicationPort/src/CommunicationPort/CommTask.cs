@@ -29,7 +29,7 @@ namespace Communication
     {
         // 送信するデータの入ったキュー
         // 送信要求からスレッドへ渡すためBlockingCollection<T>を使用    
-        private BlockingCollection<byte[]> sendQueue;
+        private BlockingCollection<byte[]> sendQueue = new BlockingCollection<byte[]>();   // 開始直後の送信要求も受けられるように先に作る
         public Action<byte[]> CompletedSend;
 
         public CommSender(CommPort port) : base(port)

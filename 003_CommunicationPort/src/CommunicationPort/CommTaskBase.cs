@@ -1,3 +1,4 @@
+using System;
 using System.IO.Ports;
 using System.Threading;
 using System.Threading.Tasks;
@@ -18,7 +19,16 @@ namespace Communication
             commPort = port;
         }
 
+        // タスク終了時のコールバック
+        public Action<CommEndResult> Finished;
+
         protected abstract CommEndResult run(CancellationToken token);
+
+        public void Start()
+        {
+            cts = new CancellationTokenSource();
+            task = Task.Run(() => Finished?.Invoke(run(cts.Token)));
+        }
 
         public void Stop()
         {

@@ -27,6 +27,15 @@ namespace Communication
         }
     }
         
+    public class CommCompletedSendEventArgs : EventArgs
+    {
+        public byte[] RawData { get; private set; }
+        public CommCompletedSendEventArgs(byte[] data)
+        {
+            RawData = data;
+        }
+    }
+
     public class CommFinishedEventArgs : EventArgs
     {
         public bool IsError { get; private set; }
@@ -73,6 +82,23 @@ namespace Communication
 
 
         public bool IsConnected { get; private set; }
+
+        /// <summary>
+        /// ポートを開き、受信・送信タスクを開始する
+        /// </summary>
+        public CommResult Connect(CommPortConfig config)
+        {
+            commPort = new CommPort();
+            var ret = commPort.Open(new CommPortConfig(config));
+            if (ret != CommResult.OK) return ret;
+            frameFinder = new LinkAdapterFrameFinder { Found = onReceivedFrame, ErrorRaised = onRaisedReceiveError };
+            receiver = new CommReceiver(commPort) { Received = frameFinder.ReceiveFrame, ReceiveTimeoutRaised = frameFinder.ReceiveTimeout, Finished = onFinished };
+            sender = new CommSender(commPort) { CompletedSend = onCompletedSend, Finished = onSenderEnd };
+            receiver.Start();
+            sender.Start();
+            IsConnected = true;
+            return ret;
+        }
 
 
         public void Disconnect()

@@ -24,9 +24,10 @@ namespace LinkToolUv.Tests.CommunicationPort
             using var device = new DeviceStandIn();
             using var comm = new Communicator(false);
             var logger = new CommLogger(dir, "comm", "log");
+            var sent = new BlockingCollection<CommCompletedSendEventArgs>();
             var received = new BlockingCollection<CommRecivedFrameEventArgs>();
             var finished = new BlockingCollection<CommFinishedEventArgs>();
-            comm.CompletedSend += (s, e) => logger.Write(e.RawData, false);
+            comm.CompletedSend += (s, e) => { logger.Write(e.RawData, false); sent.Add(e); };
             comm.ReceivedFrame += (s, e) => { logger.Write(e.RawData, false); received.Add(e); };
             comm.Finished += (s, e) => finished.Add(e);
             logger.Start();
@@ -35,15 +36,18 @@ namespace LinkToolUv.Tests.CommunicationPort
             Assert.True(comm.IsConnected);
             Assert.True(comm.Send(Request(0x0201)));
             Assert.True(received.TryTake(out var answer, 5000));
+            Assert.True(sent.TryTake(out var request, 5000));
             logger.Stop();
             comm.Disconnect();
 
             var frame = new TccLinkFrame(false, answer.Frame.Text);
             Assert.Equal((0x0201, 0x00FE, 0x00), (frame.SA, frame.DA, frame.COM));
-            var log = logger.Read();
-            Assert.Equal(new[] { Request(0x0201).GetBytes(), frame.GetBytes() },
-                log.Select(r => new LinkAdapterFrame(false, r.Data).Text));
-            Assert.Equal(answer.RawData, log[1].Data);
+            Assert.Equal(Request(0x0201).GetBytes(), new LinkAdapterFrame(false, request.RawData).Text);
+            // 送信完了は書き込みの後に通知されるので、ログの順は応答が先にもなる
+            var log = logger.Read().Select(r => r.Data).ToList();
+            Assert.Equal(2, log.Count);
+            Assert.Contains(answer.RawData, log);
+            Assert.Contains(request.RawData, log);
             Assert.True(finished.TryTake(out _, 5000));
             Assert.False(comm.Send(Request(0x0201)));
         }

@@ -241,7 +241,7 @@ namespace LinkToolUv
             Microsoft.Office.Interop.Excel.Range range = m_Worksheet.Cells[RowNum, ColNum];
 
             Value = range.Value;
-            BoldFlg = range.Font.Bold;
+            BoldFlg = (bool)range.Font.Bold;
 
             ReleaseComObject(range);
 
@@ -648,7 +648,7 @@ namespace LinkToolUv
         /// <param name="Obj"></param>
         private void ReleaseComObject(object Obj)
         {
-            Marshal.ReleaseComObject(Obj);
+            if (Marshal.IsComObject(Obj)) Marshal.ReleaseComObject(Obj);
         }
 
         /// <summary>

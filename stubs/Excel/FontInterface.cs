@@ -7,7 +7,6 @@ namespace Microsoft.Office.Interop.Excel
     [ComImport]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     [Guid("0002084D-0000-0000-C000-000000000046")]
-    [TypeIdentifier]
     public interface Font
     {
         [DispId(96)]

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
@@ -6,15 +7,14 @@ namespace Microsoft.Office.Interop.Excel
 {
     [ComImport]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    [Guid("00020878-0000-0000-C000-000000000046")]
-    [TypeIdentifier]
-    public interface Characters
+    [Guid("00020855-0000-0000-C000-000000000046")]
+    public interface Borders : IEnumerable
     {
-        [DispId(146)]
-        Font Font
+        [DispId(170)]
+        Border this[[In] XlBordersIndex Index]
         {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
-            [DispId(146)]
+            [DispId(170)]
             [return: MarshalAs(UnmanagedType.Interface)]
             get;
         }

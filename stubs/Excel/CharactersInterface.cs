@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
@@ -7,15 +6,14 @@ namespace Microsoft.Office.Interop.Excel
 {
     [ComImport]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    [Guid("00020855-0000-0000-C000-000000000046")]
-    [TypeIdentifier]
-    public interface Borders : IEnumerable
+    [Guid("00020878-0000-0000-C000-000000000046")]
+    public interface Characters
     {
-        [DispId(170)]
-        Border this[[In] XlBordersIndex Index]
+        [DispId(146)]
+        Font Font
         {
             [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
-            [DispId(170)]
+            [DispId(146)]
             [return: MarshalAs(UnmanagedType.Interface)]
             get;
         }

@@ -7,7 +7,6 @@ namespace Microsoft.Office.Interop.Excel
     [ComImport]
     [Guid("00020854-0000-0000-C000-000000000046")]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    [TypeIdentifier]
     public interface Border
     {
         [DispId(119)]

@@ -7,7 +7,6 @@ namespace Microsoft.Office.Interop.Excel
     [ComImport]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     [Guid("00020870-0000-0000-C000-000000000046")]
-    [TypeIdentifier]
     public interface Interior
     {
         [DispId(99)]

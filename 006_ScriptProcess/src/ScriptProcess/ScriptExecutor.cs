@@ -69,7 +69,8 @@ namespace ScriptProcess
             int ret = Int32.MaxValue;
 
             ProcessStartInfo startInfo = new ProcessStartInfo(programPath);
-            startInfo.Arguments = string.Join(" ", new string[] { filePath, param });
+            startInfo.ArgumentList.Add(filePath);
+            startInfo.ArgumentList.Add(param);
 
             startInfo.UseShellExecute = false;
             startInfo.CreateNoWindow = true;
@@ -91,7 +92,7 @@ namespace ScriptProcess
                 {//環境変数が既にある場合
                     pypath = startInfo.EnvironmentVariables["PYTHONPATH"];
                 }
-                startInfo.EnvironmentVariables["PYTHONPATH"] = pypath + ";" + userLibPath;
+                startInfo.EnvironmentVariables["PYTHONPATH"] = pypath + Path.PathSeparator + userLibPath;
             }
 
             using (Process process = this.process = new Process() { StartInfo = startInfo, EnableRaisingEvents = true })

@@ -19,11 +19,13 @@ TccLink frame (001 TccLinkFrame), addresses big-endian:
   A frame with a wrong BC or CHK is dropped.
 
 Command / answer:
-  A request goes to DA = SYSTEM["central"] or a unit address in SYSTEM["outdoor"] / SYSTEM["indoor"]; any other
-  address stays silent (the program times out). COMMANDS maps a command code (COM) to handler(request, unit),
+  A request goes to DA = SYSTEM["central"], BROADCAST (the central answers) or a unit address in SYSTEM["outdoor"] /
+  SYSTEM["indoor"]; any other address stays silent (the program times out). COMMANDS maps a command code (COM) to handler(request, unit),
   where unit is the addressed unit's dict (SYSTEM itself for the central address); it returns the answer DAT
-  (bytes) or None for no answer, and may read and change SYSTEM. The answer swaps SA/DA and SSA/SDA and keeps
-  FMT, CC, DG and COM. A COM with no handler is answered with DAT = FF (not supported).
+  (bytes) or None for no answer, and may read and change SYSTEM. The answer goes from the addressed unit (the central
+  for BROADCAST) to the request's SA, swaps SSA/SDA and keeps FMT, CC, DG and COM. A COM with no handler is answered
+  with DAT = FF (not supported). The commands the program's scripts send, with their DAT, are listed in the
+  docstring of 008_LinkToolUv/python/lib/spy.py; the handlers below answer them.
 
 Monitoring frames (unsolicited, while SYSTEM["monitor"]["on"]): every "period" seconds one frame per unit,
   outdoor units first, each in address order:
@@ -37,6 +39,7 @@ import os, select, time, tty
 
 SOH, STX, ETX, EOT = 1, 2, 3, 4
 COM_MONITOR = 0x50
+BROADCAST = 0xFFFF
 NOT_SUPPORTED = b"\xff"
 
 
@@ -47,12 +50,13 @@ def dn_table(*rows):
 
 def outdoor(type_, text, serial, values):
     return {"type": type_, "type_text": text, "version": 0x0102, "serial_num": serial, "values": values,
+            "manual": [0] * 16, "pmv_kinds": 0,
             "dn": dn_table((0x01, 0, 3, 0, 0), (0x02, 1, 1, 0, 0), (0x10, 0xFE, 5, -5, 1))}
 
 
 def indoor(type_, text, serial, values):
     return {"type": type_, "type_text": text, "version": 0x0201, "serial_num": serial, "values": values,
-            "run": 0, "mode": 1, "fan": 2, "set_temp": 240,
+            "run": 0, "mode": 1, "fan": 2, "set_temp": 240, "swing": 0,
             "dn": dn_table((0x0D, 0, 1, 0, 0), (0x0F, 1, 1, 0, 0), (0x32, 2, 10, 0, 0))}
 
 
@@ -69,10 +73,102 @@ SYSTEM = {
         0x0203: indoor(12, "IN-DUCT", "IU0003", {1: 271, 2: 125, 3: 99, 4: 310}),
     },
     "monitor": {"on": False, "period": 1.0, "to": 0xFFFF},
+    "halt": False,
 }
 
 # Command code (COM) -> handler(request, unit) returning the answer DAT, or None for no answer.
 COMMANDS = {}
+DONE, REFUSED, OUT_OF_LIMITS = b"\x00", b"\x01", b"\x02"
+
+
+def u16s(*numbers):
+    return b"".join(n.to_bytes(2, "big", signed=n < 0) for n in numbers)
+
+
+def unit_info(req, unit):
+    if "type" not in unit:
+        return NOT_SUPPORTED
+    text, serial = unit["type_text"].encode(), unit["serial_num"].encode()
+    return bytes([unit["type"]]) + u16s(unit["version"]) + bytes([len(text)]) + text + serial
+
+
+def service_data(req, unit):
+    SYSTEM["monitor"]["on"] = True
+    return DONE
+
+
+def halt(on):
+    def handler(req, unit):
+        SYSTEM["halt"] = on
+        return DONE
+    return handler
+
+
+def dn_info(req, unit):
+    return b"".join(u16s(dn) + bytes([row["pm"]]) + u16s(row["ul"], row["ll"]) + bytes([row["signed"]])
+                    for dn, row in sorted(unit.get("dn", {}).items())) or NOT_SUPPORTED
+
+
+def dn_read(req, unit):
+    row = unit.get("dn", {}).get(int.from_bytes(req.dat[:2], "big"))
+    return req.dat[:2] + (bytes([row["pm"]]) if row else b"")
+
+
+def dn_write(req, unit):
+    row = unit.get("dn", {}).get(int.from_bytes(req.dat[:2], "big"))
+    if row is None or len(req.dat) != 3:
+        return REFUSED
+    pm = req.dat[2]
+    if not row["ll"] <= (pm - 256 if row["signed"] and pm > 127 else pm) <= row["ul"]:
+        return OUT_OF_LIMITS
+    row["pm"] = pm
+    return DONE
+
+
+def flap_swing(req, unit):
+    units = list(SYSTEM["indoor"].values()) if unit is SYSTEM else [unit]
+    if not req.dat or any("swing" not in u for u in units):
+        return REFUSED
+    for u in units:
+        u["swing"] = req.dat[0]
+    return DONE
+
+
+# Remote-control commands: the 2-byte values of DAT in this order into the indoor unit's keys.
+RC_ITEMS = {0x30: ("run",), 0x31: ("mode",), 0x32: ("target_mode", "fan", "fan_shift"),
+            0x33: ("target_mode", "set_temp", "set_temp_cool", "set_temp_heat"), 0x34: ("target_mode", "flap"),
+            0x35: ("test_run",)}
+
+
+def rc_set(req, unit):
+    keys = RC_ITEMS[req.com]
+    values = [int.from_bytes(req.dat[i:i + 2], "big", signed=True) for i in range(0, len(req.dat), 2)]
+    if "run" not in unit or len(values) != len(keys) or (keys[0].endswith("mode") and not 0 <= values[0] <= 4):
+        return REFUSED
+    unit.update(zip(keys, values))
+    return DONE
+
+
+def manual_read(req, unit):
+    return bytes(unit["manual"]) if "manual" in unit else NOT_SUPPORTED
+
+
+def manual_set(req, unit):
+    if "manual" not in unit or len(req.dat) != 17:
+        return REFUSED
+    unit["pmv_kinds"], unit["manual"] = req.dat[0], list(req.dat[1:])
+    return DONE
+
+
+COMMANDS.update({
+    0x83: lambda req, unit: u16s(SYSTEM["central"]),
+    0x1B: lambda req, unit: u16s(*sorted(SYSTEM["outdoor"])),
+    0x0E: lambda req, unit: u16s(*sorted(SYSTEM["indoor"])),
+    0x20: unit_info, 0x21: service_data, 0x40: halt(True), 0x41: halt(False),
+    0x42: dn_info, 0x43: dn_read, 0x44: dn_write, 0x45: flap_swing,
+    0x60: manual_read, 0x61: manual_set,
+})
+COMMANDS.update({com: rc_set for com in RC_ITEMS})
 
 
 class TccLink:
@@ -150,7 +246,7 @@ def send(master, data):
 
 
 def find_unit(adr):
-    if adr == SYSTEM["central"]:
+    if adr in (SYSTEM["central"], BROADCAST):
         return SYSTEM
     return SYSTEM["outdoor"].get(adr) or SYSTEM["indoor"].get(adr)
 
@@ -163,7 +259,8 @@ def answer(req):
     dat = handler(req, unit) if handler else NOT_SUPPORTED
     if dat is None:
         return None
-    return TccLink(req.fmt, req.da, req.sa, req.cc, req.sda, req.ssa, req.dg, req.com, dat)
+    sa = SYSTEM["central"] if req.da == BROADCAST else req.da
+    return TccLink(req.fmt, sa, req.sa, req.cc, req.sda, req.ssa, req.dg, req.com, dat)
 
 
 def monitor_frames():

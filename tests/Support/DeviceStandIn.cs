@@ -15,13 +15,21 @@ namespace LinkToolUv.Tests.Support
 
         public string PortName { get; }
 
-        public DeviceStandIn()
+        /// <summary>The repository's stubs/ folder.</summary>
+        public static string StubsDir { get; } = findStubs();
+
+        static string findStubs()
         {
             var dir = AppContext.BaseDirectory;
             while (!Directory.Exists(Path.Combine(dir, "stubs")))
                 dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar)) ?? throw new DirectoryNotFoundException("stubs");
+            return Path.Combine(dir, "stubs");
+        }
+
+        public DeviceStandIn()
+        {
             var info = new ProcessStartInfo("python3") { RedirectStandardInput = true, RedirectStandardOutput = true };
-            info.ArgumentList.Add(Path.Combine(dir, "stubs", "link_adapter_device.py"));
+            info.ArgumentList.Add(Path.Combine(StubsDir, "link_adapter_device.py"));
             process = Process.Start(info);
             PortName = process.StandardOutput.ReadLine() ?? throw new IOException("the stand-in device did not start");
         }

@@ -32,10 +32,12 @@ INSERT INTO DataDefinition (Unit, DG, COM, Position, Length, StaticConversion, D
     ('Out', 0, 80, 20, 2, 'none',          'Script', 'Pressure',    'Pd'),
     ('Out', 0, 80, 23, 2, 'none',          'Script', 'Temperature', 'To'),
     ('Out', 0, 80, 26, 2, 'none',          'none',   NULL,          'Cmp1'),
+    ('Out', 0, 80, 29, 2, 'none',          'none',   NULL,          'TypeCode'),
     ('In',  1, 80,  2, 2, 'none',          'none',   NULL,          'Addr'),
     ('In',  1, 80,  2, 2, 'Address2InNO',  'none',   NULL,          'No'),
     ('In',  1, 80, 14, 2, 'none',          'Script', 'Temperature', 'TAtemp'),
     ('In',  1, 80, 14, 2, 'none',          'Script', 'Temperature', 'TASensorValue'),
     ('In',  1, 80, 17, 2, 'none',          'Script', 'Temperature', 'TC1temp'),
     ('In',  1, 80, 20, 2, 'none',          'Script', 'Temperature', 'TC2temp'),
-    ('In',  1, 80, 23, 2, 'none',          'none',   NULL,          'Pmv');
+    ('In',  1, 80, 23, 2, 'none',          'none',   NULL,          'Pmv'),
+    ('In',  1, 80, 26, 2, 'none',          'none',   NULL,          'Type');

@@ -34,11 +34,13 @@ Monitoring frames (unsolicited, while SYSTEM["monitor"]["on"]): every "period" s
   Outdoor items: 01 Td discharge temp [0.1 C], 02 Ps suction pressure [0.01 MPa], 03 Pd discharge pressure
   [0.01 MPa], 04 TO outdoor air temp [0.1 C], 05 compressor frequency [0.1 Hz].
   Indoor items: 01 TA room temp [0.1 C], 02 TC1 [0.1 C], 03 TC2 [0.1 C], 04 PMV opening [pulse].
+  Last, on both: 10 the unit's type code.
 """
 import os, select, time, tty
 
 SOH, STX, ETX, EOT = 1, 2, 3, 4
 COM_MONITOR = 0x50
+ITEM_TYPE = 0x10
 BROADCAST = 0xFFFF
 NOT_SUPPORTED = b"\xff"
 
@@ -267,8 +269,8 @@ def monitor_frames():
     frames = []
     for dg, kind in ((0, "outdoor"), (1, "indoor")):
         for adr, unit in sorted(SYSTEM[kind].items()):
-            dat = b"".join(bytes([item]) + value.to_bytes(2, "big", signed=True)
-                           for item, value in sorted(unit["values"].items()))
+            items = sorted(unit["values"].items()) + [(ITEM_TYPE, unit["type"])]
+            dat = b"".join(bytes([item]) + value.to_bytes(2, "big", signed=True) for item, value in items)
             frames.append(TccLink(1, adr, SYSTEM["monitor"]["to"], 0, 0, 0, dg, COM_MONITOR, dat))
     return frames
 

@@ -83,7 +83,6 @@ namespace LinkToolUv.Tests.CreateData
 
             var (outdoor, indoor) = Load(logger.URL);
             var first = outdoor.First(u => u.Addr == 0x0101);
-            first.TypeCode = 1; // the type code is not in the monitoring frames
             Assert.Equal((1, "81.2", "0.95", "2.85", "35.0", "60.4"), (first.No, first.TD1_strval, first.PS_strval, first.PD_strval, first.TO_strval, first.CMP1_strval));
             Assert.Equal(2, outdoor.First(u => u.Addr == 0x0102).No);
             var unit = indoor.First(u => u.Addr == 0x0201);

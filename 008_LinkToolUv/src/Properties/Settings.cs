@@ -79,5 +79,21 @@ namespace LinkToolUv.Properties
         {
             get { return (string)this["ApplicationNameForApiUserRegist"]; }
         }
+
+        /// <summary>Hidden Mode のパスワード（空なら認証しない）</summary>
+        [ApplicationScopedSetting]
+        [DefaultSettingValue("")]
+        public string HiddenModePassword
+        {
+            get { return (string)this["HiddenModePassword"]; }
+        }
+
+        /// <summary>Hidden Mode High のパスワード（空なら認証しない）</summary>
+        [ApplicationScopedSetting]
+        [DefaultSettingValue("")]
+        public string HiddenModeHighPassword
+        {
+            get { return (string)this["HiddenModeHighPassword"]; }
+        }
     }
 }

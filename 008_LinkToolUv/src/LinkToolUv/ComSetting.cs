@@ -64,6 +64,7 @@ namespace LinkToolUv
             if (PortComboBox.SelectedIndex == -1)
             {
                 MessageBox.Show(Properties.Resources.UI09_0107);
+                return;
             }
             IsCancel = false;
             m_cmnInfo.ComPortSetting = CommSettingVM.SelectedPortName;

@@ -54,20 +54,6 @@ namespace LinkToolUv
 
             switch (m_cmnInfo.Model) 
             {
-                case DataFrames.ModelType.Belrevio1:
-                case DataFrames.ModelType.Belrevio2:
-                    {
-                        UseFileFilter = "ServiceTool Data Files (*.dtm;*.dfm)|*.dtm;*.dfm";
-                        UseExtensions.Add(".dfm");
-                    }
-                    break;
-                case DataFrames.ModelType.DRASATOR:
-                    {
-                        UseFileFilter = "ServiceTool Data Files (*.dtm;*.dcm)|*.dtm;*.dcm";
-                        UseExtensions.Add(".dcm");
-                    }
-                    break;
-                case DataFrames.ModelType.Lanlanex:
                 default:
                     {
                         UseFileFilter = "ServiceTool Data Files (*.dtm;*.dsm)|*.dtm;*.dsm";

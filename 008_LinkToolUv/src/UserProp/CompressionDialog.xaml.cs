@@ -62,14 +62,6 @@ namespace LinkToolUv
 			// ファイルフィルタと対象拡張子の定義
 			UseFileFilter = "ServiceTool Data Files (*.zip)|*.zip";
 			switch (m_cmnInfo.Model) {
-				case ModelType.CMB_P:
-				case ModelType.BM_Ver2:
-					UseExtensions.Add(".dfm");
-					break;
-				case ModelType.CMB_S:
-					UseExtensions.Add(".dcm");
-					break;
-				case ModelType.SMMS:
 				default:
 					UseExtensions.Add(".dsm");
 					break;

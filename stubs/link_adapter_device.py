@@ -52,7 +52,7 @@ def dn_table(*rows):
 
 def outdoor(type_, text, serial, values):
     return {"type": type_, "type_text": text, "version": 0x0102, "serial_num": serial, "values": values,
-            "manual": [0] * 16, "pmv_kinds": 0,
+            "manual": [0] * 16, "pmv_kinds": 0, "comp_time": [12000, 8000], "elapsed_time": 20000,
             "dn": dn_table((0x01, 0, 3, 0, 0), (0x02, 1, 1, 0, 0), (0x10, 0xFE, 5, -5, 1))}
 
 
@@ -162,13 +162,27 @@ def manual_set(req, unit):
     return DONE
 
 
+def reset_comp_time(req, unit):
+    if "comp_time" not in unit or len(req.dat) != 1 or not 1 <= req.dat[0] <= len(unit["comp_time"]):
+        return REFUSED
+    unit["comp_time"][req.dat[0] - 1] = 0
+    return DONE
+
+
+def reset_elapsed_time(req, unit):
+    if "elapsed_time" not in unit:
+        return REFUSED
+    unit["elapsed_time"] = 0
+    return DONE
+
+
 COMMANDS.update({
     0x83: lambda req, unit: u16s(SYSTEM["central"]),
     0x1B: lambda req, unit: u16s(*sorted(SYSTEM["outdoor"])),
     0x0E: lambda req, unit: u16s(*sorted(SYSTEM["indoor"])),
     0x20: unit_info, 0x21: service_data, 0x40: halt(True), 0x41: halt(False),
     0x42: dn_info, 0x43: dn_read, 0x44: dn_write, 0x45: flap_swing,
-    0x60: manual_read, 0x61: manual_set,
+    0x60: manual_read, 0x61: manual_set, 0x62: reset_comp_time, 0x63: reset_elapsed_time,
 })
 COMMANDS.update({com: rc_set for com in RC_ITEMS})
 

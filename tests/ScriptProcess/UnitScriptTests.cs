@@ -109,6 +109,14 @@ namespace LinkToolUv.Tests.ScriptProcess
             Assert.Equal("[0,1,-1]", Run(script, 0, items.Concat(new[] { "adrs", "[513,257,2457]" }).ToArray())["results"]);
         }
 
+        [Theory]
+        [InlineData("AM_reset_comp_on_time.py", "comp", "2")]
+        [InlineData("AM_reset_out_unit_elapsed_time.py")]
+        public void OperatingTimeResetIsTakenByOutdoorUnitsOnly(string script, params string[] items)
+        {
+            Assert.Equal("[0,1,-1]", Run(script, 0, items.Concat(new[] { "adrs", "[257,513,2457]" }).ToArray())["results"]);
+        }
+
         [Fact]
         public void ManualFixedRunSetIsReadBack()
         {

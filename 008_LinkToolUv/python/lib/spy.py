@@ -32,6 +32,8 @@ Commands (COM, to whom: request DAT -> answer DAT; "status" is one byte, 00 = do
   35 test run          indoor:    on (2)             -> status
   60 manual fixed run read outdoor: PMV kinds (1)    -> time (1) | PMV1..6 (1 each) | SV41 SV42 SV3D SV3F SV5B SV2 SV51 SV61 SV7 (1 each)
   61 manual fixed run set  outdoor: PMV kinds (1) | the 16 bytes of 60's answer -> status
+  62 compressor time reset outdoor: compressor no (1, from 1) -> status (its operating time starts again from 0)
+  63 elapsed time reset    outdoor: -                  -> status (the unit's elapsed operating time starts again from 0)
   PMV kinds: bit n = the n-th entry of the "PMVkinds" list is "1". PMV values NONE 0, MIN 1, MED 2, MAX 3; SV NONE 0, ON 1, OFF 2.
 """
 import json
@@ -48,6 +50,7 @@ COM_UNIT_INFO, COM_SERVICE_DATA = 0x20, 0x21
 COM_HALT, COM_REBOOT, COM_DN_INFO, COM_DN_READ, COM_DN_WRITE, COM_FLAP_SWING = 0x40, 0x41, 0x42, 0x43, 0x44, 0x45
 COM_RC_RUN, COM_RC_MODE, COM_RC_FAN, COM_RC_TEMP, COM_RC_FLAP, COM_RC_TEST_RUN = 0x30, 0x31, 0x32, 0x33, 0x34, 0x35
 COM_MANUAL_READ, COM_MANUAL_SET = 0x60, 0x61
+COM_RESET_COMP_TIME, COM_RESET_ELAPSED_TIME = 0x62, 0x63
 
 MODES = ["HEAT", "COOL", "BLOW", "DRY", "AUTO"]
 MANUAL_KEYS = ["Time", "PMV1", "PMV2", "PMV3", "PMV4", "PMV5", "PMV6",

@@ -484,6 +484,35 @@ namespace LinkToolUv {
             return boolist;
         }
 
+        public static async Task<List<bool>> ResetCompOnTime( List<ushort> addressList, int compNo, ulong? pid = null ) {
+            var script = Path.Combine(SCRIPTS_DIR, "AM_reset_comp_on_time.py");
+            var dict = new Dictionary<string, string>();
+            dict["adrs"] = JsonConvert.SerializeObject(addressList);
+            dict["comp"] = compNo.ToString();
+
+            var res = await model.ExecuteScriptAsync(script, dict, pid);
+            if (res != 0) {
+                return null;
+            }
+
+            var boolist = convToBoolList(dict["results"]);
+            return boolist;
+        }
+
+        public static async Task<List<bool>> ResetOutUnitElapsedTime( List<ushort> addressList, ulong? pid = null ) {
+            var script = Path.Combine(SCRIPTS_DIR, "AM_reset_out_unit_elapsed_time.py");
+            var dict = new Dictionary<string, string>();
+            dict["adrs"] = JsonConvert.SerializeObject(addressList);
+
+            var res = await model.ExecuteScriptAsync(script, dict, pid);
+            if (res != 0) {
+                return null;
+            }
+
+            var boolist = convToBoolList(dict["results"]);
+            return boolist;
+        }
+
         public enum SpecialAddress {
             IN_ALL = 0,
             OUT_ALL = 1,

@@ -339,7 +339,7 @@ namespace LinkToolUv
         {
             if (m_cmnInfo.Region == "NA")
             {
-                if (m_cmnInfo.capacityWeightUnit == CmnInfo.CapacityWeightUnit.BTU)
+                if (m_cmnInfo.capacityWeightUnit == CmnInfo.CapacityWeightUnit.Ton)
                 {
                     HPLabel.Content = LinkToolUv.Properties.Resources.UI04_0024;   //BTU/h
                 }

@@ -259,7 +259,7 @@ namespace LinkToolUv
             HPValue_index = iDataGridIndex; // interlocking multi liguals
             if (m_cmnInfo.Region == "NA")
             {
-                if (m_cmnInfo.capacityWeightUnit == CmnInfo.CapacityWeightUnits.kW)
+                if (m_cmnInfo.capacityWeightUnit == CmnInfo.CapacityWeightUnit.Ton)
                 {
                     DataGrid_Indoor.Columns[iDataGridIndex].Header = Properties.Resources.UI24_0014_1;
                 }
@@ -557,7 +557,7 @@ namespace LinkToolUv
             {
                 if (m_cmnInfo.Region == "NA")
                 {
-                    if (m_cmnInfo.capacityWeightUnit == CmnInfo.CapacityWeightUnits.kW)
+                    if (m_cmnInfo.capacityWeightUnit == CmnInfo.CapacityWeightUnit.Ton)
                     {
                         Indoor_ColumnHeader[HPValue_index].SetBinding(TextBox.TextProperty, new Binding { Source = ResourceService.Current, Mode = BindingMode.OneWay, Path = new PropertyPath("Resources.UI24_0014_1") });
                     }

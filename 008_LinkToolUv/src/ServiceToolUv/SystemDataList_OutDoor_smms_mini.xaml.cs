@@ -210,7 +210,7 @@ namespace LinkToolUv
                 {
                     HPValue_index = Outdoor_ItemName1.Count - 1;
 
-                    if(m_cmnInfo.capacityWeightUnit == CmnInfo.CapacityWeightUnitTests.Lbs)
+                    if(m_cmnInfo.capacityWeightUnit == CmnInfo.CapacityWeightUnit.Ton)
                     {
                         Outdoor_ItemName1[Outdoor_ItemName1.Count - 1].SetBinding(TextBox.TextProperty, new Binding()
                         {
@@ -395,7 +395,7 @@ namespace LinkToolUv
                         TotalHPValue_index1 = nItemIndex;
                         TotalHPValue_index2 = ControlInfo_ItemName[nItemIndex].Count - 1;
 
-                        if (m_cmnInfo.capacityWeightUnit == CmnInfo.CapacityWeightUnitTests.Lbs)
+                        if (m_cmnInfo.capacityWeightUnit == CmnInfo.CapacityWeightUnit.Ton)
                         {
                             ControlInfo_ItemName[nItemIndex][ControlInfo_ItemName[nItemIndex].Count - 1].SetBinding(TextBox.TextProperty, new Binding()
                             {
@@ -708,7 +708,7 @@ namespace LinkToolUv
             {
                 if (m_cmnInfo.Region == "NA")
                 {
-                    if (m_cmnInfo.capacityWeightUnit == CmnInfo.CapacityWeightUnitTests.Lbs)
+                    if (m_cmnInfo.capacityWeightUnit == CmnInfo.CapacityWeightUnit.Ton)
                     {
                         Outdoor_ItemName1[HPValue_index].SetBinding(TextBox.TextProperty, new Binding()
                         {
@@ -742,7 +742,7 @@ namespace LinkToolUv
             {
                 if (m_cmnInfo.Region == "NA")
                 {
-                    if (m_cmnInfo.capacityWeightUnit == CmnInfo.CapacityWeightUnitTests.Lbs)
+                    if (m_cmnInfo.capacityWeightUnit == CmnInfo.CapacityWeightUnit.Ton)
                     {
                         ControlInfo_ItemName[TotalHPValue_index1][TotalHPValue_index2].SetBinding(TextBox.TextProperty, new Binding()
                         {

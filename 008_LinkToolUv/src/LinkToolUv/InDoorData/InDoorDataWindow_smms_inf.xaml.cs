@@ -533,7 +533,7 @@ namespace LinkToolUv
         {
             if (m_cmnInfo.Region == "NA")
             {
-                if (m_cmnInfo.capacityWeightUnit == CmnInfo.CapacityWeightUnit.MBH_LB)
+                if (m_cmnInfo.capacityWeightUnit == CmnInfo.CapacityWeightUnit.Ton)
                 {
                     HPLabel.Content = Properties.Resources.UI04_0024;
                 }

@@ -303,7 +303,7 @@ namespace LinkToolUv
                     //NA地域の場合は、「RT」「kBTU」を付加するので、名称だけ共通部品との紐づけを外しておく
                     //言語が変更された際に、RT/kBTUが共通部品名で置き換わってしまうため
                     HPValue_index = Outdoor_ItemName1.Count - 1;
-                    if (m_cmnInfo.capacityWeightUnit == CmnInfo.CapacityWeightUnit.Type.CWU_metric)
+                    if (m_cmnInfo.capacityWeightUnit == CmnInfo.CapacityWeightUnit.Ton)
                     {
                         //「CWU_metric」
                         Outdoor_ItemName1[Outdoor_ItemName1.Count - 1].SetBinding
@@ -540,7 +540,7 @@ namespace LinkToolUv
                         //言語が変更された際に、RT/kBTUが共通部品名で置き換わってしまうため
                         TotalHPValue_index1 = ControlInfoIndex;
                         TotalHPValue_index2 = ControlInfo_ItemName[ControlInfoIndex].Count - 1;
-                        if (m_cmnInfo.capacityWeightUnit == CmnInfo.CapacityWeightUnit.Type.CWU_metric)
+                        if (m_cmnInfo.capacityWeightUnit == CmnInfo.CapacityWeightUnit.Ton)
                         {
                             //「CWU_metric」
                             ControlInfo_ItemName[ControlInfoIndex][ControlInfo_ItemName[ControlInfoIndex].Count - 1].SetBinding
@@ -972,7 +972,7 @@ namespace LinkToolUv
                 if (m_cmnInfo.Region == "NA")
                 {
                     //「NA」
-                    if (m_cmnInfo.capacityWeightUnit == CmnInfo.CapacityWeightUnit.Type.CWU_metric)
+                    if (m_cmnInfo.capacityWeightUnit == CmnInfo.CapacityWeightUnit.Ton)
                     {
                         Outdoor_ItemName1[HPValue_index].SetBinding
                         (
@@ -1018,7 +1018,7 @@ namespace LinkToolUv
                 if (m_cmnInfo.Region == "NA")
                 {
                     //「NA」
-                    if (m_cmnInfo.capacityWeightUnit == CmnInfo.CapacityWeightUnit.Type.CWU_metric)
+                    if (m_cmnInfo.capacityWeightUnit == CmnInfo.CapacityWeightUnit.Ton)
                     {
                         ControlInfo_ItemName[TotalHPValue_index1][TotalHPValue_index2].SetBinding
                         (

@@ -359,7 +359,7 @@ namespace LinkToolUv
         {
             if (m_cmnInfo.Region == "NA")
             {
-                if (m_cmnInfo.capacityWeightUnit == CmnInfo.CapacityWeightUnit.KBtuPerHour)
+                if (m_cmnInfo.capacityWeightUnit == CmnInfo.CapacityWeightUnit.Ton)
                 {
                     HPLabel.Content = LinkToolUv.Properties.Resources.UI04_0024;
                 }

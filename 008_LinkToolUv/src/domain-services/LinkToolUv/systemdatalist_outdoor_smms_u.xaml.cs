@@ -447,7 +447,7 @@ namespace LinkToolUv
 				// 馬力数
 				if (i._DataSource == "HP" && m_cmnInfo.Region == "NA")
 				{
-					if (m_cmnInfo.capacityWeightUnit == CmnInfo.CapacityWeightUnitType.KBtuH)
+					if (m_cmnInfo.capacityWeightUnit == CmnInfo.CapacityWeightUnit.Ton)
 					{
 						Outdoor_ItemName1[Outdoor_ItemName1.Count - 1].SetBinding(TextBox.TextProperty,
 									new Binding()
@@ -702,7 +702,7 @@ namespace LinkToolUv
 					// 接続ＩＤＵ容量
 					if (j._DataSource == "InTotalHP" && m_cmnInfo.Region == "NA")
 					{
-						if (m_cmnInfo.capacityWeightUnit == CmnInfo.CapacityWeightUnitType.KBtuH)
+						if (m_cmnInfo.capacityWeightUnit == CmnInfo.CapacityWeightUnit.Ton)
 						{
 							ControlInfo_ItemName[row][ControlInfo_ItemName[row].Count - 1].SetBinding(TextBox.TextProperty,
 										new Binding()
@@ -1174,7 +1174,7 @@ namespace LinkToolUv
 				// 馬力数
 				if (m_cmnInfo.Region == "NA")
 				{
-					if (m_cmnInfo.capacityWeightUnit == CmnInfo.CapacityWeightUnitType.KBtuH)
+					if (m_cmnInfo.capacityWeightUnit == CmnInfo.CapacityWeightUnit.Ton)
 					{
 						Outdoor_ItemName1[this.HPValue_index].SetBinding(TextBox.TextProperty,
 									new Binding()
@@ -1213,7 +1213,7 @@ namespace LinkToolUv
 				// 左項目部の文字列を作る
 				if (m_cmnInfo.Region == "NA")
 				{
-					if (m_cmnInfo.capacityWeightUnit == CmnInfo.CapacityWeightUnitType.KBtuH)
+					if (m_cmnInfo.capacityWeightUnit == CmnInfo.CapacityWeightUnit.Ton)
 					{
 						ControlInfo_ItemName[this.TotalHPValue_index1][this.TotalHPValue_index2].SetBinding(TextBox.TextProperty,
 									new Binding()

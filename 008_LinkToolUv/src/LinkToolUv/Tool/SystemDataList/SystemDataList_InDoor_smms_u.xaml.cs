@@ -213,7 +213,7 @@ namespace LinkToolUv
 			HPValue_index = col;
 			if (m_cmnInfo.Region == "NA")//ガマリ下げるためHDL修正
 			{
-				if (m_cmnInfo.capacityWeightUnit == CmnInfo.capacityWeightUnitState.KBTU)
+				if (m_cmnInfo.capacityWeightUnit == CmnInfo.CapacityWeightUnit.Ton)
 				{
 					DataGrid_Indoor.Columns[col].Header = LinkToolUv.Properties.Resources.UI24_0014_1;
 				}
@@ -618,7 +618,7 @@ namespace LinkToolUv
 			{
 				if (m_cmnInfo.Region == "NA")
 				{
-					if (m_cmnInfo.capacityWeightUnit == CmnInfo.capacityWeightUnitState.KBTU)
+					if (m_cmnInfo.capacityWeightUnit == CmnInfo.CapacityWeightUnit.Ton)
 					{
 						Indoor_ColumnHeader[HPValue_index].SetBinding(TextBox.TextProperty,
 							new Binding()

@@ -494,7 +494,7 @@ namespace LinkToolUv
             if (m_cmnInfo.Region == "NA")
             {
                 // 容量
-                if (CapacityCalcUnit.HP == m_cmnInfo.capacityWeightUnit)
+                if (CmnInfo.CapacityWeightUnit.Ton == m_cmnInfo.capacityWeightUnit)
                 {
                     DataGrid_Indoor.Columns[indoorIndex].Header = Properties.Resources.UI24_0014_1;
                 }
@@ -1050,7 +1050,7 @@ namespace LinkToolUv
                 if (m_cmnInfo.Region == "NA")
                 {
                     // 容量
-                    if (CapacityCalcUnit.HP == m_cmnInfo.capacityWeightUnit)
+                    if (CmnInfo.CapacityWeightUnit.Ton == m_cmnInfo.capacityWeightUnit)
                     {
                         Indoor_ColumnHeader[HPValue_index].SetBinding(
                             System.Windows.Controls.TextBox.TextProperty,

@@ -7,6 +7,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Shapes;
+using HorizontalAlignment = System.Windows.HorizontalAlignment;
+using VerticalAlignment = System.Windows.VerticalAlignment;
 
 namespace LinkToolUv {
 	/// <summary>
@@ -241,7 +243,7 @@ namespace LinkToolUv {
 			Y_HEATER.InternalAxis.AxisChanged += VerticalAxisChange;
 			Y_VALVE.InternalAxis.AxisChanged += VerticalAxisChange;
 
-			if( m_cmnInfo.ActionType == CmnInfo.ToolActionTypes.RealTimeComm ) {
+			if( m_cmnInfo.ActionType == CmnInfo.ToolActionTypes.ComCommunication ) {
 				DataSearch_1.IsEnabled = false;
 				DataSearch_2.IsEnabled = false;
 				DataSearch_3.IsEnabled = false;
@@ -617,7 +619,7 @@ namespace LinkToolUv {
 				XMaxMinDef = true;
 			}
 
-			if( m_cmnInfo.ActionType == CmnInfo.ToolActionTypes.RealTimeComm ) {
+			if( m_cmnInfo.ActionType == CmnInfo.ToolActionTypes.ComCommunication ) {
 
 				TimeSpan time = DateTime.Now - m_cmnInfo.StartTime;
 

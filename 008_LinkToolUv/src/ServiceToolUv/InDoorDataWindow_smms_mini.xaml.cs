@@ -47,7 +47,7 @@ namespace LinkToolUv
             this.InDoorUnitTYPE.Clear();
 
             #region 「G'smart」
-            UInt16 Id = m_cmnInfo._SystemConfigPage.SelectedId;
+            UInt16 Id = (UInt16)m_cmnInfo._SystemConfigPage.SelectedId;
 
             #endregion
 

@@ -130,7 +130,7 @@ namespace LinkToolUv
             Y_TU.InternalAxis.AxisChanged += VerticalAxisChange;
 
 
-            if (m_cmnInfo.ActionType == CmnInfo.ToolActionTypes.COM)
+            if (m_cmnInfo.ActionType == CmnInfo.ToolActionTypes.ComCommunication)
             {
                 DataSearch_1.IsEnabled = false;
                 DataSearch_2.IsEnabled = false;
@@ -512,7 +512,7 @@ namespace LinkToolUv
                 _f = true;
             }
 
-            if (m_cmnInfo.ActionType == CmnInfo.ToolActionTypes.COM)
+            if (m_cmnInfo.ActionType == CmnInfo.ToolActionTypes.ComCommunication)
             {
                 // 経過時間
                 TimeSpan passTime = System.DateTime.Now - m_cmnInfo.StartTime;

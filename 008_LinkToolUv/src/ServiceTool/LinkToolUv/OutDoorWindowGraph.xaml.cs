@@ -117,7 +117,7 @@ namespace LinkToolUv
 
                 LegendPanel.Children.Add(GraphName);
 
-                Guide = new Label() { Content = "Title", FontWeight = FontWeights.Bold, Margin = new Thickness(5, 0, 0, 0) };
+                Guide = new Label() { Content = "Title", FontWeight = System.Windows.FontWeights.Bold, Margin = new Thickness(5, 0, 0, 0) };
                 LegendPanel.Children.Add(Guide);
 
                 LineColor = new List<Rectangle>();
@@ -335,7 +335,7 @@ namespace LinkToolUv
                         DataPlotInit(i, j);
                     }
 
-                    if (m_cmnInfo.ActionType == CmnInfo.ToolActionTypes.MonitoringCapture)
+                    if (m_cmnInfo.ActionType == CmnInfo.ToolActionTypes.ComCommunication)
                     {
                         Y_mindef.Add(0);
                         Y_maxdef.Add(0);
@@ -538,7 +538,7 @@ namespace LinkToolUv
                     }
                 }
 
-                if (m_cmnInfo.ActionType == CmnInfo.ToolActionTypes.MonitoringCapture)
+                if (m_cmnInfo.ActionType == CmnInfo.ToolActionTypes.ComCommunication)
                 {
                     StartTime = m_cmnInfo.StartTime;
                     NowTime = m_cmnInfo._SystemConfigPage.UnitDataSet[0].OutDoorData_get(1).DTime.Value;
@@ -702,7 +702,7 @@ namespace LinkToolUv
             }
 
             //データがない場合
-            if (m_cmnInfo.ActionType == CmnInfo.ToolActionTypes.MonitoringCapture)
+            if (m_cmnInfo.ActionType == CmnInfo.ToolActionTypes.ComCommunication)
             {
                 StartTime = m_cmnInfo.StartTime;
                 if (NowTime.Ticks == 0)
@@ -742,7 +742,7 @@ namespace LinkToolUv
             {
                 graph.X_Span_out.AbsoluteMinimum = -diff;
                 
-                if (m_cmnInfo.ActionType == CmnInfo.ToolActionTypes.MonitoringCapture)
+                if (m_cmnInfo.ActionType == CmnInfo.ToolActionTypes.ComCommunication)
                 {
                     graph.X_Span_out.AbsoluteMaximum = Span.TotalMinutes + diff;
                 }
@@ -1354,7 +1354,7 @@ namespace LinkToolUv
 
                     MouseEventInit(GraphDataListView[i * 3 + k].Plot_Span_out);
 
-                    if (m_cmnInfo.ActionType == CmnInfo.ToolActionTypes.MonitoringCapture)
+                    if (m_cmnInfo.ActionType == CmnInfo.ToolActionTypes.ComCommunication)
                     {
                         GraphDataListView[i * 3 + k].DataSearch.IsEnabled = false;
                     }
@@ -1498,7 +1498,7 @@ namespace LinkToolUv
             double timspn_min = 0;
             double timspn_max = m_cmnInfo._SystemConfigPage.UnitDataSet.Count - 1;
 
-            if (m_cmnInfo.ActionType == CmnInfo.ToolActionTypes.MonitoringCapture)
+            if (m_cmnInfo.ActionType == CmnInfo.ToolActionTypes.ComCommunication)
             {
                 timspn_max = 2;
             }

@@ -224,7 +224,7 @@ namespace LinkToolUv
             MouseEventInit();
             Y_PMV.InternalAxis.AxisChanged += VerticalAxisChange;
 
-            if (m_cmnInfo.ActionType == CmnInfo.ToolActionTypes.DataList)
+            if (m_cmnInfo.ActionType == CmnInfo.ToolActionTypes.ComCommunication)
             {
                 DataSearch_1.IsEnabled = false;
             }
@@ -612,7 +612,7 @@ namespace LinkToolUv
             }
 
 
-            if (m_cmnInfo.ActionType == CmnInfo.ToolActionTypes.DataList)//リアルタイムモード
+            if (m_cmnInfo.ActionType == CmnInfo.ToolActionTypes.ComCommunication)//リアルタイムモード
             {
 
 

@@ -397,7 +397,7 @@ namespace LinkToolUv
                                         }
 
                                         num = double.NaN;
-                                        if (m_cmnInfo.ActionType == MainWindow.CmnInfo.ToolActionTypes.FileReference)
+                                        if (m_cmnInfo.ActionType == CmnInfo.ToolActionTypes.FileReference)
                                         {
                                             for (int i = 0; i < m_cmnInfo._InDoorData.CheckNumMax; i++)
                                             {

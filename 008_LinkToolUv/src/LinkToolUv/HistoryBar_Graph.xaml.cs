@@ -102,7 +102,7 @@ namespace LinkToolUv
             if (InDoorCycleDataGraph.f_InDoorCycleDataGraphViewing == true)
             {
                 dummy = (m_cmnInfo._SystemConfigPage.UnitDataSet.Count - 1) * m_cmnInfo._SystemConfigPage.SelectedId
-                    / (m_cmnInfo._SystemConfigPage.UnitDataSet.Count - 1);
+                    / Math.Max(m_cmnInfo._SystemConfigPage.UnitDataSet.Count - 1, 1);
 
                 m_cmnInfo._InDoorCycleDataGraph.X_Search = dummy;
                 m_cmnInfo._InDoorCycleDataGraph.Plot_DataSearch();
@@ -110,7 +110,7 @@ namespace LinkToolUv
             if (InDoorControlDataGraph.f_InDoorControlDataGraphViewing == true)
             {
                 dummy = (m_cmnInfo._SystemConfigPage.UnitDataSet.Count - 1) * m_cmnInfo._SystemConfigPage.SelectedId
-                    / (m_cmnInfo._SystemConfigPage.UnitDataSet.Count - 1);
+                    / Math.Max(m_cmnInfo._SystemConfigPage.UnitDataSet.Count - 1, 1);
 
                 m_cmnInfo._InDoorControlDataGraph.X_Search = dummy;
                 m_cmnInfo._InDoorControlDataGraph.Plot_DataSearch();
@@ -118,7 +118,7 @@ namespace LinkToolUv
             if (InDoorCompression1Graph.f_InDoorCompression1GraphViewing == true)
             {
                 dummy = (m_cmnInfo._SystemConfigPage.UnitDataSet.Count - 1) * m_cmnInfo._SystemConfigPage.SelectedId
-                    / (m_cmnInfo._SystemConfigPage.UnitDataSet.Count - 1);
+                    / Math.Max(m_cmnInfo._SystemConfigPage.UnitDataSet.Count - 1, 1);
 
                 m_cmnInfo._InDoorCompression1Graph.X_Search = dummy;
                 m_cmnInfo._InDoorCompression1Graph.Plot_DataSearch();
@@ -126,7 +126,7 @@ namespace LinkToolUv
             if (InDoorHwmGraph.f_InDoorHwmGraphGraphViewing == true)
             {
                 dummy = (m_cmnInfo._SystemConfigPage.UnitDataSet.Count - 1) * m_cmnInfo._SystemConfigPage.SelectedId
-                    / (m_cmnInfo._SystemConfigPage.UnitDataSet.Count - 1);
+                    / Math.Max(m_cmnInfo._SystemConfigPage.UnitDataSet.Count - 1, 1);
 
                 m_cmnInfo._InDoorHwmGraph.X_Search = dummy;
                 m_cmnInfo._InDoorHwmGraph.Plot_DataSearch();

@@ -1,3 +1,4 @@
+using DataFrames;
 namespace LinkToolUv
 {
     public partial class SystemConfigPage_shrm_u : System.Windows.Controls.Page, ISystemConfigPage, System.Windows.Markup.IComponentConnector

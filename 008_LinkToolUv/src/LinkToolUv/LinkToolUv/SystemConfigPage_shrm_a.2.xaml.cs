@@ -106,7 +106,7 @@ base(view)
                 DisplaySpan = m_cmnInfo.DisplaySpan;
                 StartSeqNo = 0;
 
-                if ((m_cmnInfo.ActionType == CmnInfo.ToolActionTypes.RealTime) && (!isLock))
+                if ((m_cmnInfo.ActionType == CmnInfo.ToolActionTypes.ComCommunication) && (!isLock))
                 {
                     model.FrameMutex.WaitOne();
                     isLock = true;
@@ -148,7 +148,7 @@ base(view)
 
                             // リアルタイムモードのみ、COM接続状態により動作を変化する部分
                             // 特にCOM接続完了時*に*動作しなくてはならない部分
-                            if (m_cmnInfo.ActionType == CmnInfo.ToolActionTypes.RealTime)
+                            if (m_cmnInfo.ActionType == CmnInfo.ToolActionTypes.ComCommunication)
                             {
                                 if (m_cmnInfo._MainLinkToolUvWindow != null)    // ファイルリンクの動作時nullになる
                                 {

@@ -12,7 +12,7 @@ namespace LinkToolUv
 {
     public partial class SystemConfigPage_shrm_a : Page, ISystemConfigPage
     {
-        public class CreateDataViewModel : ViewModelBase
+        public partial class CreateDataViewModel : ViewModelBase
         {
             #region ループでの更新時処理(UpdateXXXXXX)
             private void UpdateOutDoorUnit(OutDoorUnitClass org, OutDoorUnitClass update)
@@ -244,7 +244,7 @@ namespace LinkToolUv
         }
 
         // サイクル情報(WPF制御用クラス)
-        public class CycleSystemDataDispInfo : INotifyPropertyChanged
+        public partial class CycleSystemDataDispInfo : INotifyPropertyChanged
         {
             private string _Base_Image;
             private string _Outunit_Hp_Name;

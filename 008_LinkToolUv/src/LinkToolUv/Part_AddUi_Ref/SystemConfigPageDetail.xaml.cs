@@ -335,6 +335,7 @@ namespace LinkToolUv
 
 
 
+            OutUnit_Select_Combo.SelectionChanged -= OutUnit_Select_Combo_SelectionChanged; // タブ3を開くたびに呼ばれるので二重登録しない
             OutUnit_Select_Combo.SelectionChanged += OutUnit_Select_Combo_SelectionChanged;
         }
     }

@@ -110,7 +110,7 @@ namespace LinkToolUv
             }
             if (UnitDataSet[SelectedId].OutDoorCount != 0) {
                 
-                strDrivemode = StatusBarString.DriveModeString(UnitDataSet[SelectedId].OutDoorUnits, DataFrames.ModelType.SHRM_u);
+                strDrivemode = StatusBarString.DriveModeString(UnitDataSet[SelectedId].OutDoorUnits, DataFrames.ModelType.SHRM_U);
             }
             m_cmnInfo._MainLinkToolUvWindow.SwitchDetailInfoLabel(bFlag);
             m_cmnInfo._MainLinkToolUvWindow.StatusBarDriveMode.Content = strDrivemode;

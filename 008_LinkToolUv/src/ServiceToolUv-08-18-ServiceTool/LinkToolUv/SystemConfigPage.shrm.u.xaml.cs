@@ -19,7 +19,7 @@ namespace LinkToolUv
 			string text = "HP";
 			if (m_cmnInfo.Region == "NA")
 			{
-				if (m_cmnInfo.capacityWeightUnit == CapacityWeightUnitDetail.Ton)
+				if (m_cmnInfo.capacityWeightUnit == CmnInfo.CapacityWeightUnit.Ton)
 				{
 					text = "Ton";
 				}
@@ -334,6 +334,7 @@ namespace LinkToolUv
 				Mode = BindingMode.OneWay
 			});
 			Tab3_Disp();
+			OutUnit_Select_Combo.SelectionChanged -= OutUnit_Select_Combo_SelectionChanged; // タブ3を開くたびに呼ばれるので二重登録しない
 			OutUnit_Select_Combo.SelectionChanged += OutUnit_Select_Combo_SelectionChanged;
 		}
 	}

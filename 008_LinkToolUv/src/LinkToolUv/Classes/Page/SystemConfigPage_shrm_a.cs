@@ -133,19 +133,19 @@ namespace LinkToolUv
                 }
                 byte? typecodex = UnitDataSet[SelectedId].OutDoorData_get(unitNo: (byte)(i + 1))
                                                              .DispTypeCode();
-                if ((typecodex == (byte)ModelType.GHP_Chiller) ||
-                    (typecodex == (byte)ModelType.GHP_Chiller_Hydro))
+                if ((typecodex == (byte)ModelType.SHRM_A) ||
+                    (typecodex == (byte)ModelType.SHRM_A))
                 {
                     Tab2_Out_TE3[i].Margin = new Thickness(122, 56, 0, 0);
                 }
-                else if (typecodex == (byte)ModelType.GAHP_GAS)
+                else if (typecodex == (byte)ModelType.SHRM_A)
                 {
                     Tab2_Out_SV5B[i].Margin = new Thickness(120, 67, 0, 0);
                 }
 
-                if ((typecodex != (byte)ModelType.GHP_Cassette) &&
-                    (typecodex != (byte)ModelType.GHP_GAS)      &&
-                    (typecodex != (byte)ModelType.GAHP_GAS))
+                if ((typecodex != (byte)ModelType.SHRM_A) &&
+                    (typecodex != (byte)ModelType.SHRM_A)      &&
+                    (typecodex != (byte)ModelType.SHRM_A))
                 {
                     if (UnitDataSet[SelectedId].OutDoorData_get(unitNo: (byte)(i + 1)).IsUndefinedTypeCode() == true)
                     {
@@ -164,7 +164,7 @@ namespace LinkToolUv
             if (UnitDataSet[SelectedId].OutDoorCount != 0)
             {
                 OutUnitDriveMode = StatusBarString.DriveModeString(UnitDataSet[SelectedId].OutDoorUnits
-                                                                  ,ModelType.GHP_Packaged);
+                                                                  ,ModelType.SHRM_A);
             }
 
             // ステータスバー対応

@@ -17,19 +17,6 @@ namespace LinkToolUv
 {
     public partial class SystemConfigPage_shrm_a : Page, ISystemConfigPage
     {
-        #region メンバ変数
-
-        private enum FanSpeed
-        {
-            High,
-            Mid,
-            Low,
-            UltraLow,
-            Stop,
-        }
-
-        #endregion
-
         #region イベント処理
 
         /// <summary>

@@ -45,8 +45,8 @@ namespace LinkToolUv
         private int OutUnit_Connect_Num = 0;
 
         /// <summary>絵図保持データ</summary>
-        public CreateData.ConfigInfo OutConfigInfo = CreateData.ConfigInfoFile.CreateInstance();
-        public CreateData.ConfigInfo InConfigInfo = CreateData.ConfigInfoFile.CreateInstance();
+        public CreateData.ConfigInfo OutConfigInfo = new CreateData.ConfigInfo();
+        public CreateData.ConfigInfo InConfigInfo = new CreateData.ConfigInfo();
 
         // インディケーターイメージ
         private ToggleImage IndoorUnitFanImage;

@@ -55,7 +55,7 @@ namespace LinkToolUv
                 DisplaySpan = m_cmnInfo.DisplaySpan;
                 StartSeqNo = 0;
 
-                if (m_cmnInfo.ActionType == CmnInfo.ToolActionTypes.Logging)
+                if (m_cmnInfo.ActionType == CmnInfo.ToolActionTypes.ComCommunication)
                 {
                     if (!isLock)
                     {
@@ -104,7 +104,7 @@ namespace LinkToolUv
                             {
                                 m_cmnInfo._MainLinkToolUvWindow.SetLoadingUI(false);
                             }
-                            if (m_cmnInfo.ActionType == CmnInfo.ToolActionTypes.Logging)
+                            if (m_cmnInfo.ActionType == CmnInfo.ToolActionTypes.ComCommunication)
                             {
                                 if (m_cmnInfo._MainLinkToolUvWindow != null)
                                 {

@@ -17,14 +17,6 @@ namespace LinkToolUv
     /// </summary>
     public partial class SystemConfigPage_shrm_u : Page, ISystemConfigPage
     {
-        // 状態アニメーション用ファン状態
-        // 0:Hi回転
-        // 1:Med回転
-        // 2:Low回転
-        // 3:ULow回転
-        // 4:停止中
-        enum FanSpeed : uint { High = 0, Mid, Low, UltraLow, Stop };
-
 
         private void OutUnit_Select_Combo_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {

@@ -66,7 +66,7 @@ namespace LinkToolUv
 
 			DN_FS_InUnitData.ItemsSource = UnitData;
 
-			if (m_cmnInfo.Region == "NA" && m_cmnInfo.Model == ModelType.GUIDE)
+			if (m_cmnInfo.Region == "NA" && m_cmnInfo.Model == ModelType.SmmsMini)
 			{
 				TitleLabel.Content = Properties.Resources.UI02_0170_3;
 				ColumnTitle_FSUnitAddress.Content = Properties.Resources.UI07_0711_2;

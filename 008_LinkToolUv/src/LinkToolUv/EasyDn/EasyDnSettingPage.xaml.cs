@@ -28,7 +28,7 @@ namespace LinkToolUv
         private bool ReqCancel = false;
 
         //フィルタ割り当て関連
-        private const int filterButtonTypes = 5;
+        private const int filterButtonTypes = 6;
         public Dictionary<int, string> FilterButtonDic { get; set; }
         public Dictionary<int, string> DirtButtonDic { get; set; }
         public Dictionary<int, string> BlackOutButtonDic { get; set; }
@@ -62,7 +62,7 @@ namespace LinkToolUv
                     InUnits[cnt].ModelName = m_cmnInfo._SystemConfigPage.UnitDataSet[cntControlUnits].InDoorData_get(i).MODELNAME;
                     InUnits[cnt].Type = m_cmnInfo._SystemConfigPage.UnitDataSet[cntControlUnits].InDoorData_get(i).TYPE;
                     InUnits[cnt].Hp = m_cmnInfo._SystemConfigPage.UnitDataSet[cntControlUnits].InDoorData_get(i).HP;
-                    InUnits[cnt].SerialNo = m_cmnInfo._SystemConfigPage.UnitDataSet[cntControlUnits].InDoorData_get(i).SerialNumber.ToString();
+                    InUnits[cnt].SerialNo = m_cmnInfo._SystemConfigPage.UnitDataSet[cntControlUnits].InDoorData_get(i).SERIALNUMBER;
                     InUnits[cnt].Value = "";
                     InUnits[cnt].VALUESTATE = 0;
                     cnt++;
@@ -370,7 +370,7 @@ namespace LinkToolUv
             List<ushort> addressList = new List<ushort>();
             for (int i = 0; i < InUnits.Count; i++)
             {
-                if (InUnits[i].IsCheck == true)
+                if (InUnits[i].IsCheck == true && InUnits[i].No != "")
                 {
                     addressList.Add(InUnits[i].addr);
                 }
@@ -401,7 +401,7 @@ namespace LinkToolUv
             int listCountNum = 0;
             for (int i = 0; i < InUnits.Count; i++)
             {
-                if (InUnits[i].IsCheck == true)
+                if (InUnits[i].IsCheck == true && InUnits[i].No != "")
                 {
                     if (lst[listCountNum] == true)
                     {
@@ -729,7 +729,7 @@ namespace LinkToolUv
                     InUnits[cnt].ModelName = m_cmnInfo._SystemConfigPage.UnitDataSet[contreoUnitsNum].InDoorData_get(i).MODELNAME;
                     InUnits[cnt].Type = m_cmnInfo._SystemConfigPage.UnitDataSet[contreoUnitsNum].InDoorData_get(i).TYPE;
                     InUnits[cnt].Hp = m_cmnInfo._SystemConfigPage.UnitDataSet[contreoUnitsNum].InDoorData_get(i).HP;
-                    InUnits[cnt].SerialNo = m_cmnInfo._SystemConfigPage.UnitDataSet[contreoUnitsNum].InDoorData_get(i).SerialNumber.ToString();
+                    InUnits[cnt].SerialNo = m_cmnInfo._SystemConfigPage.UnitDataSet[contreoUnitsNum].InDoorData_get(i).SERIALNUMBER;
                     InUnits[cnt].Value = "";
                     InUnits[cnt].VALUESTATE = 0;
                     cnt++;

@@ -43,6 +43,7 @@ namespace LinkToolUv {
             OtherCombo2.SelectionChanged += OtherCombo_SelectionChanged;
             OtherCombo_SelectionChanged(null, null);
             OtherTextbox.TextChanged += OtherTextbox_TextChanged;
+            OtherTextbox_TextChanged(null, null);
         }
         private void cancel_button_Click(object sender, RoutedEventArgs e) {
             this.Close();

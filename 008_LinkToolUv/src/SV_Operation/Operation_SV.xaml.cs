@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Data;
+using DataFrames;
 
 namespace LinkToolUv
 {
@@ -193,6 +194,51 @@ namespace LinkToolUv
                     SV_OFF[unit_cnt][val_cnt].Background = null;
                     F_SV_RadioButtonSW[unit_cnt][val_cnt] = (bool)SV_ON[unit_cnt][val_cnt].IsChecked;
                 }
+            }
+            SendSvSetting();
+        }
+
+        /// <summary>
+        /// 選んだ SV の ON/OFF を室外機の手動固定運転に設定する（制限時間・PMV はユニットの現在の値のまま）
+        /// </summary>
+        private async void SendSvSetting()
+        {
+            List<int> units = new List<int>();
+            List<ushort> addrs = new List<ushort>();
+            for (int unit_cnt = 0; unit_cnt < F_SV_RadioButtonSW.Count; unit_cnt++)
+            {
+                OutDoorUnitClass unit = m_cmnInfo._SystemConfigPage.UnitDataSet[SelectID].OutDoorData_get(unit_cnt + 1);
+                if (unit.IsValid == true)
+                {
+                    units.Add(unit_cnt);
+                    addrs.Add(unit.Addr.Value);
+                }
+            }
+            if (addrs.Count == 0)
+            {
+                return;
+            }
+            string[] pmvKinds = Operation_PMV.pmv_use[(int)m_cmnInfo.Model];
+            List<UvCommand.ManualFixRunParam> paramList = await UvCommand.GetManualFixRun("AM_act_get_manual_fix_run.py", addrs, pmvKinds);
+            List<bool> result = null;
+            if (paramList != null)
+            {
+                for (int i = 0; i < units.Count; i++)
+                {
+                    List<bool> sw = F_SV_RadioButtonSW[units[i]];
+                    paramList[i].SV3D = sw[0] ? UvCommand.SvParamType.ON : UvCommand.SvParamType.OFF;
+                    paramList[i].SV3F = sw[1] ? UvCommand.SvParamType.ON : UvCommand.SvParamType.OFF;
+                    paramList[i].SV41 = sw[2] ? UvCommand.SvParamType.ON : UvCommand.SvParamType.OFF;
+                    if (SV_ON[units[i]][3].IsEnabled)   // SV42 は装備している形式だけ
+                    {
+                        paramList[i].SV42 = sw[3] ? UvCommand.SvParamType.ON : UvCommand.SvParamType.OFF;
+                    }
+                }
+                result = await UvCommand.SetManualFixRun("AM_act_set_manual_fix_run.py", addrs, paramList, pmvKinds);
+            }
+            if (result == null || result.Contains(false))
+            {
+                MessageBox.Show(Properties.Resources.MsgBox_ComError, Properties.Resources.MsgBox_Error, MessageBoxButton.OK, MessageBoxImage.Error);
             }
         }
 

@@ -67,7 +67,7 @@ namespace LinkToolUv
             new string[]{ "SV2", "SV4", "SV6", },//3
             new string[]{ "SV3D", "SV3F", "SV41", "SV42", "SV2", "SV5B" },//4
         };
-        static string[][] pmv_use = new string[][] {
+        internal static string[][] pmv_use = new string[][] {
             new string[]{ "1", "0", "0", "0", "0", "0", "0" },//0
             new string[]{ "1", "0", "0", "0", "0", "0", "0" },//1
             new string[]{ "1", "0", "0", "0", "0", "0", "0" },//2
@@ -1114,27 +1114,6 @@ namespace LinkToolUv
             }
             else
             {
-                // 行数設定を急拡張するため、addr から index への変換をしておく
-
-                switch (addr_list[0])
-                {
-                    case 305:
-                        index = 1;
-                        break;
-                    case 306:
-                        index = 2;
-                        break;
-                    case 307:
-                        index = 3;
-                        break;
-                    case 308:
-                        index = 4;
-                        break;
-                    default:
-                        index = 0;
-                        break;
-                }
-
                 if (result[0].Time == 0)
                 {
                     for (int j = 0; j < pmv_kind[(int)m_cmnInfo.Model].Count(); j++)

@@ -17,6 +17,8 @@ namespace LinkToolUv
         public SystemControlWindow()
         {
             InitializeComponent();
+            // 閉じたウインドウは再表示できないので、次回は作り直す
+            Closed += (sender, e) => CmnInfo.GetInstance()._SystemControlWindow = null;
         }
     }
 }

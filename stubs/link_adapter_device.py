@@ -56,10 +56,18 @@ def outdoor(type_, text, serial, values):
             "dn": dn_table((0x01, 0, 3, 0, 0), (0x02, 1, 1, 0, 0), (0x10, 0xFE, 5, -5, 1))}
 
 
+# The indoor DNs that the program's DN setting screens read and write: Easy DN (01 filter sign, 02 dirt, 06 suction
+# temperature shift, 28 restart, 2E remote controller, 31 ventilation), addresses (13 indoor, 14 group, 03 central
+# control, 255 = unset), FS unit (254, 261-264) and notification codes (384-393).
+SETTING_DNS = [(0x01, 0, 5, 0, 0), (0x02, 0, 1, 0, 0), (0x06, 0, 10, -10, 1), (0x28, 0, 1, 0, 0), (0x2E, 0, 1, 0, 0),
+               (0x31, 0, 1, 0, 0), (0x13, 1, 128, 1, 0), (0x14, 0, 2, 0, 0), (0x03, 255, 255, 1, 0)] + \
+              [(dn, 0, 255, 0, 0) for dn in (254, 261, 262, 263, 264, *range(384, 394))]
+
+
 def indoor(type_, text, serial, values):
     return {"type": type_, "type_text": text, "version": 0x0201, "serial_num": serial, "values": values,
             "run": 0, "mode": 1, "fan": 2, "set_temp": 240, "swing": 0,
-            "dn": dn_table((0x0D, 0, 1, 0, 0), (0x0F, 1, 1, 0, 0), (0x32, 2, 10, 0, 0))}
+            "dn": dn_table((0x0D, 0, 1, 0, 0), (0x0F, 1, 1, 0, 0), (0x32, 2, 10, 0, 0), *SETTING_DNS)}
 
 
 # The system behind the adapter: plain data that the command handlers read and write.

@@ -25,6 +25,11 @@ namespace LinkToolUv
 			}
 			return temp;
 		}
+
+		private bool InUnitSelectedCheck()
+		{
+			return InUnits.Exists(button => button.IsChecked == true);
+		}
 		// Tab2:外調表示切替ボタンイベント
 		private void Cycle_SW_Click( object sender, RoutedEventArgs e)
 		{

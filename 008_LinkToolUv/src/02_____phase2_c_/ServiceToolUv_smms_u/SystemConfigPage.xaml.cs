@@ -53,7 +53,7 @@ namespace LinkToolUv
                             {
                                 m_cmnInfo._MainLinkToolUvWindow.SetLoadingUI(false);
                             }
-                             if (m_cmnInfo.ActionType == CmnInfo.ToolActionTypes.COM)
+                             if (m_cmnInfo.ActionType == CmnInfo.ToolActionTypes.ComCommunication)
                             {
                                 if (m_cmnInfo._MainLinkToolUvWindow != null)
                                 {
@@ -695,6 +695,30 @@ namespace LinkToolUv
                 {
                     m_cmnInfo._InDoorHwmGraph.SetPlotCOM();
 
+                }
+            }
+
+            private void UpdateOutDoorUnit(OutDoorUnitClass org, OutDoorUnitClass update)
+            {
+                UpdateUnit(org, update);
+            }
+
+            private void UpdateInDoorUnit(InDoorUnitClass org, InDoorUnitClass update)
+            {
+                UpdateUnit(org, update);
+            }
+
+            /// <summary>
+            /// 受信したユニットの値のうち、値のあるもの（null でないもの）だけを反映します。
+            /// </summary>
+            private static void UpdateUnit<T>(T org, T update)
+            {
+                foreach (System.Reflection.PropertyInfo property in typeof(T).GetProperties(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance))
+                {
+                    if (property.GetGetMethod() != null && property.GetSetMethod() != null && property.GetIndexParameters().Length == 0 && property.GetValue(update) != null)
+                    {
+                        property.SetValue(org, property.GetValue(update));
+                    }
                 }
             }
 

@@ -11,6 +11,10 @@ namespace LinkToolUv
     /// </summary>
     public class OutUnitCycleInfo : UnitInfoBase
     {
+        protected OutUnitCycleInfo()
+        {
+        }
+
         public OutUnitCycleInfo(OutDoorUnitClass unit)
         {
             foreach (PropertyInfo property in typeof(OutUnitCycleInfo).GetProperties())

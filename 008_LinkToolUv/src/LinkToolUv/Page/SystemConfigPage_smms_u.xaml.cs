@@ -49,6 +49,34 @@ namespace LinkToolUv
 
         }
 
+        // 症状表示情報（タブ3で選択中の室外機。項目は OutUnitCycleInfo と同じ）
+        public class CycleSystemDataDispInfo : OutUnitCycleInfo
+        {
+        }
+
+        // FAN速度区分
+        private enum FanSpeed
+        {
+            Stop = 0,       // 停止
+            UltraLow = 1,   // 極弱
+            Low = 2,        // 弱
+            Mid = 3,        // 中
+            High = 4        // 強
+        }
+
+        // UnitStatusClass の室外機・室内機番号の範囲（HEAD 以上 MAX 未満）
+        private enum OutDoorDataSetIndex
+        {
+            OutDoorDataSetIndex_HEAD = 1,
+            OutDoorDataSetIndex_MAX = UnitStatusClass.OutDoorUnitMax + 1
+        }
+
+        private enum InDoorDataSetIndex
+        {
+            InDoorDataSetIndex_HEAD = 1,
+            InDoorDataSetIndex_MAX = UnitStatusClass.InDoorUnitMax + 1
+        }
+
         #endregion
         #region ViewModel
 
@@ -131,7 +159,7 @@ namespace LinkToolUv
                 StartSeqNo = 0;
 
                 // 通常モニタ時
-                if (CmnInfo.ActionType.Normal == m_cmnInfo.ActionType && isLock == false)
+                if (CmnInfo.ToolActionTypes.ComCommunication == m_cmnInfo.ActionType && isLock == false)
                 {
                     // マルチページ画面共用データが更新中の場合はブロック トレンドデータ画面
                     model.FrameMutex.WaitOne();

@@ -26,12 +26,17 @@ namespace LinkToolUv
 			return Tab2_In_Button_IsSelected;
 		}
 
+		private bool InUnitSelectedCheck()
+		{
+			return InUnits.Exists(button => button.IsChecked == true);
+		}
+
 		private void Cycle_SW_Click(object sender, RoutedEventArgs e)
 		{
 			string hp = "HP";
 			if (this.m_cmnInfo.Region == "NA")
 			{
-				if (this.m_cmnInfo.capacityWeightUnit == cmnCapacityWeightUnit.Ton)
+				if (this.m_cmnInfo.capacityWeightUnit == CmnInfo.CapacityWeightUnit.Ton)
 				{
 					hp = "Ton";
 				}
@@ -349,6 +354,16 @@ namespace LinkToolUv
 			this.Tab3_Disp();
 
 			this.OutUnit_Select_Combo.SelectionChanged += this.OutUnit_Select_Combo_SelectionChanged;
+		}
+
+		/// <summary>
+		/// 能力の単位（北米: Ton / kBtu）を詳細情報の項目名に反映
+		/// </summary>
+		private void CapaWeight_Change()
+		{
+			string unit = m_cmnInfo.capacityWeightUnit.ToString();
+			ViewKind_O = ViewKind_O.ConvertAll(kind => (kind == "HP" || kind == "Ton" || kind == "kBtu") ? unit : kind);
+			ViewKind_I = ViewKind_I.ConvertAll(kind => (kind == "HP" || kind == "Ton" || kind == "kBtu") ? unit : kind);
 		}
 	}
 }

@@ -468,5 +468,99 @@ namespace LinkToolUv
 
             InUnitLabelVertical[InUnitLabelVertical.Count - 1].Content = "";
         }       
+
+        /// <summary>
+        /// 室内ユニット配置エリア作成（128台のボタンを横 InUnitHorizontalCount 台ずつ並べる）
+        /// </summary>
+        private void CreateInUnitArea()
+        {
+            for (int i = 0; i < 128; i++)
+            {
+                if (i % InUnitHorizontalCount == 0)
+                {
+                    InUnitListStack.Add(new StackPanel { Orientation = Orientation.Horizontal });
+                    InUnitPanel.Children.Add(InUnitListStack[InUnitListStack.Count - 1]);
+                }
+                int index = i;
+                InUnitTextBlock.Add(new TextBlock());
+                InUnitTextBlock[i].SetBinding(TextBlock.TextProperty, new Binding("ToolTip") { Source = BindInUnitButtonInfoList[i] });
+                InUnits.Add(new System.Windows.Controls.Primitives.ToggleButton
+                {
+                    Width = InUnitBottunWidth,
+                    Height = InUnitBottunHeight,
+                    Margin = new Thickness(2),
+                    Tag = i.ToString(),
+                    Content = BindInUnitButtonInfoList[i],
+                    ContentTemplate = FindResource("InUnitContentTemplate") as DataTemplate,
+                    ToolTip = InUnitTextBlock[i],
+                    Template = FindResource(BindInUnitButtonInfoList[i].Template) as ControlTemplate
+                });
+                // 運転状態が変わったらボタンのテンプレートを切り替える
+                BindInUnitButtonInfoList[i].PropertyChanged += (sender, e) =>
+                {
+                    if (e.PropertyName == "Template")
+                    {
+                        InUnits[index].Template = FindResource(BindInUnitButtonInfoList[index].Template) as ControlTemplate;
+                    }
+                };
+                InUnits[i].Click += InUnitClick;
+                InUnitListStack[InUnitListStack.Count - 1].Children.Add(InUnits[i]);
+            }
+        }
+
+        /// <summary>
+        /// システムデータの入力可否状態の切替（その時刻に存在するユニットのボタンだけ選択できる）
+        /// </summary>
+        private void ControlInit2(int id)
+        {
+            for (int i = 0; i < OutUnits.Count; i++)
+            {
+                OutUnits[i].IsEnabled = UnitDataSet[id].OutDoorData_get(i + 1).IsValid == true;
+            }
+            for (int i = 0; i < InUnits.Count; i++)
+            {
+                InUnits[i].IsEnabled = UnitDataSet[id].InDoorData_get(i + 1).IsValid == true;
+            }
+        }
+
+        /// <summary>
+        /// 選択中の室外機の詳細情報（ViewKind_O の各項目の値）をメイン画面に表示
+        /// </summary>
+        private void OutUnitDetailUpdate()
+        {
+            if (SelectedOutUnitId > 0)
+            {
+                ViewValue_O = DetailInfomationValue(UnitDataSet[SelectedId].OutDoorData_get(SelectedOutUnitId));
+            }
+            m_cmnInfo._ViewModel.OutDoorInfo_set(ViewKind_O, ViewValue_O);
+        }
+
+        /// <summary>
+        /// 選択中の室内機の詳細情報（ViewKind_I の各項目の値）をメイン画面に表示
+        /// </summary>
+        private void InUnitDetailUpdate()
+        {
+            if (SelectedInUnitId > 0)
+            {
+                ViewValue_I = DetailInfomationValue(UnitDataSet[SelectedId].InDoorData_get(SelectedInUnitId));
+            }
+            m_cmnInfo._ViewModel.InDoorInfo_set(ViewKind_I, ViewValue_I);
+        }
+
+        /// <summary>
+        /// 詳細情報の値（DetailInfomationKindSetting と同じ、名前が大文字のプロパティの順）
+        /// </summary>
+        private static List<string> DetailInfomationValue(object unit)
+        {
+            List<string> values = new List<string>();
+            foreach (var property in unit.GetType().GetProperties())
+            {
+                if (property.Name.ToUpper() == property.Name)
+                {
+                    values.Add(Convert.ToString(property.GetValue(unit)));
+                }
+            }
+            return values;
+        }
     }
 }

@@ -127,7 +127,7 @@ namespace LinkToolUv
 
             if (UnitDataSet[SelectedId].OutDoorCount != 0)
             {
-                statusBarDriveMode = StatusBarString.DriveModeString(UnitDataSet[SelectedId].OutDoorUnits, ModelType.FSXM);
+                statusBarDriveMode = StatusBarString.DriveModeString(UnitDataSet[SelectedId].OutDoorUnits, ModelType.SMMS_U);
             }
 
             m_cmnInfo._MainLinkToolUvWindow.SwitchDetailInfoLabel(f_wide_port_error); //将来の表示文字変更に備えて関数化

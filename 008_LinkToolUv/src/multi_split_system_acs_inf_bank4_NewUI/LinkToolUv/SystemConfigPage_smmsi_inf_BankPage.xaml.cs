@@ -155,7 +155,7 @@ namespace LinkToolUv
 
             if (UnitDataSet[SelectedId].OutDoorCount != 0)
             {
-                DriveModeText = StatusBarString.DriveModeString(UnitDataSet[SelectedId].OutDoorUnits, ModelType.SMMS);
+                DriveModeText = StatusBarString.DriveModeString(UnitDataSet[SelectedId].OutDoorUnits, ModelType.SMMS_INF);
             }
 
             m_cmnInfo._MainLinkToolUvWindow.SwitchDetailInfoLabel(ALL_IN_AIRPROCESS);

@@ -87,7 +87,7 @@ namespace LinkToolUv
                 StartSeqNo = 0;
 
                 // in case of interface log
-                if (m_cmnInfo.ActionType == CmnInfo.ToolActionTypes.interfaceLog)
+                if (m_cmnInfo.ActionType == CmnInfo.ToolActionTypes.ComCommunication)
                 {
                     if (isLock == false)
                     {
@@ -133,7 +133,7 @@ namespace LinkToolUv
                             if (m_cmnInfo._MainLinkToolUvWindow != null)
                                 m_cmnInfo._MainLinkToolUvWindow.SetLoadingUI(false);
 
-                            if (m_cmnInfo.ActionType == CmnInfo.ToolActionTypes.interfaceLog)
+                            if (m_cmnInfo.ActionType == CmnInfo.ToolActionTypes.ComCommunication)
                             {
                                 if (m_cmnInfo._MainLinkToolUvWindow != null)
                                     m_cmnInfo._MainLinkToolUvWindow.ButtonActivateChange_COM_Connect();

@@ -46,10 +46,7 @@ namespace LinkToolUv {
         #endregion
 
         #region プロパティ
-        private ObservableCollection<UnitStatusClass> _UnitDataSet;
         #endregion
-
-        private readonly CmnInfo m_cmnInfo;
 
         #region ページ表示時
         /// <intercom>画面クラス</intercom>

@@ -409,5 +409,42 @@ namespace LinkToolUv
             private ICommand _createDataCommand;
             #endregion
         }
+
+        /// <summary>
+        /// 室外機ボタン（システム構成・冷媒系統図）の選択。Tag は室外機番号 - 1
+        /// </summary>
+        private void OutUnitClick(object sender, RoutedEventArgs e)
+        {
+            int index = int.Parse(((FrameworkElement)sender).Tag.ToString());
+            SelectedOutUnitId = index + 1;
+            for (int i = 0; i < OutUnits.Count; i++)
+            {
+                OutUnits[i].IsChecked = i == index;
+            }
+            for (int i = 0; i < Tab2_Out_Button.Count; i++)
+            {
+                Tab2_Out_Button[i].IsChecked = i == index;
+            }
+            OutUnitDetailUpdate();
+        }
+
+        /// <summary>
+        /// 室内機ボタン（システム構成・冷媒系統図）の選択。Tag は室内機番号 - 1
+        /// </summary>
+        private void InUnitClick(object sender, RoutedEventArgs e)
+        {
+            int index = int.Parse(((FrameworkElement)sender).Tag.ToString());
+            SelectedInUnitId = index + 1;
+            for (int i = 0; i < InUnits.Count; i++)
+            {
+                InUnits[i].IsChecked = i == index;
+            }
+            for (int i = 0; i < Tab2_In_Button.Count; i++)
+            {
+                Tab2_In_Button[i].IsChecked = i == index;
+            }
+            InUnitDetailUpdate();
+            InUnitUpdate();
+        }
     }
 }

@@ -28,12 +28,17 @@ namespace LinkToolUv
             return omoteura_flag;
         }
 
+        private bool InUnitSelectedCheck()
+        {
+            return InUnits.Exists(button => button.IsChecked == true);
+        }
+
         private void Cycle_SW_Click(object sender, RoutedEventArgs e)
         {
             string sHp = "HP";
             if (m_cmnInfo.Region == "NA")
             {
-                if (m_cmnInfo.capacityWeightUnit == CapacityWeightUnit.Ton)
+                if (m_cmnInfo.capacityWeightUnit == CmnInfo.CapacityWeightUnit.Ton)
                 {
                     sHp = "Ton";
                 }
@@ -395,6 +400,16 @@ namespace LinkToolUv
             this.bindSystemDataDispInfo.TK2_2_Name = BindOutUnitCycleInfoList[index].TK2_2_Name;
             this.bindSystemDataDispInfo.TK2_2_Num = BindOutUnitCycleInfoList[index].TK2_2_Num;
             this.bindSystemDataDispInfo.OUTUNITNUM = BindOutUnitCycleInfoList[index].OUTUNITNUM;
+        }
+
+        /// <summary>
+        /// 能力の単位（北米: Ton / kBtu）を詳細情報の項目名に反映
+        /// </summary>
+        private void CapaWeight_Change()
+        {
+            string unit = m_cmnInfo.capacityWeightUnit.ToString();
+            ViewKind_O = ViewKind_O.ConvertAll(kind => (kind == "HP" || kind == "Ton" || kind == "kBtu") ? unit : kind);
+            ViewKind_I = ViewKind_I.ConvertAll(kind => (kind == "HP" || kind == "Ton" || kind == "kBtu") ? unit : kind);
         }
     }
 }

@@ -53,7 +53,7 @@ namespace LinkToolUv
                 DisplaySpan = m_cmnInfo.DisplaySpan;                            // from CmnInfo
 
                 StartSeqNo = 0;
-                if (m_cmnInfo.ActionType == CmnInfo.ToolActionTypes.ComConnect && !isLock)
+                if (m_cmnInfo.ActionType == CmnInfo.ToolActionTypes.ComCommunication && !isLock)
                 {
                     model.FrameMutex.WaitOne();
                     isLock = true;
@@ -278,7 +278,7 @@ namespace LinkToolUv
                             if(m_cmnInfo._MainLinkToolUvWindow != null)
                                 m_cmnInfo._MainLinkToolUvWindow.SetLoadingUI(false);
 
-                            if (m_cmnInfo.ActionType == CmnInfo.ToolActionTypes.ComConnect)
+                            if (m_cmnInfo.ActionType == CmnInfo.ToolActionTypes.ComCommunication)
                             {
                                 if (m_cmnInfo._MainLinkToolUvWindow != null)
                                 {

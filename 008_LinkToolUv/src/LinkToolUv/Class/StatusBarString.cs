@@ -13,7 +13,7 @@ namespace LinkToolUv
         /// 系統の運転モード（代表となる最初の有効な室外機の運転モード）。
         /// 冷暖同時運転の機種（SHRM）は、冷房主体・暖房主体の運転も表示します。
         /// </summary>
-        public static string DriveModeString(List<OutDoorUnitClass> outDoorUnits, ModelType modelType)
+        public static string DriveModeString(IEnumerable<OutDoorUnitClass> outDoorUnits, ModelType modelType)
         {
             OutDoorUnitClass unit = outDoorUnits.FirstOrDefault(u => u.IsValid == true);
             if (unit == null)

@@ -653,7 +653,7 @@ namespace LinkToolUv
             RG_DetailedDN.IsEnabled = false;
             RG_EasyDN.IsEnabled = false;
             RG_NotificationCode.IsEnabled = false;
-            RG_SoftwareVer.IsEnabled = true;
+            RG_SoftwareVer.IsEnabled = false;
             RT_Action.IsEnabled = false;
         }
 

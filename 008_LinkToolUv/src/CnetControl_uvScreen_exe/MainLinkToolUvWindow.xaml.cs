@@ -376,6 +376,8 @@ namespace LinkToolUv
             {
                 ConnectionOFF();
             }
+            // 次に開くメイン画面の初期シーケンス結果をこの画面が受け取らないよう、モデルの変更通知を止める
+            MainWindowVM.Dispose();
 
             // 終了時にファイルの場所を消す
             m_cmnInfo.SaveFilePath = null;

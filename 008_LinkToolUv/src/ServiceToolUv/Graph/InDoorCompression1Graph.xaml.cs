@@ -391,7 +391,7 @@ namespace LinkToolUv
                 if (m_cmnInfo._InDoorData.InDoorUnitCheckBox[i].IsChecked == true)
                 {
                     TimeSpan ts = DateTime.Now - m_cmnInfo.StartTime;
-                    if (m_cmnInfo._SystemConfigPage.UnitDataSet[i].InDoorData_get(i + 1).Pmv.HasValue)
+                    if (m_cmnInfo._SystemConfigPage.UnitDataSet[0].InDoorData_get(i + 1).Pmv.HasValue)
                     {
 
                         PMVPlot_MaxMin(PointPMV_org[PointPMV_org.Count - 1], 55, -5, i, PMVPoints[PMVPoints.Count - 1], 0, ts.TotalSeconds / 60.0, PMVCnt);
@@ -400,7 +400,7 @@ namespace LinkToolUv
 
                     }
 
-                    if (m_cmnInfo._SystemConfigPage.UnitDataSet[i].InDoorData_get(i + 1).Hp.HasValue)//運転モードデータが存在する
+                    if (m_cmnInfo._SystemConfigPage.UnitDataSet[0].InDoorData_get(i + 1).Hp.HasValue)//運転モードデータが存在する
                     {
 
                         StatusPlot_MaxMin(PointStatus_org[PointStatus_org.Count - 1], 55, -5, i, StatusPoints[StatusPoints.Count - 1], 0, ts.TotalSeconds / 60.0, StatusCnt);

@@ -85,6 +85,15 @@ namespace LinkToolUv.Properties
         public static string UI02_1001 => ResourceManager.GetString("UI02_1001", resourceCulture);
         public static string UI04_0024 => ResourceManager.GetString("UI04_0024", resourceCulture);
         public static string UI04_0025 => ResourceManager.GetString("UI04_0025", resourceCulture);
+        public static string UI05_0001 => ResourceManager.GetString("UI05_0001", resourceCulture);
+        public static string UI05_0002 => ResourceManager.GetString("UI05_0002", resourceCulture);
+        public static string UI05_0003 => ResourceManager.GetString("UI05_0003", resourceCulture);
+        public static string UI05_0004 => ResourceManager.GetString("UI05_0004", resourceCulture);
+        public static string UI05_0005 => ResourceManager.GetString("UI05_0005", resourceCulture);
+        public static string UI05_0006 => ResourceManager.GetString("UI05_0006", resourceCulture);
+        public static string UI05_0007 => ResourceManager.GetString("UI05_0007", resourceCulture);
+        public static string UI05_0008 => ResourceManager.GetString("UI05_0008", resourceCulture);
+        public static string UI05_0009 => ResourceManager.GetString("UI05_0009", resourceCulture);
         public static string UI05_0010 => ResourceManager.GetString("UI05_0010", resourceCulture);
         public static string UI05_0011 => ResourceManager.GetString("UI05_0011", resourceCulture);
         public static string UI05_0012 => ResourceManager.GetString("UI05_0012", resourceCulture);

@@ -412,8 +412,6 @@ namespace LinkToolUv
                 Plot_TEMP.InvalidatePlot(true);
                 Y_TEMP.InternalAxis.Zoom(_Min, _Max);
 
-                _t = (int)((DataPoint)Line_TU_1.Items[Line_TU_1.Items.Count - 1]).X;
-
                 for (int _i = 0; _i < TUcount; _i++)
                 {
                     for (int _x = 0; _x < TUPoints[_i].Count; _x++)
@@ -496,8 +494,8 @@ namespace LinkToolUv
                 Y_PMV_Max = ((DataPoint)Line_PMV.Items[0]).Y;
                 Y_TEMP_Min = ((DataPoint)Line_TA.Items[0]).Y;
                 Y_TEMP_Max = ((DataPoint)Line_TA.Items[0]).Y;
-                Y_TU_Min = ((DataPoint)Line_TU_1.Items[0]).Y;
-                Y_TU_Max = ((DataPoint)Line_TU_1.Items[0]).Y;
+                Y_TU_Min = (Line_TU_1.Items.Count == 0) ? 0 : ((DataPoint)Line_TU_1.Items[0]).Y;
+                Y_TU_Max = (Line_TU_1.Items.Count == 0) ? 2 : ((DataPoint)Line_TU_1.Items[0]).Y;
             }
             else
             {

@@ -596,7 +596,7 @@ namespace LinkToolUv
 
                 Y_PMV_Min = ((DataPoint)Line_PMV[0].Items[0]).Y;
                 Y_PMV_Max = ((DataPoint)Line_PMV[0].Items[Line_PMV[0].Items.Count - 1]).Y;
-                Y_Status_Min = ((DataPoint)Line_Status[0].Items[0]).Y;
+                Y_Status_Min = (Line_Status[0].Items.Count == 0) ? 0 : ((DataPoint)Line_Status[0].Items[0]).Y;
                 Y_Status_Max = 35;
 
             }

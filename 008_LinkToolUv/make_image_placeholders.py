@@ -5,7 +5,7 @@ No image of the program is in the repository. The screens name images in their X
 converters turn bare file names (from 008's code and from 005 DataFrames) into pack URIs under a resource folder
 (e.g. "pack://application:,,,/resource/RefrigerationCycle/" + name). This script finds, in 008's .xaml/.cs and
 005's .cs files, every quoted string that ends in an image extension:
-  - a path (with "/") is written at that path (a leading "/" or "pack://application:,,,/" is dropped);
+  - a path (with "/", or "\\" as a C# string writes it) is written at that path (a leading "/" or "pack://application:,,,/" is dropped);
   - a bare file name is written in every resource folder that the code names in a string ending in "/".
 The csproj includes resource/** as WPF Resource items, so each placeholder resolves at the URI the code builds.
 Run it again (python3 008_LinkToolUv/make_image_placeholders.py) after adding screens; it only adds missing files.
@@ -18,7 +18,7 @@ import zlib
 HERE = pathlib.Path(__file__).resolve().parent
 SOURCES = [(HERE / "src", ("*.xaml", "*.cs")), (HERE.parent / "005_DataFrames" / "src", ("*.cs",))]
 OUT = HERE / "resource"
-IMAGE = re.compile(r'"([A-Za-z0-9_\-./:,]*\.(?:png|jpe?g|gif|bmp|ico))"', re.IGNORECASE)
+IMAGE = re.compile(r'"([A-Za-z0-9_\-./\\:,]*\.(?:png|jpe?g|gif|bmp|ico))"', re.IGNORECASE)
 FOLDER = re.compile(r'"(?:pack://application:,,,)?/?(resource/[A-Za-z0-9_\-/]*/)"')
 
 
@@ -39,7 +39,7 @@ def main():
                 folders.update(FOLDER.findall(text))
     targets = set()
     for name in names:
-        name = re.sub(r"^(pack://application:,,,)?/", "", name)
+        name = re.sub(r"^(pack://application:,,,)?/", "", re.sub(r"\\+", "/", name))
         if name.startswith(".") or ":" in name or "," in name:
             continue
         targets.update([name] if "/" in name else [folder + name for folder in folders])

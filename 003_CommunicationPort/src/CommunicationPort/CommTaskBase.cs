@@ -27,7 +27,8 @@ namespace Communication
         public void Start()
         {
             cts = new CancellationTokenSource();
-            task = Task.Run(() => Finished?.Invoke(run(cts.Token)));
+            // 通信中ずっと回るループなので、スレッドプールの空きを待たない専用スレッドで動かす
+            task = Task.Factory.StartNew(() => Finished?.Invoke(run(cts.Token)), TaskCreationOptions.LongRunning);
         }
 
         public void Stop()

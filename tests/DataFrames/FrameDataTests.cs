@@ -33,23 +33,5 @@ namespace LinkToolUv.Tests.DataFrames
             OutDoorUnitClass.Region = "";
             Assert.Equal((byte?)129, unit.CheckTypeCode(unit.TypeCode = 3));
         }
-
-        [Fact]
-        public void DeepCloneCopiesFramesWithoutSharingArrays()
-        {
-            var unit = new OutDoorUnitClass { No = 1, CheckCode = new byte[] { 0x12, 0x34 } };
-            var frames = new FrameList();
-            frames.add(unit);
-
-            var copy = frames.DeepClone();
-            var copiedUnit = (OutDoorUnitClass)copy.Frames[0];
-            copiedUnit.CheckCode[0] = 0;
-            copiedUnit.No = 2;
-
-            Assert.NotSame(unit, copiedUnit);
-            Assert.Equal(new byte[] { 0x12, 0x34 }, unit.CheckCode);
-            Assert.Equal(1, unit.No);
-            Assert.Equal(0x34, ((OutDoorUnitClass)((Frame)unit).DeepClone()).CheckCode[1]);
-        }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 
@@ -28,6 +29,22 @@ public class ViewModel
     public void InDoorInfo_set(List<string> kinds, List<string> values)
     {
         Update(InDoorInfo, kinds, values);
+    }
+
+    /// <summary>
+    /// ユニットの詳細情報の値（ページの DetailInfomationKindSetting と同じ、名前が大文字のプロパティの順）
+    /// </summary>
+    public static List<string> DetailValues(object unit)
+    {
+        List<string> values = new List<string>();
+        foreach (var property in unit.GetType().GetProperties())
+        {
+            if (property.Name.ToUpper() == property.Name)
+            {
+                values.Add(Convert.ToString(property.GetValue(unit)));
+            }
+        }
+        return values;
     }
 
     /// <summary>変わった行だけを置き換えます（表のスクロール位置を保つため）。</summary>

@@ -562,7 +562,7 @@ namespace LinkToolUv
         {
             if (SelectedOutUnitId > 0)
             {
-                ViewValue_O = DetailInfomationValue(UnitDataSet[SelectedId].OutDoorData_get(SelectedOutUnitId));
+                ViewValue_O = global::ViewModel.DetailValues(UnitDataSet[SelectedId].OutDoorData_get(SelectedOutUnitId));
             }
             m_cmnInfo._ViewModel.OutDoorInfo_set(ViewKind_O, ViewValue_O);
         }
@@ -574,25 +574,9 @@ namespace LinkToolUv
         {
             if (SelectedInUnitId > 0)
             {
-                ViewValue_I = DetailInfomationValue(UnitDataSet[SelectedId].InDoorData_get(SelectedInUnitId));
+                ViewValue_I = global::ViewModel.DetailValues(UnitDataSet[SelectedId].InDoorData_get(SelectedInUnitId));
             }
             m_cmnInfo._ViewModel.InDoorInfo_set(ViewKind_I, ViewValue_I);
-        }
-
-        /// <summary>
-        /// 詳細情報の値（DetailInfomationKindSetting と同じ、名前が大文字のプロパティの順）
-        /// </summary>
-        private static List<string> DetailInfomationValue(object unit)
-        {
-            List<string> values = new List<string>();
-            foreach (var property in unit.GetType().GetProperties())
-            {
-                if (property.Name.ToUpper() == property.Name)
-                {
-                    values.Add(Convert.ToString(property.GetValue(unit)));
-                }
-            }
-            return values;
         }
     }
 }

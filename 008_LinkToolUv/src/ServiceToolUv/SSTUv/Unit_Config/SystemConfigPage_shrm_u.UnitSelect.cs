@@ -1,5 +1,3 @@
-using System;
-using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
@@ -191,14 +189,7 @@ namespace LinkToolUv
             ViewValue_O.Clear();
             if (SelectedOutUnitId > 0)
             {
-                OutDoorUnitClass unit = UnitDataSet[SelectedId].OutDoorData_get(SelectedOutUnitId);
-                foreach (PropertyInfo pi in typeof(OutDoorUnitClass).GetProperties())
-                {
-                    if (pi.Name == pi.Name.ToUpper())
-                    {
-                        ViewValue_O.Add(Convert.ToString(pi.GetValue(unit)));
-                    }
-                }
+                ViewValue_O.AddRange(global::ViewModel.DetailValues(UnitDataSet[SelectedId].OutDoorData_get(SelectedOutUnitId)));
             }
             m_cmnInfo._ViewModel.OutDoorInfo_set(ViewKind_O, ViewValue_O);
         }
@@ -211,14 +202,7 @@ namespace LinkToolUv
             ViewValue_I.Clear();
             if (SelectedInUnitId > 0)
             {
-                InDoorUnitClass unit = UnitDataSet[SelectedId].InDoorData_get(SelectedInUnitId);
-                foreach (PropertyInfo pi in typeof(InDoorUnitClass).GetProperties())
-                {
-                    if (pi.Name == pi.Name.ToUpper())
-                    {
-                        ViewValue_I.Add(Convert.ToString(pi.GetValue(unit)));
-                    }
-                }
+                ViewValue_I.AddRange(global::ViewModel.DetailValues(UnitDataSet[SelectedId].InDoorData_get(SelectedInUnitId)));
             }
             m_cmnInfo._ViewModel.InDoorInfo_set(ViewKind_I, ViewValue_I);
         }

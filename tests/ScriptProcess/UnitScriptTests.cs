@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using LinkToolUv.Tests.Support;
 using Xunit;
 
@@ -126,6 +128,16 @@ namespace LinkToolUv.Tests.ScriptProcess
             var read = Run("AM_act_get_manual_fix_run.py", 0, "adrs", "[258]", "PMVkinds", kinds)["params"];
             Assert.Equal("[" + param + "]", read);
             Run("AM_act_get_manual_fix_run.py", 1, "adrs", "[513]", "PMVkinds", kinds);
+        }
+
+        [Fact]
+        public void ScriptCancelledWhileItWaitsForAnAnswerEndsAndTheNextScriptIsAnswered()
+        {
+            var waiting = Task.Run(() => host.Run("DN_get_param_by_adr_list.py", new Dictionary<string, string> { ["dn"] = "50", ["adrs"] = "[2457,2457]" }));
+            Thread.Sleep(1000);
+            host.Kill();
+            Assert.True(waiting.Wait(2000));
+            Assert.Equal("[\"2\"]", Run("DN_get_param_by_adr_list.py", 0, "dn", "50", "adrs", "[514]")["pm_list"]);
         }
 
         [Fact]

@@ -12,7 +12,8 @@ namespace LinkToolUv.Tests.Support
     /// <summary>
     /// Runs the program's unit scripts (008_LinkToolUv/python/scripts, library python/lib) with ScriptProcessor and
     /// python3 from PATH, and answers their TccLink requests on the resource "LinkAdapter" with a Communicator
-    /// connected to portName, as MainModel does. Received holds every frame that arrives.
+    /// connected to portName, as MainModel does. Received holds every frame that arrives. Kill stops the running
+    /// script, as MainModel.KillScript does.
     /// </summary>
     public sealed class ScriptHost : IDisposable
     {
@@ -20,6 +21,7 @@ namespace LinkToolUv.Tests.Support
         static readonly string python = Environment.GetEnvironmentVariable("PATH").Split(Path.PathSeparator)
             .Select(dir => Path.Combine(dir, "python3")).First(File.Exists);
         readonly List<Action<bool, TccLinkFrame>> receivers = new List<Action<bool, TccLinkFrame>>();
+        ScriptProcessor running;
 
         public Communicator Communicator { get; } = new Communicator(false);
         public BlockingCollection<TccLinkFrame> Received { get; } = new BlockingCollection<TccLinkFrame>();
@@ -39,7 +41,7 @@ namespace LinkToolUv.Tests.Support
         /// <summary>Runs a script (a name in python/scripts, or a path) on shared; returns its exit code.</summary>
         public int Run(string script, Dictionary<string, string> shared)
         {
-            using var processor = new ScriptProcessor(python, Path.Combine(PythonDir, "lib"));
+            using var processor = running = new ScriptProcessor(python, Path.Combine(PythonDir, "lib"));
             Action<bool, TccLinkFrame> receiver = null;
             processor.RequestedTccLinkSend += (s, e) => e.ResultCode = e.ResourceName == Resource && Communicator.Send(e.Frame) ? 0 : -1;
             processor.RequestedTccLinkReceiveStart += (s, e) =>
@@ -58,6 +60,8 @@ namespace LinkToolUv.Tests.Support
                 lock (receivers) receivers.Remove(receiver);
             }
         }
+
+        public void Kill() => running?.Kill();
 
         public void Dispose() => Communicator.Dispose();
     }

@@ -109,7 +109,13 @@ namespace ScriptProcess
                     var res = ScriptAction.RequestExecute(functionProvider, argv.Data);
                     if (res != null)
                     {
-                        pyStreamWriter?.WriteLine(res);
+                        try
+                        {
+                            pyStreamWriter?.WriteLine(res);
+                        }
+                        catch (IOException)
+                        {//中断されたスクリプトは既に終了している（パイプが閉じている）
+                        }
                     }
                 };
 

@@ -60,7 +60,8 @@ namespace LinkToolUv {
                 }
             }
             else {
-                var result = int.Parse(dict["result"]);
+                // 中断されたスクリプト（-1）は result を書いていないことがある: 想定外の終了とする
+                var result = dict.TryGetValue("result", out var text) ? int.Parse(text) : int.MinValue;
 
                 switch (result) {
                     case 0:

@@ -74,7 +74,7 @@ namespace LinkToolUv.Properties
 
         /// <summary>Web認証でのアプリケーション名</summary>
         [ApplicationScopedSetting]
-        [DefaultSettingValue("LinkToolUv")]
+        [DefaultSettingValue("Service Tool Uv")]
         public string ApplicationNameForApiUserRegist
         {
             get { return (string)this["ApplicationNameForApiUserRegist"]; }

@@ -236,6 +236,8 @@ namespace LinkToolUv
             ZoomSlider.Value = (double)InUnitSliderCenterOffset;
             m_cmnInfo.ZoomRemember = true;
             CreateDataVM = new SystemConfigPage_smms_inf.CreateDataViewModel(this, UnitDataSet, BindOutUnitButtonInfoList, BindInUnitButtonInfoList, BindOutUnitCycleInfoList, BindInUnitCycleInfoList);
+            // 表示されなくなった（次のページに替わった）ページは、モデルの変更を受け取らず、ファンのアニメーションも止める
+            Unloaded += (sender, e) => { CreateDataVM.Dispose(); FanTimer.Stop(); };
             InitInfoRead();
             if (m_cmnInfo._ViewModel == null)
             {

@@ -344,6 +344,8 @@ namespace LinkToolUv
             m_cmnInfo.ZoomRemember = true;
 
             CreateDataVM = new CreateDataViewModel(this, UnitDataSet, BindOutUnitButtonInfoList, BindInUnitButtonInfoList, BindOutUnitCycleInfoList, BindInUnitCycleInfoList);
+            // 表示されなくなった（次のページに替わった）ページは、モデルの変更を受け取らず、ファンのアニメーションも止める
+            Unloaded += (sender, e) => { CreateDataVM.Dispose(); FanTimer.Stop(); };
             // 前回操作読込
             InitInfoRead();
 

@@ -8,7 +8,8 @@ Start:  python3 stubs/link_adapter_device.py
   It makes a pseudo-terminal and prints its path (e.g. /dev/pts/3) as the first line on stdout; the program
   opens that path as its serial port (CommPortConfig.PortName; the baud rate does not matter on a pty).
   Lines on stdin steer it: "monitor on [SECONDS]", "monitor off", "raw HEX" (writes the bytes HEX to the line
-  as they are, e.g. a broken frame). It ends when stdin closes.
+  as they are, e.g. a broken frame), "check ADDR CODE" (the unit at hex address ADDR reports the check code CODE,
+  e.g. E03, or 2P17 with the outdoor unit number first; "---" for none, as at the start). It ends when stdin closes.
 
 Link adapter frame (both ways, as 001 LinkAdapterFrame):
   SOH | count: 2 ASCII hex | 16 x 00 | STX | text: the TccLink bytes as upper-case ASCII hex | ETX | CRC: 4 ASCII hex | EOT
@@ -34,13 +35,16 @@ Monitoring frames (unsolicited, while SYSTEM["monitor"]["on"]): every "period" s
   Outdoor items: 01 Td discharge temp [0.1 C], 02 Ps suction pressure [0.01 MPa], 03 Pd discharge pressure
   [0.01 MPa], 04 TO outdoor air temp [0.1 C], 05 compressor frequency [0.1 Hz].
   Indoor items: 01 TA room temp [0.1 C], 02 TC1 [0.1 C], 03 TC2 [0.1 C], 04 PMV opening [pulse].
-  Last, on both: 10 the unit's type code.
+  Last, on both: 10 the unit's type code, 11 its check code (0 = none; the two bytes as DataFrames reads them:
+  outdoor HI = number << 4 | code >> 5, LO = category << 5 | code & 1F; indoor the same two bytes swapped;
+  category index in CHECK_CATEGORIES).
 """
 import os, select, time, tty
 
 SOH, STX, ETX, EOT = 1, 2, 3, 4
 COM_MONITOR = 0x50
-ITEM_TYPE = 0x10
+ITEM_TYPE, ITEM_CHECK = 0x10, 0x11
+CHECK_CATEGORIES = "ACEFHJLP"
 BROADCAST = 0xFFFF
 NOT_SUPPORTED = b"\xff"
 
@@ -51,7 +55,7 @@ def dn_table(*rows):
 
 
 def outdoor(type_, text, serial, values):
-    return {"type": type_, "type_text": text, "version": 0x0102, "serial_num": serial, "values": values,
+    return {"type": type_, "type_text": text, "version": 0x0102, "serial_num": serial, "values": values, "check": 0,
             "manual": [0] * 16, "pmv_kinds": 0, "comp_time": [12000, 8000], "elapsed_time": 20000,
             "dn": dn_table((0x01, 0, 3, 0, 0), (0x02, 1, 1, 0, 0), (0x10, 0xFE, 5, -5, 1))}
 
@@ -65,7 +69,7 @@ SETTING_DNS = [(0x01, 0, 5, 0, 0), (0x02, 0, 1, 0, 0), (0x06, 0, 10, -10, 1), (0
 
 
 def indoor(type_, text, serial, values):
-    return {"type": type_, "type_text": text, "version": 0x0201, "serial_num": serial, "values": values,
+    return {"type": type_, "type_text": text, "version": 0x0201, "serial_num": serial, "values": values, "check": 0,
             "run": 0, "mode": 1, "fan": 2, "set_temp": 240, "swing": 0,
             "dn": dn_table((0x0D, 0, 1, 0, 0), (0x0F, 1, 1, 0, 0), (0x32, 2, 10, 0, 0), *SETTING_DNS)}
 
@@ -291,10 +295,19 @@ def monitor_frames():
     frames = []
     for dg, kind in ((0, "outdoor"), (1, "indoor")):
         for adr, unit in sorted(SYSTEM[kind].items()):
-            items = sorted(unit["values"].items()) + [(ITEM_TYPE, unit["type"])]
-            dat = b"".join(bytes([item]) + value.to_bytes(2, "big", signed=True) for item, value in items)
+            items = sorted(unit["values"].items()) + [(ITEM_TYPE, unit["type"]), (ITEM_CHECK, unit["check"])]
+            dat = b"".join(bytes([item]) + value.to_bytes(2, "big", signed=value < 0) for item, value in items)
             frames.append(TccLink(1, adr, SYSTEM["monitor"]["to"], 0, 0, 0, dg, COM_MONITOR, dat))
     return frames
+
+
+def check_code(kind, code):
+    """The check code text (E03, 2P17, --- for none) as the item value that a unit of kind sends."""
+    if code == "---":
+        return 0
+    number, category, no = int(code[:-3] or 0), CHECK_CATEGORIES.index(code[-3]), int(code[-2:])
+    hi, lo = number << 4 | no >> 5, category << 5 | no & 0x1F
+    return hi << 8 | lo if kind == "outdoor" else lo << 8 | hi
 
 
 def control(line, master):
@@ -305,6 +318,10 @@ def control(line, master):
             SYSTEM["monitor"]["period"] = float(words[2])
     elif words[:2] == ["monitor", "off"]:
         SYSTEM["monitor"]["on"] = False
+    elif words[:1] == ["check"]:
+        adr = int(words[1], 16)
+        kind = "outdoor" if adr in SYSTEM["outdoor"] else "indoor"
+        SYSTEM[kind][adr]["check"] = check_code(kind, words[2])
     elif words[:1] == ["raw"]:
         send(master, bytes.fromhex("".join(words[1:])))
 

@@ -75,6 +75,8 @@ namespace LinkToolUv.Tests.CreateData
             comm.ReceivedFrame += (s, e) => { logger.Write(e.RawData, false); received.Add(e.RawData); };
             logger.Start();
             Assert.Equal(CommResult.OK, comm.Connect(new CommPortConfig { PortName = device.PortName }));
+            device.Command("check 0101 2P17");
+            device.Command("check 0201 E03");
             device.Command("monitor on 0.2");
             for (int i = 0; i < Round.Length; i++)
                 Assert.True(received.TryTake(out _, 5000));
@@ -88,6 +90,7 @@ namespace LinkToolUv.Tests.CreateData
             var unit = indoor.First(u => u.Addr == 0x0201);
             Assert.Equal((1, "26.5", "12.0", "9.5", "300"), (unit.No, unit.TA_strval, unit.TC1_strval, unit.TC2_strval, unit.PMV_strval));
             Assert.Equal(3, indoor.First(u => u.Addr == 0x0203).No);
+            Assert.Equal(("2P17", "---", "E03", "---"), (first.CHECK_CODE, outdoor.First(u => u.Addr == 0x0102).CHECK_CODE, unit.CHECK_CODE, indoor.First(u => u.Addr == 0x0203).CHECK_CODE));
             Assert.All(indoor, u => Assert.NotNull(u.LastDTime));
         }
 

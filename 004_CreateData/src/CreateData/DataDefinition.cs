@@ -119,6 +119,9 @@ namespace CreateData
                     }
                     value = number;
                     break;
+                case staticConversionType.ByteArrays:
+                    value = frame.Skip(Position).Take(Length).ToArray();
+                    break;
                 case staticConversionType.Address2OutNO:
                     value = unitNumber(outConfigInfo, (ushort)(frame[Position] << 8 | frame[Position + 1]));
                     break;

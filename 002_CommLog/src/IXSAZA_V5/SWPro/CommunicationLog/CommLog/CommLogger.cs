@@ -48,6 +48,7 @@ namespace CommLog
         private const int DB_PREPARATION_TIMEOUT = 10000;
 
         private Task loggingTask;
+        private Action loggingAction;
         CancellationTokenSource cts;
         private BlockingCollection<CommLogRecord> insReqQueue;
 
@@ -157,7 +158,7 @@ namespace CommLog
             DbSelectWithTimeSpanText = DbSelectWithTimeSpanText.Replace(_TABLENAME_, tableName);
 
             // 書き込みスレッド定義
-            loggingTask = new Task(() =>
+            loggingAction = () =>
             {
                 IsRunning = true;
                 cts = new CancellationTokenSource();
@@ -166,7 +167,8 @@ namespace CommLog
                 // 終了イベント時 メインスレッドから参照するプロパティ等は適宜 Dispatch/Invoke すること
                 Finished?.Invoke(this, ret);
                 return;
-            });
+            };
+            loggingTask = new Task(loggingAction);
         }
 
         public void Dispose()
@@ -209,11 +211,18 @@ namespace CommLog
             {
                 ManualResetEventSlim mre = new ManualResetEventSlim(false);
                 EventHandler<List<string> > act = (sender, e) => { mre.Set(); };
+                EventHandler<CommLogFinishedEventArgs> fin = (sender, e) => { mre.Set(); };
                 CreatedDb += act;
+                Finished += fin;
                 // 書き込みスレッドを起動
+                if (loggingTask.IsCompleted)
+                {
+                    loggingTask = new Task(loggingAction);
+                }
                 loggingTask.Start();
                 mre.Wait(DB_PREPARATION_TIMEOUT);
                 CreatedDb -= act;
+                Finished -= fin;
             }
         }
 
@@ -266,11 +275,11 @@ namespace CommLog
                 {
                     try
                     {
-                        cn.Open();
-
                         // ログ記録テーブルを新規作成
                         try
                         {
+                            cn.Open();
+
                             newLogTableInTask(cn);
                             // 作成したファイルをリストに加える
                             DbList.Add(url);

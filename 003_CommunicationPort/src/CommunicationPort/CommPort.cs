@@ -72,7 +72,7 @@ namespace Communication
         /// <summary>
         /// COMポートが開いているか。
         /// </summary>
-        public bool IsOpen => serialPort.IsOpen;
+        public bool IsOpen => serialPort?.IsOpen ?? false;
 
         /// <summary>
         /// Open処理 
@@ -86,21 +86,21 @@ namespace Communication
 
             // SerialPortクラスのパラメータを渡す
             serialPort = new SerialPort();
-            serialPort.PortName = config.PortName;
-            serialPort.BaudRate = config.BaudRate;
-            serialPort.Parity = config.Parity;
-            serialPort.StopBits = config.StopBits;
-            serialPort.DataBits = config.DataBits;
-            serialPort.ReadTimeout = config.ReadTimeout;
-            serialPort.Handshake = config.Handshake;
-            serialPort.ReadBufferSize = config.ReadBufferSize;
-            serialPort.WriteTimeout = config.WriteTimeout;
-
-            Config = config;
-
-            // ポートを開く
             try
-            {                
+            {
+                serialPort.PortName = config.PortName;
+                serialPort.BaudRate = config.BaudRate;
+                serialPort.Parity = config.Parity;
+                serialPort.StopBits = config.StopBits;
+                serialPort.DataBits = config.DataBits;
+                serialPort.ReadTimeout = config.ReadTimeout;
+                serialPort.Handshake = config.Handshake;
+                serialPort.ReadBufferSize = config.ReadBufferSize;
+                serialPort.WriteTimeout = config.WriteTimeout;
+
+                Config = config;
+
+                // ポートを開く
                 serialPort.Open();
             }
             catch (UnauthorizedAccessException)

@@ -2,6 +2,7 @@ using CommFrames;
 using System;
 using System.IO.Ports;
 using System.Text;
+using System.Threading;
 
 namespace Communication
 {
@@ -66,6 +67,7 @@ namespace Communication
 
         FrameFinder frameFinder;
         byte frameCounter = 0x00;
+        int finishedRaised = 0;
         bool NoChecksumMode;
 
         public Communicator(bool L_NoChecksumMode)
@@ -94,6 +96,7 @@ namespace Communication
             frameFinder = new LinkAdapterFrameFinder { Found = onReceivedFrame, ErrorRaised = onRaisedReceiveError };
             receiver = new CommReceiver(commPort) { Received = frameFinder.ReceiveFrame, ReceiveTimeoutRaised = frameFinder.ReceiveTimeout, Finished = onFinished };
             sender = new CommSender(commPort) { CompletedSend = onCompletedSend, Finished = onSenderEnd };
+            finishedRaised = 0;
             receiver.Start();
             sender.Start();
             IsConnected = true;
@@ -130,9 +133,10 @@ namespace Communication
 
         void onFinished(CommEndResult args)
         {
+            IsConnected = false;
             sender?.Stop();
             commPort?.Close();
-            Finished?.Invoke(this, new CommFinishedEventArgs(args.IsError, args.ErrorMessage));
+            raiseFinished(args);
         }
 
 
@@ -144,6 +148,12 @@ namespace Communication
         void onSenderEnd(CommEndResult args)
         {
             receiver?.Stop();
+            raiseFinished(args);
+        }
+
+        private void raiseFinished(CommEndResult args)
+        {
+            if (Interlocked.Exchange(ref finishedRaised, 1) != 0) return;
             Finished?.Invoke(this, new CommFinishedEventArgs(args.IsError, args.ErrorMessage));
         }
         public bool Send(TccLinkFrame tl_frame)

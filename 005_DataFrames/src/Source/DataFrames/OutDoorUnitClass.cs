@@ -751,8 +751,8 @@ namespace DataFrames
                             }
                             else
                             {
-                                val = val + ((this.NoticeCode[i] & 0xE0) >> 5).ToString() +
-                                      ((byte)(this.NoticeCode[i] & 0x1F)).ToString("D2");
+                                val = val + ((this.NoticeCode[i] & 0xC0) >> 6).ToString() +
+                                      ((byte)(this.NoticeCode[i] & 0x3F)).ToString("D2");
                             }
                             if (i < 4)
                             {

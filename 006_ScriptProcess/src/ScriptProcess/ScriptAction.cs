@@ -51,9 +51,9 @@ namespace ScriptProcess
             JObject ret_json = null;
 
             //正常なパラメータが渡された判定
-            if (req.ContainsKey(JKW_ID) && req.ContainsKey(JKW_TYPE) && req.ContainsKey(JKW_RESOURCE) && req.ContainsKey(JKW_METHOD) && req.ContainsKey(JKW_PARAMETER))
+            if (req.ContainsKey(JKW_ID) && req.ContainsKey(JKW_TYPE) && req.ContainsKey(JKW_RESOURCE) && req.ContainsKey(JKW_METHOD) && req.ContainsKey(JKW_PARAMETER)
+                && req[JKW_PARAMETER] is JObject && TryGetId(req[JKW_ID], out id))
             {
-                id = (int)req[JKW_ID];
                 IScriptActions actionClass = null;
                 string actionKeyword = (string)req[JKW_TYPE];
 
@@ -92,6 +92,20 @@ namespace ScriptProcess
             }
 
             return JsonConvert.SerializeObject(res);
+        }
+
+        private static bool TryGetId(JToken token, out int id)
+        {
+            try
+            {
+                id = (int)token;
+                return true;
+            }
+            catch (Exception)
+            {
+                id = 0;
+                return false;
+            }
         }
 
     }

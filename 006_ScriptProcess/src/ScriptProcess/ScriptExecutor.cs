@@ -95,6 +95,7 @@ namespace ScriptProcess
                 startInfo.EnvironmentVariables["PYTHONPATH"] = pypath + Path.PathSeparator + userLibPath;
             }
 
+            process_end = false;
             using (Process process = this.process = new Process() { StartInfo = startInfo, EnableRaisingEvents = true })
             {
                 StreamWriter pyStreamWriter = null;
@@ -142,10 +143,12 @@ namespace ScriptProcess
                     process.WaitForExit(1000);
                 }
                 while (!process.HasExited);
+                process.WaitForExit();
 
                 ret = process.ExitCode;
                 process_end = true;
             }
+            this.process = null;
             return ret;
         }
 

@@ -191,7 +191,7 @@ namespace ServiceTool.WebActivation
                 var appliVersion = new Version(AppUtils.GetFileVersion());
                 var isExpirationdateParse = DateTime.TryParse(answer.Result.expirationdate, CultureInfo.InvariantCulture, DateTimeStyles.None, out var date);
                 if (answer.Result.IsSuccess && isExpirationdateParse  && date >= DateTime.Today && answer.Result.applications.Any(x => Version.TryParse(x.version, out var xVersion) && appliVersion.CompareTo(xVersion) < 0 )) {
-                    UpdateSetupInfo = answer.Result.applications.Aggregate((c, n) => (Version.TryParse(c.version, out var cVersion) && Version.TryParse(n.version, out var nVersion) && cVersion.CompareTo(nVersion) < 0) ? c : n);
+                    UpdateSetupInfo = answer.Result.applications.Aggregate((c, n) => (Version.TryParse(c.version, out var cVersion) && Version.TryParse(n.version, out var nVersion) && cVersion.CompareTo(nVersion) > 0) ? c : n);
                     return true;
                 }
                 return false;

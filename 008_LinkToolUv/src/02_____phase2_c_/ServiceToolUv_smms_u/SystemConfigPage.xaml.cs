@@ -613,7 +613,7 @@ namespace LinkToolUv
                         }
                     }
 
-                    if (inIndex != null)
+                    if (inIndex != null && inIndex != -1)
                     {
                         InDoorUnitClass setFrame = newUnit.InDoorData_get(inIndex.Value).DeepClone();
                         InDoorUnitClass inFrame = (InDoorUnitClass)inDoorUnitFrameList.get()[inNowFrameIndx].DeepClone();

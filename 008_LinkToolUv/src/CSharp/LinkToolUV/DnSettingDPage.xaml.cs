@@ -358,6 +358,17 @@ namespace LinkToolUv
 
                     // 変更後の値を読み出す
                     List<byte?> rd = await UvCommand.GetDnParam(dnList, unitdata.addr);
+                    if (rd == null || rd.Count < dnList.Count || rd.Any(b => !b.HasValue))
+                    {
+                        Loaddialog.Close();
+                        request_fixed = false;
+                        MessageBox.Show(
+                            LinkToolUv.Properties.Resources.MsgBox_ComError,
+                            LinkToolUv.Properties.Resources.MsgBox_Error,
+                            MessageBoxButton.OK,
+                            MessageBoxImage.Error);
+                        return;
+                    }
                     for (int i = 0; i < dnList.Count; i++)
                     {
                         if (unitdata.Change001)
@@ -762,7 +773,10 @@ namespace LinkToolUv
                         //全て一括変更
                         foreach (DN_D_InUnitclass item_all in UnitData)
                         {
-                            DNValueChange(DisplayIndex, item_all, (int)click_dialog.after);
+                            if (item_all.IsCheck || item_all == item)
+                            {
+                                DNValueChange(DisplayIndex, item_all, (int)click_dialog.after);
+                            }
                         }
                     }
                     else

@@ -240,7 +240,7 @@ namespace LinkToolUv
 
             Microsoft.Office.Interop.Excel.Range range = m_Worksheet.Cells[RowNum, ColNum];
 
-            Value = range.Value;
+            Value = ((object)range.Value)?.ToString();
             BoldFlg = (bool)range.Font.Bold;
 
             ReleaseComObject(range);
@@ -634,6 +634,8 @@ namespace LinkToolUv
             Microsoft.Office.Interop.Excel.Range range = m_Worksheet.Range[Cell, Cell];
 
             Microsoft.Office.Interop.Excel.Characters character = range.get_Characters(Start, Length);
+            character.Font.Size = Size;
+            character.Font.Name = Font;
             character.Font.Bold = Bold;
 
             ReleaseComObject(character);

@@ -459,7 +459,7 @@ namespace LinkToolUv
                 m_cmnInfo._SystemConfigPage.UnitDataSet[m_cmnInfo._SystemConfigPage.SelectedId].Time -
                 m_cmnInfo._SystemConfigPage.UnitDataSet[0].Time;
 
-            PassedTimeTextBox.Text = passedtime.ToString(@"hh\:mm");
+            PassedTimeTextBox.Text = ((int)passedtime.TotalHours).ToString("D2") + passedtime.ToString(@"\:mm");
 
             TimeTextBox.Text =
                 m_cmnInfo._SystemConfigPage.UnitDataSet[m_cmnInfo._SystemConfigPage.SelectedId].Time.ToString("d") + " " +

@@ -19,6 +19,7 @@ namespace LinkToolUv
         public bool IsCancel { get; set; }
         public CommSettingViewModel CommSettingVM { get; private set; }
         private CmnInfo m_cmnInfo = CmnInfo.GetInstance();
+        private CmnInfo.DbDataSplitPeriod m_selectedPeriod = CmnInfo.GetInstance().DBsavePriod;
 
         public ComSettingWindow()
         {
@@ -68,6 +69,7 @@ namespace LinkToolUv
             }
             IsCancel = false;
             m_cmnInfo.ComPortSetting = CommSettingVM.SelectedPortName;
+            m_cmnInfo.DBsavePriod = m_selectedPeriod;
 
             Close();
         }
@@ -82,17 +84,17 @@ namespace LinkToolUv
             switch(((ComboBox)sender).SelectedIndex)
             {
                 case 0:
-                    m_cmnInfo.DBsavePriod = CmnInfo.DbDataSplitPeriod.ONE_HOUR;
+                    m_selectedPeriod = CmnInfo.DbDataSplitPeriod.ONE_HOUR;
                     break;
                 case 1:
-                    m_cmnInfo.DBsavePriod = CmnInfo.DbDataSplitPeriod.SIX_HOUR;
+                    m_selectedPeriod = CmnInfo.DbDataSplitPeriod.SIX_HOUR;
                     break;
                 case 2:
-                    m_cmnInfo.DBsavePriod = CmnInfo.DbDataSplitPeriod.HALF_DAY;
+                    m_selectedPeriod = CmnInfo.DbDataSplitPeriod.HALF_DAY;
                     break;
                 case 3:
                 default:
-                    m_cmnInfo.DBsavePriod = CmnInfo.DbDataSplitPeriod.ONE_DAY;
+                    m_selectedPeriod = CmnInfo.DbDataSplitPeriod.ONE_DAY;
                     break;
             }
         }

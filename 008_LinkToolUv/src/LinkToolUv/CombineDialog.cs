@@ -494,14 +494,23 @@ namespace LinkToolUv
         /// </summary>
         /// <param name="sender">イベント発行オブジェクト</param>
         /// <param name="e">イベントデータ</param>
-        private void ToolCombineMenuItem_Click(object sender, RoutedEventArgs e)
+        private async void ToolCombineMenuItem_Click(object sender, RoutedEventArgs e)
         {
             if (Check())
             {
                 // 結合実行確認
                 if (MessageBox.Show(ConfirmMessage.Text, MessageBoxTitle.Text, MessageBoxButton.OKCancel, MessageBoxImage.Question) == MessageBoxResult.OK)
                 {
-                    Execute();
+                    try
+                    {
+                        await Execute();
+                    }
+                    catch (Exception ex)
+                    {
+                        MergeProgress.Visibility = Visibility.Hidden;
+                        WaitCursor(false);
+                        MessageBox.Show(ex.Message, MessageBoxTitle.Text, MessageBoxButton.OK, MessageBoxImage.Error);
+                    }
                 }
             }
         }

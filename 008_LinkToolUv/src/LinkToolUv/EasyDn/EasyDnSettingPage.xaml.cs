@@ -468,13 +468,13 @@ namespace LinkToolUv
                 {
                     if (R == fi)
                     {
-                        if (SplitInUnits[R].IsCheck == false)
+                        if (((EasyDNInUnitclass)grd.Items[R]).IsCheck == false)
                         {
-                            InUnits[(SelectedNum - 1) * 32 + R].IsCheck = true;
+                            ((EasyDNInUnitclass)grd.Items[R]).IsCheck = true;
                         }
                         else
                         {
-                            InUnits[(SelectedNum - 1) * 32 + R].IsCheck = false;
+                            ((EasyDNInUnitclass)grd.Items[R]).IsCheck = false;
                         }
                     }
                 }
@@ -841,28 +841,28 @@ namespace LinkToolUv
                     }
                 case (ushort)UvDefine.DN_CODE.DirtyMode:
                     {
-                        str = DirtButtonDic[value];
+                        if (!DirtButtonDic.TryGetValue(value, out str)) str = "0x" + value.ToString("x2");
                         break;
                     }
                 case (ushort)UvDefine.DN_CODE.BlackOut:
                     {
-                        str = BlackOutButtonDic[value];
+                        if (!BlackOutButtonDic.TryGetValue(value, out str)) str = "0x" + value.ToString("x2");
                         break;
                     }
                 case (ushort)UvDefine.DN_CODE.Ventilation:
                     {
-                        str = VentilationButtonDic[value];
+                        if (!VentilationButtonDic.TryGetValue(value, out str)) str = "0x" + value.ToString("x2");
                         break;
                     }
                 case (ushort)UvDefine.DN_CODE.RemoCon:
                     {
-                        str = RemoConButtonDic[value];
+                        if (!RemoConButtonDic.TryGetValue(value, out str)) str = "0x" + value.ToString("x2");
                         break;
                     }
                 case (ushort)UvDefine.DN_CODE.DetectPreset:
                     {
                         if (value > 128) value = value - 256;
-                        str = SuctionButtonDic[value];
+                        if (!SuctionButtonDic.TryGetValue(value, out str)) str = "0x" + (value & 0xff).ToString("x2");
                         break;
                     }
             }

@@ -25,6 +25,7 @@ namespace LinkToolUv
         public FolderBrowser()
         {
             InitializeComponent();
+            ShowFolders();
         }
 
         /// <summary>選択しているフォルダ</summary>

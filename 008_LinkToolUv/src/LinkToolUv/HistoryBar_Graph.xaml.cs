@@ -88,7 +88,7 @@ namespace LinkToolUv
             TimeSpan span = m_cmnInfo._SystemConfigPage.UnitDataSet[m_cmnInfo._SystemConfigPage.SelectedId].Time
                 - m_cmnInfo._SystemConfigPage.UnitDataSet[0].Time;
 
-            this.PassedTimeTextBox_Graph.Text = span.ToString("hh\\:mm");
+            this.PassedTimeTextBox_Graph.Text = ((int)span.TotalHours).ToString("00") + span.ToString("\\:mm");
             this.TimeTextBox_Graph.Text = m_cmnInfo._SystemConfigPage.UnitDataSet[m_cmnInfo._SystemConfigPage.SelectedId].Time.ToString("d") + " "
                 + m_cmnInfo._SystemConfigPage.UnitDataSet[m_cmnInfo._SystemConfigPage.SelectedId].Time.ToString("HH:mm:ss");
             m_cmnInfo._HistoryBar.TimeSlider.Value = this.TimeSlider_Graph.Value;

@@ -104,6 +104,7 @@ namespace LinkToolUv
 
             H_RecordNo_Textbox1.Text = m_cmnInfo._InDoorCycleDataGraph.RecordNo_1.ToString();
             H_RecordNo_Textbox2.Text = m_cmnInfo._InDoorCycleDataGraph.RecordNo_2.ToString();
+            f_init = true;
         }
 
         private void Window_Closed(object sender, EventArgs e)

@@ -329,12 +329,12 @@ namespace LinkToolUv {
 				Point[ Point.Count - 1 ] = min;
 			}
 
-			PointW_PUMP_X[ PointW_PUMP_X.Count - 1 ].Add( ts );
+			PointW_PUMP_X[ Point_W_PUMP.IndexOf( Point ) ].Add( ts );
 
 			if( Points.Count > 0 ) {
-				Points.Add( new DataPoint( PointW_PUMP_X[ PointW_PUMP_X.Count - 1 ][ WPUMPCnt ], Point[ WPUMPCnt - 1 ] ) );
+				Points.Add( new DataPoint( PointW_PUMP_X[ Point_W_PUMP.IndexOf( Point ) ][ Point.Count - 1 ], Point[ Point.Count - 2 ] ) );
 			}
-			Points.Add( new DataPoint( PointW_PUMP_X[ PointW_PUMP_X.Count - 1 ][ WPUMPCnt ], Point[ WPUMPCnt ] ) );
+			Points.Add( new DataPoint( PointW_PUMP_X[ Point_W_PUMP.IndexOf( Point ) ][ Point.Count - 1 ], Point[ Point.Count - 1 ] ) );
 		}
 
 		/// <summary>
@@ -355,12 +355,12 @@ namespace LinkToolUv {
 				Point[ Point.Count - 1 ] = min;
 			}
 
-			Point_HEATER_X[ Point_HEATER_X.Count - 1 ].Add( ts );
+			Point_HEATER_X[ Point_HEATER.IndexOf( Point ) ].Add( ts );
 
 			if( Points.Count > 0 ) {
-				Points.Add( new DataPoint( Point_HEATER_X[ Point_HEATER_X.Count - 1 ][ HeaterCnt ], Point[ HeaterCnt - 1 ] ) );
+				Points.Add( new DataPoint( Point_HEATER_X[ Point_HEATER.IndexOf( Point ) ][ Point.Count - 1 ], Point[ Point.Count - 2 ] ) );
 			}
-			Points.Add( new DataPoint( Point_HEATER_X[ Point_HEATER_X.Count - 1 ][ HeaterCnt ], Point[ HeaterCnt ] ) );
+			Points.Add( new DataPoint( Point_HEATER_X[ Point_HEATER.IndexOf( Point ) ][ Point.Count - 1 ], Point[ Point.Count - 1 ] ) );
 		}
 
 		/// <summary>
@@ -381,39 +381,40 @@ namespace LinkToolUv {
 				Point[ Point.Count - 1 ] = min;
 			}
 
-			Point_VALVE_X[ Point_VALVE_X.Count - 1 ].Add( ts );
+			Point_VALVE_X[ Point_VALVE.IndexOf( Point ) ].Add( ts );
 
 			if( Points.Count > 0 ) {
-				Points.Add( new DataPoint( Point_VALVE_X[ Point_VALVE_X.Count - 1 ][ ValveCnt ], Point[ ValveCnt - 1 ] ) );
+				Points.Add( new DataPoint( Point_VALVE_X[ Point_VALVE.IndexOf( Point ) ][ Point.Count - 1 ], Point[ Point.Count - 2 ] ) );
 			}
-			Points.Add( new DataPoint( Point_VALVE_X[ Point_VALVE_X.Count - 1 ][ ValveCnt ], Point[ ValveCnt ] ) );
+			Points.Add( new DataPoint( Point_VALVE_X[ Point_VALVE.IndexOf( Point ) ][ Point.Count - 1 ], Point[ Point.Count - 1 ] ) );
 		}
 
 		/// <summary>
 		/// 現在の値を現在の時間でwpf.plotlineseriesにaddする
 		/// </summary>
 		public void SetPlotCOM() {
-			for( int i = 0; i < m_cmnInfo._InDoorData.InDoorUnitCheckBox.Count; i++ ) {
+			for( int k = 0; k < CheckNum.Count; k++ ) {
+				int i = CheckNum[ k ];
 				if( m_cmnInfo._InDoorData.InDoorUnitCheckBox[ i ].IsChecked == true ) {
 					TimeSpan time = DateTime.Now - m_cmnInfo.StartTime;
 
 					if( m_cmnInfo._SystemConfigPage.UnitDataSet[ m_cmnInfo._SystemConfigPage.UnitDataSet.Count - 1 ].InDoorData_get( i + 1 ).HWMPump != null ) {
-						Plot_WPUMP_MaxMin( Line_W_PUMP[ Line_W_PUMP.Count - 1 ], Plot_W_PUMP, Point_W_PUMP[ Point_W_PUMP.Count - 1 ],
-							1500, 0, i, W_PUMPPoints[ W_PUMPPoints.Count - 1 ], 0, time.TotalSeconds / 60d );
+						Plot_WPUMP_MaxMin( Line_W_PUMP[ k ], Plot_W_PUMP, Point_W_PUMP[ k ],
+							1500, 0, i, W_PUMPPoints[ k ], m_cmnInfo._SystemConfigPage.UnitDataSet.Count - 1, time.TotalSeconds / 60d );
 						WPUMPCnt++;
 					}
 
 					if( m_cmnInfo._SystemConfigPage.UnitDataSet[ m_cmnInfo._SystemConfigPage.UnitDataSet.Count - 1 ].InDoorData_get( i + 1 ).HWMHeater != null ) {
-						Plot_HEATER_MaxMin( Line_HEATER[ Line_HEATER.Count - 1 ], Plot_HEATER, Point_HEATER[ Point_HEATER.Count - 1 ],
-							1500, 0, i, HEATERPoints[ W_PUMPPoints.Count - 1 ], 0, time.TotalSeconds / 60d );
+						Plot_HEATER_MaxMin( Line_HEATER[ k ], Plot_HEATER, Point_HEATER[ k ],
+							1500, 0, i, HEATERPoints[ k ], m_cmnInfo._SystemConfigPage.UnitDataSet.Count - 1, time.TotalSeconds / 60d );
 						HeaterCnt++;
 					}
 
 
 					if( m_cmnInfo._SystemConfigPage.UnitDataSet[ m_cmnInfo._SystemConfigPage.UnitDataSet.Count - 1 ].InDoorData_get( i + 1 ).HWMValve != null ) {
 
-						Plot_VALVE_MaxMin( Line_VALVE[ Line_VALVE.Count - 1 ], Plot_VALVE, Point_VALVE[ Point_VALVE.Count - 1 ],
-							1500, 0, i, VALVEPoints[ W_PUMPPoints.Count - 1 ], 0, time.TotalSeconds / 60d );
+						Plot_VALVE_MaxMin( Line_VALVE[ k ], Plot_VALVE, Point_VALVE[ k ],
+							1500, 0, i, VALVEPoints[ k ], m_cmnInfo._SystemConfigPage.UnitDataSet.Count - 1, time.TotalSeconds / 60d );
 						ValveCnt++;
 					}
 

@@ -58,7 +58,7 @@ namespace LinkToolUv
             if (!double.IsNaN(VMin_maj.MinorStep))
             {
                 V_Divided_Textbox.IsEnabled = true;
-                V_Divided_Textbox.Text = VMin_maj.MinorStep.ToString();
+                V_Divided_Textbox.Text = VMin_maj.MajorStep.ToString();
                 V_Divided_CheckBox.IsChecked = false;
             }
             else
@@ -155,7 +155,8 @@ namespace LinkToolUv
         private void H_RecordNo_Up_ReButton1_Click(object sender, RoutedEventArgs e)
         {
             int num = 0;
-            if (int.TryParse(H_RecordNo_Textbox1.Text, out num) && (num + 1) <= RecordMax && (num + 1) < int.Parse(H_RecordNo_Textbox2.Text))
+            int num2 = 0;
+            if (int.TryParse(H_RecordNo_Textbox1.Text, out num) && (num + 1) <= RecordMax && int.TryParse(H_RecordNo_Textbox2.Text, out num2) && (num + 1) < num2)
             {
                 H_RecordNo_Textbox1.Text = (num + 1).ToString();
             }
@@ -190,7 +191,8 @@ namespace LinkToolUv
         private void H_RecordNo_Down_ReButton2_Click(object sender, RoutedEventArgs e)
         {
             int num = 0;
-            if (int.TryParse(H_RecordNo_Textbox2.Text, out num) && (0 < (num - 1)) && int.Parse(H_RecordNo_Textbox1.Text) < (num - 1))
+            int num1 = 0;
+            if (int.TryParse(H_RecordNo_Textbox2.Text, out num) && (0 < (num - 1)) && int.TryParse(H_RecordNo_Textbox1.Text, out num1) && num1 < (num - 1))
             {
                 H_RecordNo_Textbox2.Text = (num - 1).ToString();
             }
@@ -268,19 +270,21 @@ namespace LinkToolUv
             {
                 if (V_GroupElement_Combo.SelectedIndex == i)
                 {
-                    m_cmnInfo._OutDoorGraph.Y_minset[i] = double.Parse(V_MinValue_Textbox.Text);
-                    m_cmnInfo._OutDoorGraph.Y_maxset[i] = double.Parse(V_MaxValue_Textbox.Text);
-                    if (V_Divided_CheckBox.IsChecked == false)
+                    double v;
+                    if (double.TryParse(V_MinValue_Textbox.Text, out v)) { m_cmnInfo._OutDoorGraph.Y_minset[i] = v; }
+                    if (double.TryParse(V_MaxValue_Textbox.Text, out v)) { m_cmnInfo._OutDoorGraph.Y_maxset[i] = v; }
+                    if (V_Divided_CheckBox.IsChecked == false && double.TryParse(V_Divided_Textbox.Text, out v))
                     {
-                        m_cmnInfo._OutDoorGraph.Y_intervalset[i] = double.Parse(V_Divided_Textbox.Text);
+                        m_cmnInfo._OutDoorGraph.Y_intervalset[i] = v;
                     }
                 }
             }
-            m_cmnInfo._OutDoorGraph.X_minset = double.Parse(H_MinValue_Textbox.Text);
-            m_cmnInfo._OutDoorGraph.X_maxset = double.Parse(H_MaxValue_Textbox.Text);
-            if (H_Divided_CheckBox.IsChecked == false)
+            double hv;
+            if (double.TryParse(H_MinValue_Textbox.Text, out hv)) { m_cmnInfo._OutDoorGraph.X_minset = hv; }
+            if (double.TryParse(H_MaxValue_Textbox.Text, out hv)) { m_cmnInfo._OutDoorGraph.X_maxset = hv; }
+            if (H_Divided_CheckBox.IsChecked == false && double.TryParse(H_Divided_Textbox.Text, out hv))
             {
-                m_cmnInfo._OutDoorGraph.X_intervalset = double.Parse(H_Divided_Textbox.Text);
+                m_cmnInfo._OutDoorGraph.X_intervalset = hv;
             }
         }
 
@@ -477,7 +481,7 @@ namespace LinkToolUv
             if (!double.IsNaN(VMin_maj.MinorStep))
             {
                 V_Divided_Textbox.IsEnabled = true;
-                V_Divided_Textbox.Text = VMin_maj.MinorStep.ToString();
+                V_Divided_Textbox.Text = VMin_maj.MajorStep.ToString();
                 V_Divided_CheckBox.IsChecked = false;
             }
             else

@@ -599,7 +599,7 @@ namespace LinkToolUv
 				Indoor_Item[i].TSA = m_cmnInfo._SystemConfigPage.UnitDataSet[ID_Indoor].InDoorData_get(i + 1).TSA_strval;
 				Indoor_Item[i].TF = m_cmnInfo._SystemConfigPage.UnitDataSet[ID_Indoor].InDoorData_get(i + 1).TF_strval;
 				Indoor_Item[i].IndoorCheckCode = m_cmnInfo._SystemConfigPage.UnitDataSet[ID_Indoor].InDoorData_get(i + 1).CHECK_CODE_full;
-				Indoor_Item[i].IndoorNoticeCode = m_cmnInfo._SystemConfigPage.UnitDataSet[ID_Indoor].InDoorData_get(i + 1).NOTICE_CODE;
+				Indoor_Item[i].IndoorNoticeCode = m_cmnInfo._SystemConfigPage.UnitDataSet[ID_Indoor].InDoorData_get(i + 1).NOTICE_CODE_full;
 				Indoor_Item[i].HWMPump = m_cmnInfo._SystemConfigPage.UnitDataSet[ID_Indoor].InDoorData_get(i + 1).HWMPUMP_strval;
 				Indoor_Item[i].HWMHeater = m_cmnInfo._SystemConfigPage.UnitDataSet[ID_Indoor].InDoorData_get(i + 1).HWMHEATER_strval;
 				Indoor_Item[i].HWMValve = m_cmnInfo._SystemConfigPage.UnitDataSet[ID_Indoor].InDoorData_get(i + 1).HWMVALVE_strval;

@@ -599,9 +599,12 @@ namespace LinkToolUv
                         }
                     }
 
-                    UnitDataSet.Add(new UnitStatusClass());
-                    UnitDataSet[2] = UnitDataSet[0].DeepClone<UnitStatusClass>();
-                    UnitDataSet[2].Time = new DateTime(2020, 2, 25, 13, 2, 0);
+                    if (UnitDataSet.Count >= 2)
+                    {
+                        UnitDataSet.Add(new UnitStatusClass());
+                        UnitDataSet[2] = UnitDataSet[0].DeepClone<UnitStatusClass>();
+                        UnitDataSet[2].Time = new DateTime(2020, 2, 25, 13, 2, 0);
+                    }
 
                     m_cmnInfo._MainLinkToolUvWindow.SwitchDetailInfoLabel(undefined_flg);
                 }

@@ -309,6 +309,12 @@ namespace LinkToolUv
 					await UvCommand.SetDnParam(dnList, pmList, unitdata.addr);
 
 					var list = await UvCommand.GetDnParam(dnList, unitdata.addr);//パラメータ読み出し処理
+					if (list == null)
+					{
+						MessageBox.Show(Properties.Resources.MsgBox_ComError, Properties.Resources.MsgBox_Error,
+							MessageBoxButton.OK, MessageBoxImage.Error);
+						break;
+					}
 
 					for (int i = 0; i < dnList.Count; i++)
 					{

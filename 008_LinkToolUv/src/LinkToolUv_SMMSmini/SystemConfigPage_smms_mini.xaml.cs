@@ -477,6 +477,7 @@ namespace LinkToolUv
                                     #endregion
     
                                     #region 内部機ビューカインド
+                                    if (ViewKind_I.Count == 0)
                                     for (int i = 0; i < InDoorRowsMax - 1; ++i)
                                     {
                                         ViewKind_I.Add(InDoorValues[i + 2, 1].ToString());
@@ -565,9 +566,12 @@ namespace LinkToolUv
                         }
     
                         // 比較用ダミー
-                        UnitDataSet.Add(new UnitStatusClass());
-                        UnitDataSet[2] = UnitDataSet[0].DeepClone();
-                        UnitDataSet[2].Time = new System.DateTime(2020, 2, 25, 13, 2, 0);
+                        if (UnitDataSet.Count >= 2)
+                        {
+                            UnitDataSet.Add(new UnitStatusClass());
+                            UnitDataSet[2] = UnitDataSet[0].DeepClone();
+                            UnitDataSet[2].Time = new System.DateTime(2020, 2, 25, 13, 2, 0);
+                        }
     
                         m_cmnInfo._MainLinkToolUvWindow.SwitchDetailInfoLabel(detailInfomationNotCorrespondTypeFlg);
                     }

@@ -116,10 +116,10 @@ namespace LinkToolUv {
         }
 
         private void H_RecordNo_Up_ReButton1_Click(object sender, RoutedEventArgs e) {
-            int no = 0;
+            int no = 0, no2 = 0;
 
             if (int.TryParse(H_RecordNo_Textbox1.Text, out no) && no + 1 <= RecordMax) {
-                if (no + 1 < int.Parse(H_RecordNo_Textbox2.Text)) {
+                if (int.TryParse(H_RecordNo_Textbox2.Text, out no2) && no + 1 < no2) {
                     H_RecordNo_Textbox1.Text = (no + 1).ToString();
                     return;
                 }
@@ -167,9 +167,9 @@ namespace LinkToolUv {
             }
         }
         private void H_RecordNo_Down_ReButton2_Click(object sender, RoutedEventArgs e) {
-            int no = 0;
+            int no = 0, no1 = 0;
 
-            if (int.TryParse(H_RecordNo_Textbox2.Text, out no) && 0 < no - 1 && int.Parse(H_RecordNo_Textbox1.Text) < no - 1) {
+            if (int.TryParse(H_RecordNo_Textbox2.Text, out no) && 0 < no - 1 && int.TryParse(H_RecordNo_Textbox1.Text, out no1) && no1 < no - 1) {
                 H_RecordNo_Textbox2.Text = (no - 1).ToString();
             }
         }

@@ -541,7 +541,7 @@ namespace LinkToolUv
                 if (m_cmnInfo.ActionType == CmnInfo.ToolActionTypes.ComCommunication)
                 {
                     StartTime = m_cmnInfo.StartTime;
-                    NowTime = m_cmnInfo._SystemConfigPage.UnitDataSet[0].OutDoorData_get(1).DTime.Value;
+                    NowTime = StartTime.AddMinutes(Plot_X[gco][lco][i]);
                 }
                 else
                 {
@@ -1535,10 +1535,11 @@ namespace LinkToolUv
 
         private void DataPlotInit(int Gco, int Lco)
         {
+            Plot_org[Plot_org.Count - 1].Add(new List<double>());
+            Plot_X[Plot_X.Count - 1].Add(new List<double>());
+
             if ((m_cmnInfo._OutDoorData.Line_Name[Gco][Lco] != "") && (m_cmnInfo._OutDoorData.Line_Name[Gco][Lco] != "NoData"))
             {
-                Plot_org[Plot_org.Count - 1].Add(new List<double>());
-                Plot_X[Plot_X.Count - 1].Add(new List<double>());
 
                 if (m_cmnInfo.ActionType == CmnInfo.ToolActionTypes.FileReference)
                 {

@@ -346,8 +346,9 @@ namespace LinkToolUv
             }
             #endregion
 
-            PointPMV_X[PointPMV_X.Count - 1].Add(ts);
-            Points.Add(new DataPoint(PointPMV_X[PointPMV_X.Count - 1][PMVCnt], Point_org[PMVCnt]));
+            List<double> Point_X = PointPMV_X[PointPMV_org.IndexOf(Point_org)];
+            Point_X.Add(ts);
+            Points.Add(new DataPoint(Point_X[PMVCnt], Point_org[PMVCnt]));
         }
 
         /// <summary>
@@ -375,8 +376,9 @@ namespace LinkToolUv
             }
             #endregion
 
-            PointStatus_X[PointStatus_X.Count - 1].Add(ts);
-            Points.Add(new DataPoint(PointStatus_X[PointStatus_X.Count - 1][StatusCnt], Point_org[StatusCnt]));
+            List<double> Point_X = PointStatus_X[PointStatus_org.IndexOf(Point_org)];
+            Point_X.Add(ts);
+            Points.Add(new DataPoint(Point_X[StatusCnt], Point_org[StatusCnt]));
         }
 
 
@@ -391,10 +393,15 @@ namespace LinkToolUv
                 if (m_cmnInfo._InDoorData.InDoorUnitCheckBox[i].IsChecked == true)
                 {
                     TimeSpan ts = DateTime.Now - m_cmnInfo.StartTime;
+                    int k = CheckNum.IndexOf(i);
+                    if (k < 0)
+                    {
+                        continue;
+                    }
                     if (m_cmnInfo._SystemConfigPage.UnitDataSet[0].InDoorData_get(i + 1).Pmv.HasValue)
                     {
 
-                        PMVPlot_MaxMin(PointPMV_org[PointPMV_org.Count - 1], 55, -5, i, PMVPoints[PMVPoints.Count - 1], 0, ts.TotalSeconds / 60.0, PMVCnt);
+                        PMVPlot_MaxMin(PointPMV_org[k], 55, -5, i, PMVPoints[k], 0, ts.TotalSeconds / 60.0, PMVPoints[k].Count);
 
                         PMVCnt++;
 
@@ -403,7 +410,7 @@ namespace LinkToolUv
                     if (m_cmnInfo._SystemConfigPage.UnitDataSet[0].InDoorData_get(i + 1).Hp.HasValue)//運転モードデータが存在する
                     {
 
-                        StatusPlot_MaxMin(PointStatus_org[PointStatus_org.Count - 1], 55, -5, i, StatusPoints[StatusPoints.Count - 1], 0, ts.TotalSeconds / 60.0, StatusCnt);
+                        StatusPlot_MaxMin(PointStatus_org[k], 55, -5, i, StatusPoints[k], 0, ts.TotalSeconds / 60.0, StatusPoints[k].Count);
                         StatusCnt++;
                     }
                 }
@@ -594,8 +601,8 @@ namespace LinkToolUv
                     X_Max = ((DataPoint)Line_PMV[0].Items[Line_PMV[0].Items.Count - 1]).X;
                 }
 
-                Y_PMV_Min = ((DataPoint)Line_PMV[0].Items[0]).Y;
-                Y_PMV_Max = ((DataPoint)Line_PMV[0].Items[Line_PMV[0].Items.Count - 1]).Y;
+                Y_PMV_Min = (Line_PMV[0].Items.Count == 0) ? 0 : ((DataPoint)Line_PMV[0].Items[0]).Y;
+                Y_PMV_Max = (Line_PMV[0].Items.Count == 0) ? 0 : ((DataPoint)Line_PMV[0].Items[Line_PMV[0].Items.Count - 1]).Y;
                 Y_Status_Min = (Line_Status[0].Items.Count == 0) ? 0 : ((DataPoint)Line_Status[0].Items[0]).Y;
                 Y_Status_Max = 35;
 
@@ -728,7 +735,7 @@ namespace LinkToolUv
             {
                 for (int j = 0; j < CheckNum.Count; j++)
                 {
-                    double ERR = ((DataPoint)Line_PMV[j].Items[Line_PMV[j].Items.Count - 1]).X;
+                    double ERR = (Line_PMV[j].Items.Count == 0) ? 0 : ((DataPoint)Line_PMV[j].Items[Line_PMV[j].Items.Count - 1]).X;
                     Num = Num + " " + (CheckNum[j] + 1).ToString().Replace("\r", "").Replace("\n", "").Replace(" ", "") + "=";
                     Num = Num + m_cmnInfo._SystemConfigPage.UnitDataSet[m_cmnInfo._SystemConfigPage.SelectedId].InDoorData_get(CheckNum[j] + 1).PMV_strval;
                 }

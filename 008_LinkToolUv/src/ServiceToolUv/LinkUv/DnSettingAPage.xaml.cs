@@ -178,7 +178,10 @@ namespace LinkToolUv
                 //全て一括変更
                 foreach (DN_A_InUnitclass unitdata in UnitData)
                 {
-                    unitdata[col] = click_dialog.after;
+                    if (unitdata.IsCheck || unitdata == item)
+                    {
+                        unitdata[col] = click_dialog.after;
+                    }
                 }
             }
             else

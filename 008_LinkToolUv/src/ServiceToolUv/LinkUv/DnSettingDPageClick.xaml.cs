@@ -82,10 +82,13 @@ namespace LinkToolUv {
             int num2 = 0;
             if(true == CodeOther.IsChecked) {
                 if(OtherTextbox.Text.Count() == 3) {
-                    num = int.Parse(OtherTextbox.Text.Substring(0, 1));
-                    num2 = int.Parse(OtherTextbox.Text.Substring(1, 2));
+                    if(!int.TryParse(OtherTextbox.Text.Substring(0, 1), out num) || !int.TryParse(OtherTextbox.Text.Substring(1, 2), out num2)) {
+                        num = 255;
+                    }
                 } else if(OtherTextbox.Text.Count() > 0) {
-                    num2 = int.Parse(OtherTextbox.Text);
+                    if(!int.TryParse(OtherTextbox.Text, out num2)) {
+                        num2 = 255;
+                    }
                 } else {
                     num = 255;
                     num2 = 255;

@@ -401,7 +401,7 @@ namespace LinkToolUv
                             }
                         }
 
-                        if (no2.HasValue)
+                        if (no2.HasValue && no2.Value != -1)
                         {
                             DataFrames.InDoorUnitClass inDoorData = preDataUnit.InDoorData_get(no2.Value).DeepClone();
                             DataFrames.InDoorUnitClass frame = ((DataFrames.Frame)inDoorUnitFrameList.@get()[id_index]).DeepClone() as DataFrames.InDoorUnitClass;

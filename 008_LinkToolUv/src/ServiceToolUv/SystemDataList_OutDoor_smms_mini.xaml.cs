@@ -206,6 +206,11 @@ namespace LinkToolUv
             {
                 Outdoor_ItemName1.Add(new TextBox());
 
+                if (andIndex._DataSource == "HP")
+                {
+                    HPValue_index = Outdoor_ItemName1.Count - 1;
+                }
+
                 if (andIndex._DataSource == "HP" && m_cmnInfo.Region == "NA")
                 {
                     HPValue_index = Outdoor_ItemName1.Count - 1;
@@ -389,6 +394,12 @@ namespace LinkToolUv
                 {
                     int nItemIndex = ControlInfo_ItemName.Count - 1;
                     ControlInfo_ItemName[nItemIndex].Add(new TextBox());
+
+                    if (dataContrastClass2._DataSource == "InTotalHP")
+                    {
+                        TotalHPValue_index1 = nItemIndex;
+                        TotalHPValue_index2 = ControlInfo_ItemName[nItemIndex].Count - 1;
+                    }
 
                     if(dataContrastClass2._DataSource == "InTotalHP" && m_cmnInfo.Region == "NA")
                     {

@@ -69,6 +69,8 @@ namespace LinkToolUv
 
             this.H_RecordNo_Textbox1.Text = m_cmnInfo._InDoorControlDataGraph.RecordNo_1.ToString();
             this.H_RecordNo_Textbox2.Text = m_cmnInfo._InDoorControlDataGraph.RecordNo_2.ToString();
+
+            f_init = true;
         }
 
         private void Window_Closed(object sender, EventArgs e)
@@ -168,7 +170,8 @@ namespace LinkToolUv
 
             if (int.TryParse(this.H_RecordNo_Textbox1.Text, out val))
             {
-                if ((val + 1 <= RecordMax) && (val + 1 < int.Parse(this.H_RecordNo_Textbox2.Text)))
+                int val2 = 0;
+                if ((val + 1 <= RecordMax) && int.TryParse(this.H_RecordNo_Textbox2.Text, out val2) && (val + 1 < val2))
                 {
                     this.H_RecordNo_Textbox1.Text = (val + 1).ToString();
                 }
@@ -245,7 +248,8 @@ namespace LinkToolUv
             {
                 if (0 < (val - 1))
                 {
-                    if (int.Parse(this.H_RecordNo_Textbox1.Text) < (val - 1))
+                    int val1 = 0;
+                    if (int.TryParse(this.H_RecordNo_Textbox1.Text, out val1) && (val1 < (val - 1)))
                     {
                         this.H_RecordNo_Textbox2.Text = (val - 1).ToString();
                     }

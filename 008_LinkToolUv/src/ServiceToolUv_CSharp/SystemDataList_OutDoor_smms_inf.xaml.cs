@@ -634,7 +634,7 @@ namespace LinkToolUv
                 });
                 ControlInfo_DataGrid[i].Loaded += ControlInfo_DataGrid_Loaded;
                 ControlInfo_DataGrid[i].ItemsSource = ControlInfo_Item[i];
-                if ((2 == i) && (m_cmnInfo.HiddenMode == false))
+                if ((1 == i) && (m_cmnInfo.HiddenMode == false))
                 {
                     ControlInfo_Label[i].Visibility = Visibility.Hidden;
                 }

@@ -150,7 +150,7 @@ namespace LinkToolUv
                 if (ret && Min >= 1 && Min <= RecordMax)
                 {
                     TimeSpan SubDateTime = m_cmnInfo._SystemConfigPage.UnitDataSet[Min - 1].Time - m_cmnInfo._SystemConfigPage.UnitDataSet[0].Time;
-                    H_Time_Textbox1.Text = (SubDateTime.TotalSeconds / 60).ToString();
+                    H_Time_Textbox1.Text = (SubDateTime.TotalSeconds / m_cmnInfo._InDoorCompression1Graph.Unit_select).ToString();
                 }
                 else
                 {
@@ -211,7 +211,7 @@ namespace LinkToolUv
                 if (ret && Min >= 1 && Min <= RecordMax)
                 {
                     TimeSpan SubDateTime = m_cmnInfo._SystemConfigPage.UnitDataSet[Min - 1].Time - m_cmnInfo._SystemConfigPage.UnitDataSet[0].Time;
-                    H_Time_Textbox2.Text = (SubDateTime.TotalSeconds / 60).ToString();
+                    H_Time_Textbox2.Text = (SubDateTime.TotalSeconds / m_cmnInfo._InDoorCompression1Graph.Unit_select).ToString();
                 }
                 else
                 {

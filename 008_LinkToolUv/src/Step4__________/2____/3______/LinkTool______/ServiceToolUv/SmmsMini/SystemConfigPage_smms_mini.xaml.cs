@@ -771,7 +771,7 @@ namespace LinkToolUv
                         }
                     }
 
-                    if (no.HasValue)
+                    if (no.HasValue && no != -1)
                     {
                         InDoorUnitClass inDoorUnitClass = unitStatusClass.InDoorData_get(no.Value).DeepClone();
                         InDoorUnitClass inDoorUnit = (InDoorUnitClass)inDoorUnitFrameList.get()[inLoop].DeepClone();

@@ -75,6 +75,7 @@ namespace LinkToolUv
                     object[,] getvalue2 = new object[0, 0];
 
                     bool errflg = false;
+                    bool viewKindIAdded = false;
                     OutDoorUnitClass outunit = new OutDoorUnitClass();
                     InDoorUnitClass inunit = new InDoorUnitClass();
                     ExcelIf excel = new ExcelIf();
@@ -265,6 +266,7 @@ namespace LinkToolUv
                                     string strval = getvalue2[2 + tI_O, 1].ToString();
                                     ViewKind_I.Add(strval);
                                 }
+                                viewKindIAdded = true;
 
                                 //ループ[内部機器]
 
@@ -515,7 +517,7 @@ namespace LinkToolUv
                                 }
 
                                 //ループ[内部機器]
-                                for (int tI_O = 0; tI_O < RowsCount2 - 1; tI_O++)//内部機器ループ
+                                for (int tI_O = 0; !viewKindIAdded && tI_O < RowsCount2 - 1; tI_O++)//内部機器ループ
                                 {
                                     string strval = getvalue2[2 + tI_O, 1].ToString();
                                     ViewKind_I.Add(strval);
@@ -602,9 +604,9 @@ namespace LinkToolUv
                     }
 
                     UnitDataSet.Add(new UnitStatusClass());
-                    UnitDataSet[2] = UnitDataSet[0].DeepClone();
+                    UnitDataSet[UnitDataSet.Count - 1] = UnitDataSet[0].DeepClone();
 
-                    UnitDataSet[2].Time = new DateTime(2020, 2, 25, 13, 2, 0);
+                    UnitDataSet[UnitDataSet.Count - 1].Time = new DateTime(2020, 2, 25, 13, 2, 0);
 
                     m_cmnInfo._MainLinkToolUvWindow.SwitchDetailInfoLabel(undifiendTypeCodeFlag);
                 }

@@ -369,7 +369,12 @@ namespace LinkToolUv
 			}
 
 			if (MessageBoxResult.OK == MessageBox.Show(ConfirmMessage.Text, MessageBoxTitle.Text, MessageBoxButton.OKCancel, MessageBoxImage.Question)) {
-				Execute();
+				try {
+					Execute();
+				} catch (System.Exception ex) {
+					WaitCursor(false);
+					MessageBox.Show(ex.Message, MessageBoxTitle.Text, MessageBoxButton.OK, MessageBoxImage.Error);
+				}
 			}
 		}
 

@@ -488,12 +488,12 @@ namespace LinkToolUv
 
             if (!CommFirst)
             {
-                X_Min = ((DataPoint)Line_PMV.Items[0]).X;
-                X_Max = ((DataPoint)Line_PMV.Items[0]).X;
-                Y_PMV_Min = ((DataPoint)Line_PMV.Items[0]).Y;
-                Y_PMV_Max = ((DataPoint)Line_PMV.Items[0]).Y;
-                Y_TEMP_Min = ((DataPoint)Line_TA.Items[0]).Y;
-                Y_TEMP_Max = ((DataPoint)Line_TA.Items[0]).Y;
+                X_Min = (Line_PMV.Items.Count == 0) ? 0 : ((DataPoint)Line_PMV.Items[0]).X;
+                X_Max = (Line_PMV.Items.Count == 0) ? 2 : ((DataPoint)Line_PMV.Items[0]).X;
+                Y_PMV_Min = (Line_PMV.Items.Count == 0) ? 0 : ((DataPoint)Line_PMV.Items[0]).Y;
+                Y_PMV_Max = (Line_PMV.Items.Count == 0) ? 2 : ((DataPoint)Line_PMV.Items[0]).Y;
+                Y_TEMP_Min = (Line_TA.Items.Count == 0) ? 0 : ((DataPoint)Line_TA.Items[0]).Y;
+                Y_TEMP_Max = (Line_TA.Items.Count == 0) ? 2 : ((DataPoint)Line_TA.Items[0]).Y;
                 Y_TU_Min = (Line_TU_1.Items.Count == 0) ? 0 : ((DataPoint)Line_TU_1.Items[0]).Y;
                 Y_TU_Max = (Line_TU_1.Items.Count == 0) ? 2 : ((DataPoint)Line_TU_1.Items[0]).Y;
             }

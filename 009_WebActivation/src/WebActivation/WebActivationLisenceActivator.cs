@@ -170,7 +170,7 @@ namespace ServiceToolUart.Controllers
                     && answer.Result.applications.Any(x => Version.TryParse(x.version, out Version v) && appliVersion.CompareTo(v) < 0))
                 {
                     FileItem = answer.Result.applications.Aggregate((c, n) =>
-                        Version.TryParse(c.version, out Version cversion) && Version.TryParse(n.version, out Version nversion) && cversion.CompareTo(nversion) < 0 ? c : n);
+                        Version.TryParse(c.version, out Version cversion) && Version.TryParse(n.version, out Version nversion) && cversion.CompareTo(nversion) > 0 ? c : n);
                     return true;
                 }
                 return false;

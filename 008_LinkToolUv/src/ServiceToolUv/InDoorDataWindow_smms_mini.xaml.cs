@@ -247,6 +247,7 @@ namespace LinkToolUv
                 else
                 {
                     InUnitdata_HWM_Stack.IsEnabled = false;
+                    InUnitdata_HWM_CheckBox.IsChecked = false;
                 }
             }
             else

@@ -666,7 +666,7 @@ namespace LinkToolUv
                 Indoor_Item[cnt].TF = m_cmnInfo._SystemConfigPage.UnitDataSet[ID_Indoor].InDoorData_get(cnt + 1).TF_strval;
 
                 Indoor_Item[cnt].IndoorCheckCode = m_cmnInfo._SystemConfigPage.UnitDataSet[ID_Indoor].InDoorData_get(cnt + 1).CHECK_CODE_full;
-                Indoor_Item[cnt].IndoorNoticeCode = m_cmnInfo._SystemConfigPage.UnitDataSet[ID_Indoor].InDoorData_get(cnt + 1).NOTICE_CODE;
+                Indoor_Item[cnt].IndoorNoticeCode = m_cmnInfo._SystemConfigPage.UnitDataSet[ID_Indoor].InDoorData_get(cnt + 1).NOTICE_CODE_full;
 
                 Indoor_Item[cnt].FS = m_cmnInfo._SystemConfigPage.UnitDataSet[ID_Indoor].InDoorData_get(cnt + 1).FS_strval;
                 Indoor_Item[cnt].SV = m_cmnInfo._SystemConfigPage.UnitDataSet[ID_Indoor].InDoorData_get(cnt + 1).SV_strval;

@@ -491,6 +491,7 @@ namespace LinkToolUv
 
 
 
+                                if( ViewKind_I.Count == 0 )
                                 for( int i = 0;  i < mInDoorRows - 1;  i++ )
                                 {
                                     // ButtonInfo DisplayKind Change Setting
@@ -580,9 +581,12 @@ namespace LinkToolUv
 
 
                     // 3. Copy 0 to 2
-                    UnitDataSet.Add( new UnitStatusClass( ) );
-                    UnitDataSet[2]      = UnitDataSet[0].DeepClone( );
-                    UnitDataSet[2].Time = new DateTime( 2020, 2, 25, 13, 2, 0 );
+                    if( UnitDataSet.Count >= 2 )
+                    {
+                        UnitDataSet.Add( new UnitStatusClass( ) );
+                        UnitDataSet[2]      = UnitDataSet[0].DeepClone( );
+                        UnitDataSet[2].Time = new DateTime( 2020, 2, 25, 13, 2, 0 );
+                    }
 
                     m_cmnInfo._MainLinkToolUvWindow.SwitchDetailInfoLabel( res );
                 }

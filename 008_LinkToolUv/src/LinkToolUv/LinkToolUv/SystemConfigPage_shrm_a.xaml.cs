@@ -475,6 +475,7 @@ namespace LinkToolUv
                                     UnitDataSet[1].OutDoorData_set(OutData);
                                 }
 
+                                if (ViewKind_I.Count == 0)
                                 for (int i_row = 0; i_row < rowcnt_i - 1; i_row++)
                                 {
                                     ViewKind_I.Add(values1_i[i_row + 2, 1].ToString());
@@ -556,9 +557,12 @@ namespace LinkToolUv
                     }
 
 
-                    UnitDataSet.Add(new UnitStatusClass());
-                    UnitDataSet[2] = UnitDataSet[0].DeepClone();
-                    UnitDataSet[2].Time = new DateTime(2020, 02, 25, 13, 2, 0);
+                    if (UnitDataSet.Count >= 2)
+                    {
+                        UnitDataSet.Add(new UnitStatusClass());
+                        UnitDataSet[2] = UnitDataSet[0].DeepClone();
+                        UnitDataSet[2].Time = new DateTime(2020, 02, 25, 13, 2, 0);
+                    }
 
                     m_cmnInfo._MainLinkToolUvWindow.SwitchDetailInfoLabel(TypeCodeWarning);
                 }

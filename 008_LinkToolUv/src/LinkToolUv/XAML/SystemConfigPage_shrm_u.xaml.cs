@@ -511,6 +511,7 @@ namespace LinkToolUv
                                 /////
 
                                 // Binding 用のリストへの展開
+                                if (ViewKind_I.Count == 0)
                                 for (int i = 0; i < Irt - 1; i++)
                                 {
                                     ViewKind_I.Add(objsIData[i + 2, 1].ToString());

@@ -479,7 +479,7 @@ namespace LinkToolUv
                         }
                     }
 
-                    if (inDoorNo.HasValue)
+                    if (inDoorNo.HasValue && (inDoorNo != -1))
                     {
                         InDoorUnitClass InDoorData = (InDoorUnitClass)unitStatus.InDoorData_get(inDoorNo.Value).DeepClone();
                         InDoorUnitClass inputInDoorData = (InDoorUnitClass)inDoorUnitFrameList.Frames[i].DeepClone();

@@ -309,7 +309,7 @@ namespace LinkToolUv {
                         }
                     }
 
-                    if (inDoorUnitNo.HasValue) {
+                    if (inDoorUnitNo.HasValue && inDoorUnitNo != -1) {
                         InDoorUnitClass unitInDoor_bef = unitStatus.InDoorData_get((int)inDoorUnitNo).DeepClone();
                         InDoorUnitClass unitInDoorBase = (InDoorUnitClass)inDoorUnitFrameList.get()[inDoorListIndex].DeepClone();
                         UpdateInDoorUnit(unitInDoor_bef, unitInDoorBase);

@@ -104,7 +104,7 @@ namespace LinkToolUv {
             if (this.H_Time_Textbox1 != null) {
                 if (f_int && 1 <= no && no <= RecordMax) {
                     TimeSpan sp = m_cmnInfo._SystemConfigPage.UnitDataSet[no - 1].Time - m_cmnInfo._SystemConfigPage.UnitDataSet[0].Time;
-                    H_Time_Textbox1.Text = (sp.TotalSeconds / 60).ToString();
+                    H_Time_Textbox1.Text = (sp.TotalSeconds / m_cmnInfo._InDoorHwmGraph.Unit_select).ToString();
                 } else {
                     if (H_RecordNo_Textbox1.Text == "") {
                         H_Time_Textbox1.Text = "";
@@ -144,7 +144,7 @@ namespace LinkToolUv {
             if (this.H_Time_Textbox2 != null) {
                 if (f_int && 1 <= no && no <= RecordMax) {
                     TimeSpan sp = m_cmnInfo._SystemConfigPage.UnitDataSet[no - 1].Time - m_cmnInfo._SystemConfigPage.UnitDataSet[0].Time;
-                    H_Time_Textbox2.Text = (sp.TotalSeconds / 60).ToString();
+                    H_Time_Textbox2.Text = (sp.TotalSeconds / m_cmnInfo._InDoorHwmGraph.Unit_select).ToString();
                 } else {
                     if (H_RecordNo_Textbox2.Text == "") {
                         H_Time_Textbox2.Text = "";

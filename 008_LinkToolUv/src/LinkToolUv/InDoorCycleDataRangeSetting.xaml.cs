@@ -184,7 +184,7 @@ namespace LinkToolUv
                 if (f_RecordNo && 1 <= RecordNo && RecordNo <= RecordMax)
                 {
                     TimeSpan T_Interval = m_cmnInfo._SystemConfigPage.UnitDataSet[RecordNo - 1].Time - m_cmnInfo._SystemConfigPage.UnitDataSet[0].Time;
-                    H_Time_Textbox1.Text = (T_Interval.TotalSeconds / 60).ToString();
+                    H_Time_Textbox1.Text = (T_Interval.TotalSeconds / m_cmnInfo._InDoorCycleDataGraph.Unit_select).ToString();
                 }
                 else if (H_RecordNo_Textbox1.Text == "")
                 {
@@ -240,7 +240,7 @@ namespace LinkToolUv
                 if (f_RecordNo && 1 <= RecordNo && RecordNo <= RecordMax)
                 {
                     TimeSpan T_Interval = m_cmnInfo._SystemConfigPage.UnitDataSet[RecordNo - 1].Time - m_cmnInfo._SystemConfigPage.UnitDataSet[0].Time;
-                    H_Time_Textbox2.Text = (T_Interval.TotalSeconds / 60).ToString();
+                    H_Time_Textbox2.Text = (T_Interval.TotalSeconds / m_cmnInfo._InDoorCycleDataGraph.Unit_select).ToString();
                 }
                 else if (H_RecordNo_Textbox2.Text == "")
                 {

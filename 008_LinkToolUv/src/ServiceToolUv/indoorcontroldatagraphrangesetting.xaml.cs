@@ -151,7 +151,7 @@ namespace LinkToolUv
                     starttime = m_cmnInfo._SystemConfigPage.UnitDataSet[val - 1].Time;
                     endtime = m_cmnInfo._SystemConfigPage.UnitDataSet[0].Time;
                     TimeSpan ts = starttime - endtime;
-                    this.H_Time_Textbox1.Text = (ts.TotalSeconds / 60).ToString();
+                    this.H_Time_Textbox1.Text = (ts.TotalSeconds / m_cmnInfo._InDoorControlDataGraph.Unit_select).ToString();
                 }
                 else if (this.H_RecordNo_Textbox1.Text == "")
                 {
@@ -210,7 +210,7 @@ namespace LinkToolUv
                     starttime = m_cmnInfo._SystemConfigPage.UnitDataSet[val - 1].Time;
                     endtime = m_cmnInfo._SystemConfigPage.UnitDataSet[0].Time;
                     TimeSpan ts = starttime - endtime;
-                    this.H_Time_Textbox2.Text = (ts.TotalSeconds / 60).ToString();
+                    this.H_Time_Textbox2.Text = (ts.TotalSeconds / m_cmnInfo._InDoorControlDataGraph.Unit_select).ToString();
                 }
                 else if (this.H_RecordNo_Textbox2.Text == "")
                 {

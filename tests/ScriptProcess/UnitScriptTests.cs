@@ -146,9 +146,10 @@ namespace LinkToolUv.Tests.ScriptProcess
             var script = Path.Combine(Directory.CreateTempSubdirectory().FullName, "malformed request.py");
             File.WriteAllText(script, "import json, spy\n"
                 + "invalid = spy.call('TccLink', 'Send', {'Format': 'NEW', 'DA': 513}, spy.RESOURCE)[0]\n"
+                + "not_an_object = spy.call('System', 'Log', 'text')[0]\n"
                 + "print('not json', flush=True)\n"
-                + "spy.put('statuses', [invalid, json.loads(input())['Status']])\n");
-            Assert.Equal("[\"InvalidParam\",\"IllegalJson\"]", Run(script, 0)["statuses"]);
+                + "spy.put('statuses', [invalid, not_an_object, json.loads(input())['Status']])\n");
+            Assert.Equal("[\"InvalidParam\",\"Error\",\"IllegalJson\"]", Run(script, 0)["statuses"]);
         }
     }
 }

@@ -31,7 +31,8 @@ namespace LinkToolUv.Tests.DataFrames
         [Fact]
         public void OutdoorUnitIsShownInEachUnitSystemAndLanguage()
         {
-            var unit = new OutDoorUnitClass { IsValid = true, No = 1, TypeCode = 3, Hp = 8, Pd = 50, Td1 = 100 };
+            var unit = new OutDoorUnitClass { IsValid = true, No = 1, TypeCode = 3, Hp = 8, Pd = 50, Td1 = 100, NoticeCode = new byte[] { 0x45, 0, 0, 0, 0 } };
+            Assert.Equal(("105", "105 / --- / --- / --- / ---"), (unit.NOTICE_CODE, unit.NOTICE_CODE_full));
 
             Use("ja", TemperatureUnit.CELCIUS, PresureureUnit.KGPCM2G, CapacityWeightUnit.Ton, "");
             Assert.Equal(("1", "5.0", "26.0", "8", "馬力"), (unit.NO, unit.PD_strval, unit.TD1_strval, unit.HP, unit.C_OutUnit_SYSHP_Name));

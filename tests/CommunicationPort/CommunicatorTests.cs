@@ -49,6 +49,7 @@ namespace LinkToolUv.Tests.CommunicationPort
             Assert.Contains(answer.RawData, log);
             Assert.Contains(request.RawData, log);
             Assert.True(finished.TryTake(out _, 5000));
+            Assert.False(finished.TryTake(out _, 500));
             Assert.False(comm.Send(Request(0x0201)));
         }
 

@@ -102,11 +102,11 @@ namespace DataFrames
                     }
                     else if (160 < TC1temp && TC1temp < 254)
                     {
-                        r = ((int)(56 + (int)TC1temp - 160) * 1.8 + 32).ToString("F1");
+                        r = ((56 + (int)TC1temp - 160) * 1.8 + 32).ToString("F1");
                     }
                     else
                     {
-                        r = ((int)(56 + (int)TC1temp - 160) * 1.8 + 32).ToString("F1") + Properties.Resources.PressureUpper;
+                        r = ((56 + (int)TC1temp - 160) * 1.8 + 32).ToString("F1") + Properties.Resources.PressureUpper;
                     }
                 }
                 return r;
@@ -188,11 +188,11 @@ namespace DataFrames
                     }
                     else if (160 < TCJtemp && TCJtemp < 254)
                     {
-                        r = ((int)(56 + (int)TCJtemp - 160) * 1.8 + 32).ToString("F1");
+                        r = ((56 + (int)TCJtemp - 160) * 1.8 + 32).ToString("F1");
                     }
                     else
                     {
-                        r = ((int)(56 + (int)TCJtemp - 160) * 1.8 + 32).ToString("F1") + Properties.Resources.PressureUpper;
+                        r = ((56 + (int)TCJtemp - 160) * 1.8 + 32).ToString("F1") + Properties.Resources.PressureUpper;
                     }
                 }
                 return r;

@@ -37,7 +37,7 @@ namespace DataFrames
                         //(32<Tx) && (Tx<=160))
                         if ((32 < (int)Controltemp) && ((int)Controltemp <= 160))
                         {
-                            value = ((-8) + (int)((int)Controltemp - 32) * 0.5).ToString("F1");
+                            value = ((-8) + ((int)Controltemp - 32) * 0.5).ToString("F1");
                         }
                         else
                         {
@@ -94,7 +94,7 @@ namespace DataFrames
                         //(32<Tx) && (Tx<=160))
                         if ((32 < (int)Controltemp) && ((int)Controltemp <= 160))
                         {
-                            value = (((-8) + (int)((int)Controltemp - 32) * 0.5) * (1.8) + 32).ToString("F1");
+                            value = (((-8) + ((int)Controltemp - 32) * 0.5) * (1.8) + 32).ToString("F1");
                         }
                         else
                         {
@@ -171,7 +171,7 @@ namespace DataFrames
                         //(32<Tx) && (Tx<=160))
                         if ((32 < (int)Tx) && ((int)Tx <= 160))
                         {
-                            value = ((-8) + (int)((int)Tx - 32) * 0.5).ToString("F1");
+                            value = ((-8) + ((int)Tx - 32) * 0.5).ToString("F1");
                         }
                         else
                         {
@@ -229,7 +229,7 @@ namespace DataFrames
                         //(32<Tx) && (Tx<=160))
                         if ((32 < (int)Tx) && ((int)Tx <= 160))
                         {
-                            value = (((-8) + (int)((int)Tx - 32) * 0.5) * (1.8) + 32).ToString("F1");
+                            value = (((-8) + ((int)Tx - 32) * 0.5) * (1.8) + 32).ToString("F1");
                         }
                         else
                         {

@@ -1191,7 +1191,7 @@ namespace DataFrames
         {
             get
             {
-                decimal num = (decimal)RCSetPoint.Value * 0.5m - 35;
+                decimal num = RCSetPoint.Value * 0.5m - 35;
                 return num.ToString("F1");
             }
         }
@@ -1199,7 +1199,7 @@ namespace DataFrames
         {
             get
             {
-                decimal num = (decimal)RCSetPoint.Value * 0.5m - 35;
+                decimal num = RCSetPoint.Value * 0.5m - 35;
                 num = TemperatureConverter.CelsiusToFahrenheitFloor(num);
                 return num.ToString("F0");
             }

@@ -21,12 +21,12 @@ namespace DataFrames
                 {
                     if (RealRun.HasValue && 1 <= RealRun.Value && RealRun.Value <= 6)
                     {
-                        if (Hp.HasValue && Type.HasValue && capacity_table_hp[(int)Hp.Value] > 10 && (((int)Type.Value == 55) || ((int)Type.Value == 56)))
+                        if (Hp.HasValue && Type.HasValue && capacity_table_hp[(int)Hp.Value] > 10 && ((Type.Value == 55) || (Type.Value == 56)))
                         {
                             val = "PMV\r\n(Max3000)";
 
                         }
-                        else if (Hp.HasValue && Type.HasValue && (((int)Type.Value == 57) || ((int)Type.Value == 58) || ((int)Type.Value == 59)))
+                        else if (Hp.HasValue && Type.HasValue && ((Type.Value == 57) || (Type.Value == 58) || (Type.Value == 59)))
                         {
                             val = "PMV\r\n(Range1500)";
 
@@ -62,7 +62,7 @@ namespace DataFrames
                 {
                     if (RealRun.HasValue && 1 <= RealRun.Value && RealRun.Value <= 6)
                     {
-                        if (Hp.HasValue && Type.HasValue && (capacity_table_hp[(int)Hp.Value] > 20 && (((int)Type.Value == 55) || ((int)Type.Value == 56))))
+                        if (Hp.HasValue && Type.HasValue && (capacity_table_hp[(int)Hp.Value] > 20 && ((Type.Value == 55) || (Type.Value == 56))))
                         {
                             val = $"{PMV_strval}pls x2";
                         }

@@ -11,9 +11,9 @@ namespace DataFrames
                 string result = "No_Image.png"; 
                 if (TypeCode !=null)
                 {         
-                  if ( ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).HeatExc_NUM == 4)
+                  if ( ModelSeriesType.Info(CheckTypeCode(TypeCode)).HeatExc_NUM == 4)
                     {
-                        if (Pmv2 !=null && 1 <= Pmv2 && (Cmp1 !=null && (double)0 < Cmp1 || Cmp2 !=null && 0 < Cmp2))
+                        if (Pmv2 !=null && 1 <= Pmv2 && (Cmp1 !=null && 0 < Cmp1 || Cmp2 !=null && 0 < Cmp2))
                         {
                           switch (CheckTypeCode(TypeCode))
                              {
@@ -26,7 +26,7 @@ namespace DataFrames
                                 break;
                                 
                            default :
-                                    if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).SV5B)
+                                    if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).SV5B)
                                     {
                                         if (FourWay != null && 0 < FourWay) result = "Img02_code8_hexchg2_heat.png"; else result = "Img02_code8_hexchg2_cool.png";
                                     }
@@ -53,11 +53,11 @@ namespace DataFrames
             
                 if (TypeCode !=null)
                 {
-                    if ( ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).HeatExc_NUM == 4)
+                    if ( ModelSeriesType.Info(CheckTypeCode(TypeCode)).HeatExc_NUM == 4)
                     {
-                        if (Pmv3 !=null && 1 <= Pmv3 && (Cmp1 !=null && (double)0 < Cmp1 || Cmp2 !=null && 0 < Cmp2))
+                        if (Pmv3 !=null && 1 <= Pmv3 && (Cmp1 !=null && 0 < Cmp1 || Cmp2 !=null && 0 < Cmp2))
                         {
-                            if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).SV5B)
+                            if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).SV5B)
                             {
                                 if (modelType == ModelType.SHRM_U)
                                 {
@@ -95,9 +95,9 @@ namespace DataFrames
                 
                 if (TypeCode !=null)
                 {
-                    if ( ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).HeatExc_NUM == 3)
+                    if ( ModelSeriesType.Info(CheckTypeCode(TypeCode)).HeatExc_NUM == 3)
                     {
-                        if (Pmv1 !=null && 1 <= Pmv1 && (Cmp1 !=null && (double)0 < Cmp1 || Cmp2 !=null && 0 < Cmp2))
+                        if (Pmv1 !=null && 1 <= Pmv1 && (Cmp1 !=null && 0 < Cmp1 || Cmp2 !=null && 0 < Cmp2))
                         {
                             if (modelType == ModelType.SHRM_A || modelType == ModelType.SHRM_U)
                             {
@@ -119,9 +119,9 @@ namespace DataFrames
                
                 if (TypeCode !=null)
                 {
-                    if ( ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).HeatExc_NUM == 3)
+                    if ( ModelSeriesType.Info(CheckTypeCode(TypeCode)).HeatExc_NUM == 3)
                     {
-                        if (Pmv2 !=null && 1 <= Pmv2 && (Cmp1 !=null && (double)0 < Cmp1 || Cmp2 !=null && 0 < Cmp2))
+                        if (Pmv2 !=null && 1 <= Pmv2 && (Cmp1 !=null && 0 < Cmp1 || Cmp2 !=null && 0 < Cmp2))
                         {
                             switch (CheckTypeCode(TypeCode))
                             {
@@ -145,9 +145,9 @@ namespace DataFrames
                 
                 if (TypeCode !=null)
                 {
-                    if ( ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).HeatExc_NUM == 3)
+                    if ( ModelSeriesType.Info(CheckTypeCode(TypeCode)).HeatExc_NUM == 3)
                     {
-                        if (Pmv3 !=null && 1 <= Pmv3 && (Cmp1 !=null && (double)0 < Cmp1 || Cmp2 !=null && 0 < Cmp2))
+                        if (Pmv3 !=null && 1 <= Pmv3 && (Cmp1 !=null && 0 < Cmp1 || Cmp2 !=null && 0 < Cmp2))
                         {
                             if (modelType == ModelType.SHRM_A || modelType == ModelType.SHRM_U)
                             {
@@ -171,13 +171,13 @@ namespace DataFrames
                 {
                   if (Pmv1 != null && 1 <= Pmv1)
                        {
-                         if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).HeatExc_NUM == 2 && Cmp1 != null && Cmp1 != null && (double)0 < Cmp1)
+                         if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).HeatExc_NUM == 2 && Cmp1 != null && Cmp1 != null && 0 < Cmp1)
                           {                         
                            if (FourWay != null && 0 < FourWay) result = "Tab2_OutUnit_H_changer_1_heat_fins2.png"; else result = "Tab2_OutUnit_H_changer_1_cool_fins2.png";
                           }
-                          else if ( (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).HeatExc_NUM == 4 || ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).HeatExc_NUM == 3) && (Cmp1 !=null && (double)0 < Cmp1 || Cmp2 !=null && 0 < Cmp2))
+                          else if ( (ModelSeriesType.Info(CheckTypeCode(TypeCode)).HeatExc_NUM == 4 || ModelSeriesType.Info(CheckTypeCode(TypeCode)).HeatExc_NUM == 3) && (Cmp1 !=null && 0 < Cmp1 || Cmp2 !=null && 0 < Cmp2))
                           {   
-                              if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).HeatExc_NUM == 2)
+                              if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).HeatExc_NUM == 2)
                                {
                                 if (FourWay != null && 0 < FourWay) result = "Tab2_OutUnit_H_changer_1_heat_fins2.png"; else result = "Tab2_OutUnit_H_changer_1_cool_fins2.png";
                                }
@@ -203,11 +203,11 @@ namespace DataFrames
                 {
                   if (Pmv2 != null && 1 <= Pmv2)
                    {
-                      if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).HeatExc_NUM == 2 && Cmp1 !=null && (double)0 < Cmp1)
+                      if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).HeatExc_NUM == 2 && Cmp1 !=null && 0 < Cmp1)
                         {
                            if (FourWay !=null && 0 < FourWay) result = "Tab2_OutUnit_H_changer_2_heat_PMV2.png"; else result = "Tab2_OutUnit_H_changer_2_cool_PMV2.png"; 
                         }
-                      else if ((ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).HeatExc_NUM == 4 || ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).HeatExc_NUM == 3) && (Cmp1 !=null && (double)0 < Cmp1 || Cmp2 !=null && 0 < Cmp2))
+                      else if ((ModelSeriesType.Info(CheckTypeCode(TypeCode)).HeatExc_NUM == 4 || ModelSeriesType.Info(CheckTypeCode(TypeCode)).HeatExc_NUM == 3) && (Cmp1 !=null && 0 < Cmp1 || Cmp2 !=null && 0 < Cmp2))
                       {
                             if (FourWay !=null && 0 < FourWay) result = "Tab2_OutUnit_H_changer_2_heat_PMV3.png"; else result = "Tab2_OutUnit_H_changer_2_cool_PMV3.png";
                       }
@@ -225,9 +225,9 @@ namespace DataFrames
                 string result = "No_Image.png";
                 if (TypeCode !=null)
                 {
-                    if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).HeatExc_NUM == 4 || ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).HeatExc_NUM == 3 )
+                    if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).HeatExc_NUM == 4 || ModelSeriesType.Info(CheckTypeCode(TypeCode)).HeatExc_NUM == 3 )
                     {
-                        if (Pmv3 !=null && 1 <= Pmv3 && (Cmp1 !=null && (double)0 < Cmp1 || Cmp2 !=null && 0 < Cmp2))
+                        if (Pmv3 !=null && 1 <= Pmv3 && (Cmp1 !=null && 0 < Cmp1 || Cmp2 !=null && 0 < Cmp2))
                         {
                             if (FourWay !=null && 0 < FourWay) result = "Tab2_OutUnit_H_changer_3_heat.png"; else result = "Tab2_OutUnit_H_changer_3_cool.png";
                         }
@@ -248,11 +248,11 @@ namespace DataFrames
                 {
                   if (Pmv1 != null && 1 <= Pmv1)
                    {
-                     if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).HeatExc_NUM == 2 && Cmp1 != null && (double)0 < Cmp1)
+                     if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).HeatExc_NUM == 2 && Cmp1 != null && 0 < Cmp1)
                       {
                         if (FourWay !=null && 0 < FourWay) result = "Tab2_OutUnit_H_changer_13_heat.png"; else result = "Tab2_OutUnit_H_changer_13_cool.png";
                       }
-                     else if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).HeatExc_NUM == 4 && (Cmp1 !=null && (double)0 < Cmp1 || Cmp2 !=null && 0 < Cmp2))
+                     else if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).HeatExc_NUM == 4 && (Cmp1 !=null && 0 < Cmp1 || Cmp2 !=null && 0 < Cmp2))
                       {
                         if (FourWay !=null && 0 < FourWay) result = "Tab2_OutUnit_H_changer_14_15_heat.png"; else result = "Tab2_OutUnit_H_changer_14_15_cool.png";
                       }

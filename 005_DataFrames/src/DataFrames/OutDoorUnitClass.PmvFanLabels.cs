@@ -15,7 +15,7 @@ namespace DataFrames
                 string tl_2 = "";
                 if (TypeCode != null)
                 {                   
-                    if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).HeatExc_NUM == 2)
+                    if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).HeatExc_NUM == 2)
                     { 
                         if (Tl2 != null)
                             tl_2 = TL2_strval;
@@ -32,7 +32,7 @@ namespace DataFrames
                 string ret = "";
                 if (TypeCode != null)
                 {
-                    if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).PMV1 && PMV1_strval != null)
+                    if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).PMV1 && PMV1_strval != null)
                     {
                         ret = "PMV1" + "\r\n" + "(Max3000)";
                     }
@@ -49,7 +49,7 @@ namespace DataFrames
                 string ret = "";
                 if (TypeCode != null)
                 {                   
-                    if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).PMV1 && PMV1_strval != null)
+                    if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).PMV1 && PMV1_strval != null)
                     {
                         ret = PMV1_strval + "pls";
                     }
@@ -66,7 +66,7 @@ namespace DataFrames
                 string ret = "";
                 if (TypeCode != null)
                 {                    
-                    if(ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).PMV1)
+                    if(ModelSeriesType.Info(CheckTypeCode(TypeCode)).PMV1)
                     {
                         if(Pmv1 !=null)
                         {
@@ -89,7 +89,7 @@ namespace DataFrames
                 string ret = "";
                 if (TypeCode != null)
                 {                    
-                    if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).PMV1 && PMV1_strval != null)
+                    if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).PMV1 && PMV1_strval != null)
                     {
                         ret = PMV1_strval;
                     }                    
@@ -106,7 +106,7 @@ namespace DataFrames
                 string ret = "";
                 if (TypeCode != null)
                 {
-                    if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).PMV2 && Pmv2 != null)
+                    if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).PMV2 && Pmv2 != null)
                     {
                         ret = "PMV2" + "\r\n" + "(Max500)";
                     }
@@ -123,7 +123,7 @@ namespace DataFrames
                 string ret = "";
                 if (TypeCode != null)
                 {
-                    if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).PMV2 && Pmv2 != null)
+                    if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).PMV2 && Pmv2 != null)
                     {
                         ret = PMV2_strval + "pls";
                     }
@@ -140,7 +140,7 @@ namespace DataFrames
                 string ret = "";
                 if (TypeCode != null)
                 {
-                    if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).PMV2)
+                    if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).PMV2)
                     {
                         if (Pmv2 != null)
                         {
@@ -159,7 +159,7 @@ namespace DataFrames
                 string ret = "";
                 if (TypeCode != null)
                 {                    
-                    if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).PMV2)
+                    if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).PMV2)
                     {
                         if (Pmv2 != null)
                         {
@@ -178,9 +178,9 @@ namespace DataFrames
                 string ret = "";
                 if (TypeCode != null)
                 {                    
-                    if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).PMV2)
+                    if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).PMV2)
                     {
-                        if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).HeatExc_NUM == 2)
+                        if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).HeatExc_NUM == 2)
                         {
                             if (Pmv2 != null)
                             {
@@ -200,9 +200,9 @@ namespace DataFrames
                 string ret = "";
                 if (TypeCode != null)
                 {
-                    if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).PMV2)
+                    if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).PMV2)
                     {
-                        if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).HeatExc_NUM == 2)
+                        if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).HeatExc_NUM == 2)
                         {
                             if (Pmv2 != null)
                             {
@@ -222,10 +222,10 @@ namespace DataFrames
                 string ret = "";
                 if (TypeCode != null)
                 {
-                    if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).PMV2)
+                    if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).PMV2)
                     {
-                        if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).HeatExc_NUM == 4 ||
-                            ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).HeatExc_NUM == 3)
+                        if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).HeatExc_NUM == 4 ||
+                            ModelSeriesType.Info(CheckTypeCode(TypeCode)).HeatExc_NUM == 3)
                         {
                             if (Pmv2 != null)
                             {
@@ -245,10 +245,10 @@ namespace DataFrames
                 string ret = "";
                 if (TypeCode != null)
                 {
-                    if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).PMV2)
+                    if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).PMV2)
                     {
-                        if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).HeatExc_NUM == 4 ||
-                            ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).HeatExc_NUM == 3)
+                        if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).HeatExc_NUM == 4 ||
+                            ModelSeriesType.Info(CheckTypeCode(TypeCode)).HeatExc_NUM == 3)
                         {
                             if (Pmv2 != null)
                             {
@@ -270,7 +270,7 @@ namespace DataFrames
                 string ret = "";
                 if (TypeCode != null)
                 {
-                    if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).PMV3)
+                    if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).PMV3)
                     {
                         if (Pmv3 != null)
                         {
@@ -290,7 +290,7 @@ namespace DataFrames
                 string ret = "";
                 if (TypeCode != null)
                 {
-                    if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).PMV3)
+                    if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).PMV3)
                     {
                         if (Pmv3 != null)
                         {
@@ -310,7 +310,7 @@ namespace DataFrames
                 string ret = "";
                 if (TypeCode != null)
                 {
-                    if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).PMV3)
+                    if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).PMV3)
                     {
                         if (Pmv3 != null)
                         {
@@ -329,7 +329,7 @@ namespace DataFrames
                 string ret = "";
                 if (TypeCode != null)
                 {
-                    if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).PMV3)
+                    if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).PMV3)
                     {
                         if (Pmv3 != null)
                         {
@@ -349,7 +349,7 @@ namespace DataFrames
                 string ret = "";
                 if (TypeCode != null)
                 {
-                    if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).PMV4)
+                    if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).PMV4)
                     {
                         if (Pmv4 != null)
                         {
@@ -369,7 +369,7 @@ namespace DataFrames
                 string ret = "";
                 if (TypeCode != null)
                 {
-                    if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).PMV4)
+                    if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).PMV4)
                     {
                         if (Pmv4 != null)
                         {
@@ -389,7 +389,7 @@ namespace DataFrames
                 string ret = "";
                 if (TypeCode != null)
                 {
-                    if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).PMV4)
+                    if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).PMV4)
                     {
                         if (Pmv4 != null)
                         {
@@ -408,7 +408,7 @@ namespace DataFrames
                 string ret = "";
                 if (TypeCode != null)
                 {
-                    if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).PMV4)
+                    if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).PMV4)
                     {
                         if (Pmv4 != null)
                         {
@@ -429,9 +429,9 @@ namespace DataFrames
                 string ret = "";
                 if (TypeCode != null)
                 {
-                    if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).PMV5)
+                    if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).PMV5)
                     {
-                        if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).HeatExc_NUM == 2)
+                        if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).HeatExc_NUM == 2)
                         {
                             if (Pmv5 != null)
                             {
@@ -452,9 +452,9 @@ namespace DataFrames
                 string ret = "";
                 if (TypeCode != null)
                 {
-                    if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).PMV5)
+                    if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).PMV5)
                     {
-                        if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).HeatExc_NUM == 2)
+                        if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).HeatExc_NUM == 2)
                         {
                             if (Pmv5 != null)
                             {
@@ -475,10 +475,10 @@ namespace DataFrames
                 string ret = "";
                 if (TypeCode != null)
                 {
-                    if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).PMV5)
+                    if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).PMV5)
                     {
-                        if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).HeatExc_NUM == 4 ||
-                            ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).HeatExc_NUM == 3)
+                        if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).HeatExc_NUM == 4 ||
+                            ModelSeriesType.Info(CheckTypeCode(TypeCode)).HeatExc_NUM == 3)
                         {
                             if (Pmv5 != null)
                             {
@@ -499,10 +499,10 @@ namespace DataFrames
                 string ret = "";
                 if (TypeCode != null)
                 {
-                    if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).PMV5)
+                    if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).PMV5)
                     {
-                        if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).HeatExc_NUM == 4 ||
-                            ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).HeatExc_NUM == 3)
+                        if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).HeatExc_NUM == 4 ||
+                            ModelSeriesType.Info(CheckTypeCode(TypeCode)).HeatExc_NUM == 3)
                         {
                             if (Pmv5 != null)
                             {
@@ -523,9 +523,9 @@ namespace DataFrames
                 string ret = "";
                 if (TypeCode != null)
                 {
-                    if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).PMV5)
+                    if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).PMV5)
                     {
-                        if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).HeatExc_NUM == 2)
+                        if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).HeatExc_NUM == 2)
                         {
                             if (Pmv5 != null)
                             {
@@ -545,9 +545,9 @@ namespace DataFrames
                 string ret = "";
                 if (TypeCode != null)
                 {
-                    if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).PMV5)
+                    if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).PMV5)
                     {
-                        if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).HeatExc_NUM == 2)
+                        if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).HeatExc_NUM == 2)
                         {
                             if (Pmv5 != null)
                             {
@@ -567,10 +567,10 @@ namespace DataFrames
                 string ret = "";
                 if (TypeCode != null)
                 {                    
-                    if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).PMV5)
+                    if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).PMV5)
                     {
-                        if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).HeatExc_NUM == 4 ||
-                            ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).HeatExc_NUM == 3)
+                        if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).HeatExc_NUM == 4 ||
+                            ModelSeriesType.Info(CheckTypeCode(TypeCode)).HeatExc_NUM == 3)
                         {
                             if (Pmv5 != null)
                             {
@@ -590,10 +590,10 @@ namespace DataFrames
                 string ret = "";
                 if (TypeCode != null)
                 {                    
-                    if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).PMV5)
+                    if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).PMV5)
                     {
-                        if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).HeatExc_NUM == 4 ||
-                            ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).HeatExc_NUM == 3)
+                        if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).HeatExc_NUM == 4 ||
+                            ModelSeriesType.Info(CheckTypeCode(TypeCode)).HeatExc_NUM == 3)
                         {
                             if (Pmv5 != null)
                             {
@@ -614,7 +614,7 @@ namespace DataFrames
                 string ret = "";
                 if (TypeCode != null)
                 {
-                    if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).PMV6)
+                    if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).PMV6)
                     {
                         if (Pmv6 != null)
                         {
@@ -634,7 +634,7 @@ namespace DataFrames
                 string ret = "";
                 if (TypeCode != null)
                 {                    
-                    if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).PMV6)
+                    if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).PMV6)
                     {
                         if (Pmv6 != null)
                         {
@@ -654,7 +654,7 @@ namespace DataFrames
                 string ret = "";
                 if (TypeCode != null)
                 {
-                    if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).PMV6)
+                    if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).PMV6)
                     {
                         if (Pmv6 != null)
                         {
@@ -673,7 +673,7 @@ namespace DataFrames
                 string ret = "";
                 if (TypeCode != null)
                 {
-                    if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).PMV6)
+                    if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).PMV6)
                     {
                         if (Pmv6 != null)
                         {
@@ -692,7 +692,7 @@ namespace DataFrames
                 string ret = "";
                 if (TypeCode != null)
                 {                  
-                    if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).Fan_NUM != 0)
+                    if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).Fan_NUM != 0)
                     {
                         if (Fan != null)
                         {
@@ -712,7 +712,7 @@ namespace DataFrames
                 string ret = "";
                 if (TypeCode != null)
                 {                    
-                    if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).Fan_NUM != 0)
+                    if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).Fan_NUM != 0)
                     {
                         if (Fan != null)
                         {
@@ -742,7 +742,7 @@ namespace DataFrames
                 string ret = "";
                 if (TypeCode != null)
                 {
-                    if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).Fan_NUM != 0)
+                    if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).Fan_NUM != 0)
                     {
                         if (Fan != null)
                         {
@@ -764,7 +764,7 @@ namespace DataFrames
                 string ret = "";
                 if (TypeCode != null)
                 {
-                    if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).Fan_NUM != 0)
+                    if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).Fan_NUM != 0)
                     {
                         if (Fan != null)
                         {
@@ -796,7 +796,7 @@ namespace DataFrames
                 string ret = "";
                 if (TypeCode != null)
                 {                   
-                    if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).TE1)
+                    if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).TE1)
                     {
                         if (Te1 != null)
                         {

@@ -54,7 +54,7 @@ namespace DataFrames
                 string val = "";
                 if (TypeCode != null)
                 {
-                    ModelDefClass cmd = ModelSeriesType.Info((int?)CheckTypeCode(TypeCode));
+                    ModelDefClass cmd = ModelSeriesType.Info(CheckTypeCode(TypeCode));
                     if (cmd.Ps) {
                         switch (presureureUnit)
                         {
@@ -193,7 +193,7 @@ namespace DataFrames
                 string val = "";
                 if(TypeCode != null)
                 {
-                    ModelDefClass cmd = ModelSeriesType.Info((int?)CheckTypeCode(TypeCode));
+                    ModelDefClass cmd = ModelSeriesType.Info(CheckTypeCode(TypeCode));
                     if (cmd.PL) {
                         switch (presureureUnit)
                         {

@@ -138,7 +138,7 @@ namespace DataFrames
                 {
                     for (int i = 0; i < 5; i++)
                     {
-                        sb.Append(SevenSegTable[(int)SevenSegmentDisplay[i]].ToString());
+                        sb.Append(SevenSegTable[SevenSegmentDisplay[i]].ToString());
                     }
                     ret = sb.ToString();
                 }
@@ -153,7 +153,7 @@ namespace DataFrames
             get
             {
                 string ret = "";
-                if (0 <= (int?)IduAddrWithTerminator && (int?)IduAddrWithTerminator < 128)
+                if (0 <= IduAddrWithTerminator && IduAddrWithTerminator < 128)
                 {
                     ret = string.Format("{0}", IduAddrWithTerminator + 1);
                 }

@@ -13,28 +13,28 @@ namespace DataFrames
                 if (Tg != null)
                     if (Tg == 0.0)
                         str = Resources.NoSensor;
-                    else if (Tg == (double)0xff)
+                    else if (Tg == 0xff)
                         str = Resources.SonsorError;
-                    else if (Tg == (double)1)
+                    else if (Tg == 1)
                     {
                         double vt = -40;
                         vt += (double)(Tg);
                         str = vt.ToString("F1") + Resources.PressureLower;
                     }
-                    else if ((double)1 < Tg && Tg <= (double)32)
+                    else if (1 < Tg && Tg <= 32)
                     {
                         double vt = -40; // number such as -17.3
                         vt += (double)Tg;
                         str = string.Format("{0:F1}", vt);
                     }
-                    else if ((double)32 < Tg && Tg <= (double)160)
+                    else if (32 < Tg && Tg <= 160)
                     {
                         //-8 + (Tg - 32) * 0.5
                         double vt = -8;        // number such as -17.3
                         vt += (double)(Tg - 32) * 0.5;
                         str = string.Format("{0:F1}", vt);
                     }
-                    else if ((double)160 < Tg && Tg < (double)254)
+                    else if (160 < Tg && Tg < 254)
                     {
                         //56 + Tg - 160
                         double vt = 56;
@@ -62,28 +62,28 @@ namespace DataFrames
                 if (Tg != null)
                     if (Tg == 0.0)
                         str = Resources.NoSensor;
-                    else if (Tg == (double)0xff)
+                    else if (Tg == 0xff)
                         str = Resources.SonsorError;
-                    else if (Tg == (double)1)
+                    else if (Tg == 1)
                     {
                         double vt = (-40 + (double)Tg) * 1.8;
                         vt += 32;
                         str = vt.ToString("F1") + Resources.PressureLower;
                     }
-                    else if ((double)1 < Tg && Tg <= (double)32)
+                    else if (1 < Tg && Tg <= 32)
                     {
                         double vt = (-40 + (double)Tg) * 1.8;
                         vt += 32;
                         str = string.Format("{0:F1}", vt);
                     }
-                    else if ((double)32 < Tg && Tg <= (double)160)
+                    else if (32 < Tg && Tg <= 160)
                     {
                         //-8 + (Tg - 32) * 0.5
                         double vt = (-8 + (double)(Tg - 32) * 0.5) * 1.8;
                         vt += 32;
                         str = string.Format("{0:F1}", vt);
                     }
-                    else if ((double)160 < Tg && Tg < (double)254)
+                    else if (160 < Tg && Tg < 254)
                     {
                         //56 + Tg - 160
                         double vt = 56;
@@ -131,28 +131,28 @@ namespace DataFrames
                 if (Tg1 != null)
                     if (Tg1 == 0.0)
                         str = Resources.NoSensor;
-                    else if (Tg1 == (double)0xff)
+                    else if (Tg1 == 0xff)
                         str = Resources.SonsorError;
-                    else if (Tg1 == (double)1)
+                    else if (Tg1 == 1)
                     {
                         double vt = -40;
                         vt += (double)(Tg1);
                         str = vt.ToString("F1") + Resources.PressureLower;
                     }
-                    else if ((double)1 < Tg1 && Tg1 <= (double)32)
+                    else if (1 < Tg1 && Tg1 <= 32)
                     {
                         double vt = -40; // number such as -17.3
                         vt += (double)Tg1;
                         str = string.Format("{0:F1}", vt);
                     }
-                    else if ((double)32 < Tg1 && Tg1 <= (double)160)
+                    else if (32 < Tg1 && Tg1 <= 160)
                     {
                         //-8 + (Tg1 - 32) * 0.5
                         double vt = -8;        // number such as -17.3
                         vt += (double)(Tg1 - 32) * 0.5;
                         str = string.Format("{0:F1}", vt);
                     }
-                    else if ((double)160 < Tg1 && Tg1 < (double)254)
+                    else if (160 < Tg1 && Tg1 < 254)
                     {
                         //56 + Tg1 - 160
                         double vt = 56;
@@ -180,23 +180,23 @@ namespace DataFrames
                 if (Tg1 != null)
                     if (Tg1 == 0.0)
                         str = Resources.NoSensor;
-                    else if (Tg1 == (double)0xff)
+                    else if (Tg1 == 0xff)
                         str = Resources.SonsorError;
-                    else if (Tg1 == (double)1)
+                    else if (Tg1 == 1)
                     {
                         double vt = -40;
                         vt = (-40 + (double)Tg1) * 1.8;
                         vt += 32;
                         str = vt.ToString("F1") + Resources.PressureLower;
                     }
-                    else if ((double)1 < Tg1 && Tg1 <= (double)32)
+                    else if (1 < Tg1 && Tg1 <= 32)
                     {
                         double vt = -40; // number such as -17.3
                         vt = (-40 + (double)Tg1) * 1.8;
                         vt += 32;
                         str = string.Format("{0:F1}", vt);
                     }
-                    else if ((double)32 < Tg1 && Tg1 <= (double)160)
+                    else if (32 < Tg1 && Tg1 <= 160)
                     {
                         //-8 + (Tg1 - 32) * 0.5
                         double vt = -8;        // number such as -17.3
@@ -204,7 +204,7 @@ namespace DataFrames
                         vt += 32;
                         str = string.Format("{0:F1}", vt);
                     }
-                    else if ((double)160 < Tg1 && Tg1 < (double)254)
+                    else if (160 < Tg1 && Tg1 < 254)
                     {
                         //56 + Tg1 - 160
                         double vt = 56;
@@ -254,28 +254,28 @@ namespace DataFrames
                 if (Tg2 != null)
                     if (Tg2 == 0.0)
                         str = Resources.NoSensor;
-                    else if (Tg2 == (double)0xff)
+                    else if (Tg2 == 0xff)
                         str = Resources.SonsorError;
-                    else if (Tg2 == (double)1)
+                    else if (Tg2 == 1)
                     {
                         double vt = -40;
                         vt += (double)(Tg2);
                         str = vt.ToString("F1") + Resources.PressureLower;
                     }
-                    else if ((double)1 < Tg2 && Tg2 <= (double)32)
+                    else if (1 < Tg2 && Tg2 <= 32)
                     {
                         double vt = -40; // number such as -17.3
                         vt += (double)Tg2;
                         str = string.Format("{0:F1}", vt);
                     }
-                    else if ((double)32 < Tg2 && Tg2 <= (double)160)
+                    else if (32 < Tg2 && Tg2 <= 160)
                     {
                         //-8 + (Tg2 - 32) * 0.5
                         double vt = -8;        // number such as -17.3
                         vt += (double)(Tg2 - 32) * 0.5;
                         str = string.Format("{0:F1}", vt);
                     }
-                    else if ((double)160 < Tg2 && Tg2 < (double)254)
+                    else if (160 < Tg2 && Tg2 < 254)
                     {
                         //56 + Tg2 - 160
                         double vt = 56;

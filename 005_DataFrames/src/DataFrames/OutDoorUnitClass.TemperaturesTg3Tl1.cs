@@ -55,7 +55,7 @@ namespace DataFrames
                 {
                     if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).TG3)
                     {
-                        if (((int)temperatureUnit) == 0)
+                        if (temperatureUnit == 0)
                         {
                             TemperatureValue = TG3_strval_C;
                         }
@@ -165,7 +165,7 @@ namespace DataFrames
                 {
                     if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).TL1)
                     {
-                        if (((int)temperatureUnit) == 0)
+                        if (temperatureUnit == 0)
                         {
                             TemperatureValue = TL1_strval_C;
                         }
@@ -275,7 +275,7 @@ namespace DataFrames
                 {
                     if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).TL2)
                     {
-                        if (((int)temperatureUnit) == 0)
+                        if (temperatureUnit == 0)
                         {
                             TemperatureValue = TL2_strval_C;
                         }

@@ -110,13 +110,13 @@ namespace DataFrames
                     else if (160 < Tl2 && Tl2 < 254)
                     {
                         double behind = 56;
-                        double frameValue = (behind + (double)Tl2.GetValueOrDefault() - (double)160) * 1.8 + 32;
+                        double frameValue = (behind + (double)Tl2.GetValueOrDefault() - 160) * 1.8 + 32;
                         val_str = frameValue.ToString("F1");
                     }
                     else
                     {
                         double behind = 56;
-                        double frameValue = (behind + (double)Tl2.GetValueOrDefault() - (double)160) * 1.8 + 32;
+                        double frameValue = (behind + (double)Tl2.GetValueOrDefault() - 160) * 1.8 + 32;
                         val_str = frameValue.ToString("F1") + Resources.PressureUpper;
                     }
                 }
@@ -142,7 +142,7 @@ namespace DataFrames
                 string val_str = "";
                 if (TypeCode.HasValue)
                 {
-                    bool isTL3 = ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).TL3;
+                    bool isTL3 = ModelSeriesType.Info(CheckTypeCode(TypeCode)).TL3;
                     if (isTL3)
                     {
                         if (temperatureUnit == TemperatureUnit.CELCIUS)
@@ -262,13 +262,13 @@ namespace DataFrames
                     else if (160 < Tl3 && Tl3 < 254)
                     {
                         double behind = 56;
-                        double frameValue = (behind + (double)Tl3.GetValueOrDefault() - (double)160) * 1.8 + 32;
+                        double frameValue = (behind + (double)Tl3.GetValueOrDefault() - 160) * 1.8 + 32;
                         val_str = frameValue.ToString("F1");
                     }
                     else
                     {
                         double behind = 56;
-                        double frameValue = (behind + (double)Tl3.GetValueOrDefault() - (double)160) * 1.8 + 32;
+                        double frameValue = (behind + (double)Tl3.GetValueOrDefault() - 160) * 1.8 + 32;
                         val_str = frameValue.ToString("F1") + Resources.PressureUpper;
                     }
                 }
@@ -292,7 +292,7 @@ namespace DataFrames
                 string val_str = "";
                 if (TypeCode.HasValue)
                 {
-                    bool isTL3 = ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).TS1;
+                    bool isTL3 = ModelSeriesType.Info(CheckTypeCode(TypeCode)).TS1;
                     if (isTL3)
                     {
                         if (temperatureUnit == TemperatureUnit.CELCIUS)

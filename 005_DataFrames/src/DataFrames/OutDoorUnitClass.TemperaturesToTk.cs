@@ -69,7 +69,7 @@ namespace DataFrames
                 string str_val = "";
                 if (TypeCode != null)
                 {
-                    if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).TK1)
+                    if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).TK1)
                     {
                         if (temperatureUnit == TemperatureUnit.CELCIUS)
                             str_val = TK1_strval_C;
@@ -150,7 +150,7 @@ namespace DataFrames
                 string str_val = "";
                 if (TypeCode != null)
                 {
-                    if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).TK2)
+                    if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).TK2)
                     {
                         if (temperatureUnit == TemperatureUnit.CELCIUS)
                             str_val = TK2_strval_C;

@@ -147,7 +147,7 @@ namespace DataFrames
                     {
                         double retDouble = 56;
                         retDouble = retDouble + (double)this.Tu;
-                        retDouble = retDouble - (double)160;
+                        retDouble = retDouble - 160;
                         str = retDouble.ToString("F1");
                     }
                 }
@@ -155,7 +155,7 @@ namespace DataFrames
                 {
                     double retDouble = 56;
                     retDouble = retDouble + (double)this.Tu;
-                    retDouble = retDouble - (double)160;
+                    retDouble = retDouble - 160;
                     str = retDouble.ToString("F1") + DataFrames.Properties.Resources.PressureUpper;
                 }
 
@@ -304,7 +304,7 @@ namespace DataFrames
                     {
                         double retDouble = 56;
                         retDouble = retDouble + (double)this.Th1;
-                        retDouble = retDouble - (double)160;
+                        retDouble = retDouble - 160;
                         str = retDouble.ToString("F1");
                     }
                 }
@@ -312,7 +312,7 @@ namespace DataFrames
                 {
                     double retDouble = 56;
                     retDouble = retDouble + (double)this.Th1;
-                    retDouble = retDouble - (double)160;
+                    retDouble = retDouble - 160;
                     str = retDouble.ToString("F1") + DataFrames.Properties.Resources.PressureUpper;
                 }
 
@@ -461,7 +461,7 @@ namespace DataFrames
                     {
                         double retDouble = 56;
                         retDouble = retDouble + (double)this.Th2;
-                        retDouble = retDouble - (double)160;
+                        retDouble = retDouble - 160;
                         str = retDouble.ToString("F1");
                     }
                 }
@@ -469,7 +469,7 @@ namespace DataFrames
                 {
                     double retDouble = 56;
                     retDouble = retDouble + (double)this.Th2;
-                    retDouble = retDouble - (double)160;
+                    retDouble = retDouble - 160;
                     str = retDouble.ToString("F1") + DataFrames.Properties.Resources.PressureUpper;
                 }
 

@@ -12,7 +12,7 @@ namespace DataFrames
 
                 if (TypeCode != null)
                 {
-                    if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode))
+                    if (ModelSeriesType.Info(CheckTypeCode(TypeCode))
                         .Comp_NUM == 1)
                     {
                         if (Sv41 != null)
@@ -33,7 +33,7 @@ namespace DataFrames
                 {
                     if (TypeCode != null)
                     {
-                        if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).Comp_NUM == 2)
+                        if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).Comp_NUM == 2)
                         {
                             if (Sv41 != null)
                             {
@@ -54,7 +54,7 @@ namespace DataFrames
                 {
                     if (TypeCode != null)
                     {
-                        if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).Comp_NUM == 2)
+                        if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).Comp_NUM == 2)
                         {
                             if (Sv41 != null)
                             {
@@ -76,7 +76,7 @@ namespace DataFrames
                 {
                     if (TypeCode != null)
                     {
-                        if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).Comp_NUM == 2)
+                        if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).Comp_NUM == 2)
                         {
                             if (Sv42 != null)
                             {
@@ -98,7 +98,7 @@ namespace DataFrames
                 {
                     if (TypeCode != null)
                     {
-                        if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).Comp_NUM == 2)
+                        if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).Comp_NUM == 2)
                         {
                             if (Sv42 != null)
                             {
@@ -120,7 +120,7 @@ namespace DataFrames
 
                 if (TypeCode != null)
                 {
-                    if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).SV5B)
+                    if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).SV5B)
                     {
                         if (Sv5B != null)
                         {
@@ -139,7 +139,7 @@ namespace DataFrames
 
                 if (TypeCode != null)
                 {
-                    if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).SV5B)
+                    if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).SV5B)
                     {
                         if (Sv5B != null)
                         {
@@ -161,7 +161,7 @@ namespace DataFrames
                 {
                     if (TypeCode != null)
                     {
-                        if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).SV2 == true)
+                        if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).SV2 == true)
                         {
                             if (Sv2 != null)
                             {
@@ -182,7 +182,7 @@ namespace DataFrames
                 {
                     if (TypeCode != null)
                     {
-                        if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).SV2 == true)
+                        if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).SV2 == true)
                         {
                             if (Sv2 != null)
                             {
@@ -204,7 +204,7 @@ namespace DataFrames
                 {
                     if (TypeCode != null)
                     {
-                        if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).SV6 == true)
+                        if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).SV6 == true)
                         {
                             if (Sv6 != null)
                             {
@@ -225,7 +225,7 @@ namespace DataFrames
                 {
                     if (TypeCode != null)
                     {
-                        if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).SV6 )
+                        if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).SV6 )
                         {
                             if (Sv6 != null)
                             {
@@ -247,7 +247,7 @@ namespace DataFrames
                 {
                     if (TypeCode != null)
                     {
-                        if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).SV7)
+                        if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).SV7)
                         {
                             if (Sv7 != null)
                             {
@@ -267,7 +267,7 @@ namespace DataFrames
 
                 if (TypeCode != null)
                 {
-                    if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).SV7)
+                    if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).SV7)
                     {
                         if (Sv7 != null)
                         {
@@ -287,7 +287,7 @@ namespace DataFrames
 
                 if (TypeCode != null)
                 {
-                    if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).Comp_NUM == 1)
+                    if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).Comp_NUM == 1)
                     {
                         if (Cmp1 != null)
                         {
@@ -314,7 +314,7 @@ namespace DataFrames
                 {
                     if (TypeCode != null)
                     {
-                        if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).Comp_NUM == 1)
+                        if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).Comp_NUM == 1)
                         {
                             if (Cmp1 != null)
                             {
@@ -336,7 +336,7 @@ namespace DataFrames
                 {
                     if (TypeCode != null)
                     {
-                        if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).Comp_NUM == 2)
+                        if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).Comp_NUM == 2)
                         {
                             if (Cmp1 != null)
                             {
@@ -357,7 +357,7 @@ namespace DataFrames
                 {
                     if (TypeCode != null)
                     {
-                        if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).Comp_NUM == 2)
+                        if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).Comp_NUM == 2)
                         {
                             if (Cmp1 != null)
                             {
@@ -379,7 +379,7 @@ namespace DataFrames
                 {
                     if (TypeCode != null)
                     {
-                        if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).Comp_NUM == 2)
+                        if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).Comp_NUM == 2)
                         {
                             if (Cmp2 != null)
                             {
@@ -400,7 +400,7 @@ namespace DataFrames
                 {
                     if (TypeCode != null)
                     {
-                        if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).Comp_NUM == 2)
+                        if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).Comp_NUM == 2)
                         {
                             if (Cmp2 != null)
                             {
@@ -422,7 +422,7 @@ namespace DataFrames
                 {
                     if (TypeCode != null)
                     {
-                        if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).Comp_NUM == 1)
+                        if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).Comp_NUM == 1)
                         {
                             if (Tk1 != null)
                             {
@@ -443,7 +443,7 @@ namespace DataFrames
                 {
                     if (TypeCode != null)
                     {
-                        if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).Comp_NUM == 1)
+                        if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).Comp_NUM == 1)
                         {
                             if (Tk1 != null)
                             {
@@ -465,7 +465,7 @@ namespace DataFrames
                 {
                     if (TypeCode != null)
                     {
-                        if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).Comp_NUM == 2)
+                        if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).Comp_NUM == 2)
                         {
                             if (Tk1 != null)
                             {
@@ -486,7 +486,7 @@ namespace DataFrames
                 {
                     if (TypeCode != null)
                     {
-                        if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).Comp_NUM == 2)
+                        if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).Comp_NUM == 2)
                         {
                             if (Tk1 != null)
                             {
@@ -508,7 +508,7 @@ namespace DataFrames
                 {
                     if (TypeCode != null)
                     {
-                        if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).Comp_NUM == 2)
+                        if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).Comp_NUM == 2)
                         {
                             if (Tk2 != null)
                             {
@@ -529,7 +529,7 @@ namespace DataFrames
                 {
                     if (TypeCode != null)
                     {
-                        if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).Comp_NUM == 2)
+                        if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).Comp_NUM == 2)
                         {
                             if (Tk2 != null)
                             {
@@ -570,7 +570,7 @@ namespace DataFrames
                 {
                     if (TypeCode != null)
                     {
-                        if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).Fan_NUM == 2)
+                        if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).Fan_NUM == 2)
                         {
                             result = "Fan1.png";
                         }
@@ -607,7 +607,7 @@ namespace DataFrames
 
                 if (TypeCode != null)
                 {
-                    if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).HeatExc_NUM == 2)
+                    if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).HeatExc_NUM == 2)
                     {
                         if (Pmv1 != null)
                         {
@@ -693,7 +693,7 @@ namespace DataFrames
 
                 if (TypeCode != null)
                 {
-                    if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).HeatExc_NUM == 2)
+                    if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).HeatExc_NUM == 2)
                     {
                         if (Pmv2 != null)
                         {
@@ -742,7 +742,7 @@ namespace DataFrames
                                     }
                                     else  //上記以外
                                     {
-                                        if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).SV5B)
+                                        if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).SV5B)
                                         {
                                             if (FourWay != null)
                                             {
@@ -798,7 +798,7 @@ namespace DataFrames
 
                 if (TypeCode != null)
                 {
-                    if (ModelSeriesType.Info((int?)CheckTypeCode(TypeCode)).HeatExc_NUM == 4)
+                    if (ModelSeriesType.Info(CheckTypeCode(TypeCode)).HeatExc_NUM == 4)
                     {
                         if (Pmv1 != null)
                         {

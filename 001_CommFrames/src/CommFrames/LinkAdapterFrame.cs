@@ -284,11 +284,11 @@ namespace CommFrames {
       ushort crc = 65535;
 
       for (int u = offset; u < offset + length; u++) {
-        crc ^= (ushort)data[u];
+        crc ^= data[u];
         for (int h = 0; h < 8; h++) {
-          if (((int)crc & 0x0001) == 1) {
+          if ((crc & 0x0001) == 1) {
             crc >>= 1;
-            crc ^= (ushort)0xa001;
+            crc ^= 0xa001;
           } else {
             crc >>= 1;
           }

@@ -30,7 +30,7 @@ namespace ServiceTool.WebActivation.Utils
         public void Serialize(string path, T graph)
         {
             using var fs = new FileStream(path, FileMode.Create, FileAccess.Write, FileShare.Read);
-            Serialize(fs, (object)graph);
+            Serialize(fs, graph);
         }
 
         public void Serialize(Stream serializationStream, object graph) => Serializer.Serialize(serializationStream, graph);

@@ -254,16 +254,16 @@ namespace LinkToolUv
                     }
                 }
 
-                unitdata.DNCode001 = unitdata.ReadVal001 = (int)readval[0].Value;
-                unitdata.DNCode002 = unitdata.ReadVal002 = (int)readval[1].Value;
-                unitdata.DNCode003 = unitdata.ReadVal003 = (int)readval[2].Value;
-                unitdata.DNCode004 = unitdata.ReadVal004 = (int)readval[3].Value;
-                unitdata.DNCode005 = unitdata.ReadVal005 = (int)readval[4].Value;
-                unitdata.DNCode006 = unitdata.ReadVal006 = (int)readval[5].Value;
-                unitdata.DNCode007 = unitdata.ReadVal007 = (int)readval[6].Value;
-                unitdata.DNCode008 = unitdata.ReadVal008 = (int)readval[7].Value;
-                unitdata.DNCode009 = unitdata.ReadVal009 = (int)readval[8].Value;
-                unitdata.DNCode010 = unitdata.ReadVal010 = (int)readval[9].Value;
+                unitdata.DNCode001 = unitdata.ReadVal001 = readval[0].Value;
+                unitdata.DNCode002 = unitdata.ReadVal002 = readval[1].Value;
+                unitdata.DNCode003 = unitdata.ReadVal003 = readval[2].Value;
+                unitdata.DNCode004 = unitdata.ReadVal004 = readval[3].Value;
+                unitdata.DNCode005 = unitdata.ReadVal005 = readval[4].Value;
+                unitdata.DNCode006 = unitdata.ReadVal006 = readval[5].Value;
+                unitdata.DNCode007 = unitdata.ReadVal007 = readval[6].Value;
+                unitdata.DNCode008 = unitdata.ReadVal008 = readval[7].Value;
+                unitdata.DNCode009 = unitdata.ReadVal009 = readval[8].Value;
+                unitdata.DNCode010 = unitdata.ReadVal010 = readval[9].Value;
 
             }
 
@@ -677,7 +677,7 @@ namespace LinkToolUv
                 {
                     case 7:
                         if (item.DNCode001 == null) { return; }
-                        CurrentValue = (int)item.DNCode001.Value;
+                        CurrentValue = item.DNCode001.Value;
                         if (DND_CODE_Check_1.IsChecked == true)
                         {
                             CheckState = true;
@@ -685,7 +685,7 @@ namespace LinkToolUv
                         break;
                     case 8:
                         if (item.DNCode002 == null) { return; }
-                        CurrentValue = (int)item.DNCode002.Value;
+                        CurrentValue = item.DNCode002.Value;
                         if (DND_CODE_Check_2.IsChecked == true)
                         {
                             CheckState = true;
@@ -693,7 +693,7 @@ namespace LinkToolUv
                         break;
                     case 9:
                         if (item.DNCode003 == null) { return; }
-                        CurrentValue = (int)item.DNCode003.Value;
+                        CurrentValue = item.DNCode003.Value;
                         if (DND_CODE_Check_3.IsChecked == true)
                         {
                             CheckState = true;
@@ -701,7 +701,7 @@ namespace LinkToolUv
                         break;
                     case 10:
                         if (item.DNCode004 == null) { return; }
-                        CurrentValue = (int)item.DNCode004.Value;
+                        CurrentValue = item.DNCode004.Value;
                         if (DND_CODE_Check_4.IsChecked == true)
                         {
                             CheckState = true;
@@ -709,7 +709,7 @@ namespace LinkToolUv
                         break;
                     case 11:
                         if (item.DNCode005 == null) { return; }
-                        CurrentValue = (int)item.DNCode005.Value;
+                        CurrentValue = item.DNCode005.Value;
                         if (DND_CODE_Check_5.IsChecked == true)
                         {
                             CheckState = true;
@@ -717,7 +717,7 @@ namespace LinkToolUv
                         break;
                     case 12:
                         if (item.DNCode006 == null) { return; }
-                        CurrentValue = (int)item.DNCode006.Value;
+                        CurrentValue = item.DNCode006.Value;
                         if (DND_CODE_Check_6.IsChecked == true)
                         {
                             CheckState = true;
@@ -725,7 +725,7 @@ namespace LinkToolUv
                         break;
                     case 13:
                         if (item.DNCode007 == null) { return; }
-                        CurrentValue = (int)item.DNCode007.Value;
+                        CurrentValue = item.DNCode007.Value;
                         if (DND_CODE_Check_7.IsChecked == true)
                         {
                             CheckState = true;
@@ -733,7 +733,7 @@ namespace LinkToolUv
                         break;
                     case 14:
                         if (item.DNCode008 == null) { return; }
-                        CurrentValue = (int)item.DNCode008.Value;
+                        CurrentValue = item.DNCode008.Value;
                         if (DND_CODE_Check_8.IsChecked == true)
                         {
                             CheckState = true;
@@ -741,7 +741,7 @@ namespace LinkToolUv
                         break;
                     case 15:
                         if (item.DNCode009 == null) { return; }
-                        CurrentValue = (int)item.DNCode009.Value;
+                        CurrentValue = item.DNCode009.Value;
                         if (DND_CODE_Check_9.IsChecked == true)
                         {
                             CheckState = true;
@@ -749,7 +749,7 @@ namespace LinkToolUv
                         break;
                     case 16:
                         if (item.DNCode010 == null) { return; }
-                        CurrentValue = (int)item.DNCode010.Value;
+                        CurrentValue = item.DNCode010.Value;
                         if (DND_CODE_Check_010.IsChecked == true)
                         {
                             CheckState = true;

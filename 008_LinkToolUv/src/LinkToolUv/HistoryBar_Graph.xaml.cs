@@ -138,8 +138,8 @@ namespace LinkToolUv
         {
             IntPtr hWnd = new WindowInteropHelper(this).Handle;
             const uint WM_NCLBUTTONDOWN = 0xA1;
-            IntPtr HTCAPTION = (IntPtr)2;
-            IntPtr NULL = (IntPtr)0;
+            IntPtr HTCAPTION = 2;
+            IntPtr NULL = 0;
             PostMessage(hWnd, WM_NCLBUTTONDOWN, HTCAPTION, NULL);
         }
 

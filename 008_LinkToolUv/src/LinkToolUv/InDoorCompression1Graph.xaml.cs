@@ -693,28 +693,28 @@ namespace LinkToolUv
             Y_MinSearch = 999;
             X_Search = 0;
 
-            for (int j = 0; j < (int)Plot_PMV.Series.Count; j++)
+            for (int j = 0; j < Plot_PMV.Series.Count; j++)
             {
 
                 if (!Plot_PMV.Series[j].Name.Contains("search"))
                 {
 
-                    for (int i = 0; i < ((OxyPlot.Wpf.LineSeries)Plot_PMV.Series[j]).Items.Count; i++)
+                    for (int i = 0; i < Plot_PMV.Series[j].Items.Count; i++)
                     {
-                        if (Y_MaxSearch < ((DataPoint)((OxyPlot.Wpf.LineSeries)Plot_PMV.Series[j]).Items[i]).Y)
+                        if (Y_MaxSearch < ((DataPoint)Plot_PMV.Series[j].Items[i]).Y)
                         {
-                            Y_MaxSearch = ((DataPoint)((OxyPlot.Wpf.LineSeries)Plot_PMV.Series[j]).Items[i]).Y;
+                            Y_MaxSearch = ((DataPoint)Plot_PMV.Series[j].Items[i]).Y;
                             if (m_cmnInfo._HistoryBar_Graph.Menu_Max.IsChecked)
                             {
-                                X_Search = ((DataPoint)((OxyPlot.Wpf.LineSeries)Plot_PMV.Series[j]).Items[i]).X;
+                                X_Search = ((DataPoint)Plot_PMV.Series[j].Items[i]).X;
                             }
                         }
-                        if (((DataPoint)((OxyPlot.Wpf.LineSeries)Plot_PMV.Series[j]).Items[i]).Y < Y_MinSearch)
+                        if (((DataPoint)Plot_PMV.Series[j].Items[i]).Y < Y_MinSearch)
                         {
-                            Y_MinSearch = ((DataPoint)((OxyPlot.Wpf.LineSeries)Plot_PMV.Series[j]).Items[i]).Y;
+                            Y_MinSearch = ((DataPoint)Plot_PMV.Series[j].Items[i]).Y;
                             if (m_cmnInfo._HistoryBar_Graph.Menu_Min.IsChecked)
                             {
-                                X_Search = ((DataPoint)((OxyPlot.Wpf.LineSeries)Plot_PMV.Series[j]).Items[i]).X;
+                                X_Search = ((DataPoint)Plot_PMV.Series[j].Items[i]).X;
                             }
                         }
 

@@ -81,7 +81,7 @@ namespace LinkToolUv
 
             Unit_select_open = m_cmnInfo._InDoorCompression1Graph.Unit_select;
             Unit_select0 = m_cmnInfo._InDoorCompression1Graph.Unit_select;
-            RecordMax = (int)m_cmnInfo._SystemConfigPage.UnitDataSet.Count;
+            RecordMax = m_cmnInfo._SystemConfigPage.UnitDataSet.Count;
             H_RecordNo_Textbox1.Text = m_cmnInfo._InDoorCompression1Graph.RecordNo_1.ToString();
             H_RecordNo_Textbox2.Text = m_cmnInfo._InDoorCompression1Graph.RecordNo_2.ToString();
             f_set = false;
@@ -383,17 +383,17 @@ namespace LinkToolUv
                                         m_cmnInfo._InDoorCompression1Graph.X_Status.InternalAxis.Zoom(Value_Min, Value_Max);
                                         if (double.TryParse(H_Divided_Textbox.Text, out num) && 0 < num)
                                         {
-                                            ((Axis)m_cmnInfo._InDoorCompression1Graph.X_PMV).MinorStep = num / 5;
-                                            ((Axis)m_cmnInfo._InDoorCompression1Graph.X_PMV).MajorStep = num;
-                                            ((Axis)m_cmnInfo._InDoorCompression1Graph.X_Status).MinorStep = num / 5;
-                                            ((Axis)m_cmnInfo._InDoorCompression1Graph.X_Status).MajorStep = num;
+                                            m_cmnInfo._InDoorCompression1Graph.X_PMV.MinorStep = num / 5;
+                                            m_cmnInfo._InDoorCompression1Graph.X_PMV.MajorStep = num;
+                                            m_cmnInfo._InDoorCompression1Graph.X_Status.MinorStep = num / 5;
+                                            m_cmnInfo._InDoorCompression1Graph.X_Status.MajorStep = num;
                                         }
                                         else
                                         {
-                                            ((Axis)m_cmnInfo._InDoorCompression1Graph.X_PMV).MinorStep = double.NaN;
-                                            ((Axis)m_cmnInfo._InDoorCompression1Graph.X_PMV).MajorStep = double.NaN;
-                                            ((Axis)m_cmnInfo._InDoorCompression1Graph.X_Status).MinorStep = double.NaN;
-                                            ((Axis)m_cmnInfo._InDoorCompression1Graph.X_Status).MajorStep = double.NaN;
+                                            m_cmnInfo._InDoorCompression1Graph.X_PMV.MinorStep = double.NaN;
+                                            m_cmnInfo._InDoorCompression1Graph.X_PMV.MajorStep = double.NaN;
+                                            m_cmnInfo._InDoorCompression1Graph.X_Status.MinorStep = double.NaN;
+                                            m_cmnInfo._InDoorCompression1Graph.X_Status.MajorStep = double.NaN;
                                         }
 
                                         num = double.NaN;
@@ -457,13 +457,13 @@ namespace LinkToolUv
                             m_cmnInfo._InDoorCompression1Graph.Y_Status.InternalAxis.Zoom(Value_Min, Value_Max);
                             if (double.TryParse(V_Divided_Textbox.Text, out num) && 0 < num)
                             {
-                                ((Axis)m_cmnInfo._InDoorCompression1Graph.Y_Status).MinorStep = num / 5;
-                                ((Axis)m_cmnInfo._InDoorCompression1Graph.Y_Status).MajorStep = num;
+                                m_cmnInfo._InDoorCompression1Graph.Y_Status.MinorStep = num / 5;
+                                m_cmnInfo._InDoorCompression1Graph.Y_Status.MajorStep = num;
                             }
                             else
                             {
-                                ((Axis)m_cmnInfo._InDoorCompression1Graph.Y_Status).MinorStep = double.NaN;
-                                ((Axis)m_cmnInfo._InDoorCompression1Graph.Y_Status).MajorStep = double.NaN;
+                                m_cmnInfo._InDoorCompression1Graph.Y_Status.MinorStep = double.NaN;
+                                m_cmnInfo._InDoorCompression1Graph.Y_Status.MajorStep = double.NaN;
                             }
                             num = double.NaN;
                         }
@@ -472,13 +472,13 @@ namespace LinkToolUv
                             m_cmnInfo._InDoorCompression1Graph.Y_PMV.InternalAxis.Zoom(Value_Min, Value_Max);
                             if (double.TryParse(V_Divided_Textbox.Text, out num) && 0 < num)
                             {
-                                ((Axis)m_cmnInfo._InDoorCompression1Graph.Y_PMV).MinorStep = num / 5;
-                                ((Axis)m_cmnInfo._InDoorCompression1Graph.Y_PMV).MajorStep = num;
+                                m_cmnInfo._InDoorCompression1Graph.Y_PMV.MinorStep = num / 5;
+                                m_cmnInfo._InDoorCompression1Graph.Y_PMV.MajorStep = num;
                             }
                             else
                             {
-                                ((Axis)m_cmnInfo._InDoorCompression1Graph.Y_PMV).MinorStep = double.NaN;
-                                ((Axis)m_cmnInfo._InDoorCompression1Graph.Y_PMV).MajorStep = double.NaN;
+                                m_cmnInfo._InDoorCompression1Graph.Y_PMV.MinorStep = double.NaN;
+                                m_cmnInfo._InDoorCompression1Graph.Y_PMV.MajorStep = double.NaN;
                             }
                             num = double.NaN;
                         }

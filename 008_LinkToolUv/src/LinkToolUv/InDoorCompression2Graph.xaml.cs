@@ -253,7 +253,7 @@ namespace LinkToolUv
             TimeSlider.Value = m_cmnInfo._HistoryBar.TimeSlider.Value;
 
             // Temperature labels
-            if ((int)m_cmnInfo.temperatureUnit == 0)
+            if (m_cmnInfo.temperatureUnit == 0)
             {
                 TAScale_1.Content = "16 to 32C";
                 TAScale_2.Content = "-5 to 35C";
@@ -326,7 +326,7 @@ namespace LinkToolUv
                 TA_8.Content = (32).ToString("F0");
             }
 
-            if ((int)m_cmnInfo.temperatureUnit == 0)
+            if (m_cmnInfo.temperatureUnit == 0)
             {
                 if (TAScale_1 != null && TAScale_1.IsChecked == true)
                 {
@@ -500,7 +500,7 @@ namespace LinkToolUv
                 CapaBar[i].Width = L_Graph.ActualWidth * b_data / 120;
 
                 double tmin_dummy, tmax_dummy;
-                if ((int)m_cmnInfo.temperatureUnit == 0)
+                if (m_cmnInfo.temperatureUnit == 0)
                 {
                     if (TAScale_1.IsChecked == true)
                     {
@@ -617,7 +617,7 @@ namespace LinkToolUv
                 InUnitTA_Label[i].Content = InUnitTA_Data[SelectID][i];
             }
 
-            if ((int)m_cmnInfo.temperatureUnit == 0)
+            if (m_cmnInfo.temperatureUnit == 0)
             {
                 TAScale_1.Content = "16 to 32C";
                 TAScale_2.Content = "-5 to 35C";

@@ -99,7 +99,7 @@ namespace LinkToolUv
             foreach (Plot _Plot in Plots.Skip(1))
             {
                 _Plot.Axes.First(_Axis => _Axis.Position == OxyPlot.Axes.AxisPosition.Left).LabelFormatter =
-                    (_Plot == Plot_FanMode) ? (Func<double, string>)FanModeLabel : (y => y == 0d ? "OFF" : y == 1d ? "ON" : "");
+                    (_Plot == Plot_FanMode) ? FanModeLabel : (y => y == 0d ? "OFF" : y == 1d ? "ON" : "");
             }
 
             // グラフ描画
@@ -180,7 +180,7 @@ namespace LinkToolUv
             CapaPoints.Add(new DataPoint(ts, _val));
 
             // 実運転モード 1:暖房 2:冷房 3:送風 4:ドライ 5:自動暖房 6:自動冷房
-            double? Mode(int no) => (_data.RealRun == null) ? (double?)null : ((_data.RealRun == no) ? 1 : 0);
+            double? Mode(int no) => (_data.RealRun == null) ? null : ((_data.RealRun == no) ? 1 : 0);
             StepAdd(Points_heat, ts, Mode(1));
             StepAdd(Points_cool, ts, Mode(2));
             StepAdd(Points_fan, ts, Mode(3));

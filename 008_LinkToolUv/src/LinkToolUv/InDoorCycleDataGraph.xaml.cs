@@ -214,8 +214,8 @@ namespace LinkToolUv
             // 室内機の情報
             InDoorUnitClass _data = m_cmnInfo._SystemConfigPage.UnitDataSet[DataNum].InDoorData_get(IndoorSelectedNo + 1);
 
-            PropertyInfo PT = typeof(InDoorUnitClass).GetProperty((string)DataList.Val_Name);
-            PropertyInfo Pst = typeof(InDoorUnitClass).GetProperty((string)DataList.Sta_Name);
+            PropertyInfo PT = typeof(InDoorUnitClass).GetProperty(DataList.Val_Name);
+            PropertyInfo Pst = typeof(InDoorUnitClass).GetProperty(DataList.Sta_Name);
 
             // 変数値が有効値であれば…
             if (PT.GetValue(_data) != null)

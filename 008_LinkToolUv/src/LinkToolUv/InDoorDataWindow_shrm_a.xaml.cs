@@ -330,7 +330,7 @@ namespace LinkToolUv
                     F_InDoorGraph1 = false;
                     aButton.IsEnabled = false;
                     m_cmnInfo._InDoorCycleDataGraph = new InDoorCycleDataGraph();
-                    m_cmnInfo._InDoorCycleDataGraph.Owner = (Window)m_cmnInfo._TopWindow;
+                    m_cmnInfo._InDoorCycleDataGraph.Owner = m_cmnInfo._TopWindow;
                     m_cmnInfo._InDoorCycleDataGraph.Show();
                 }
                 if (InUnitdata_Control_CheckBox.IsChecked == true)
@@ -338,7 +338,7 @@ namespace LinkToolUv
                     F_InDoorGraph2 = false;
                     aButton.IsEnabled = false;
                     m_cmnInfo._InDoorControlDataGraph = new InDoorControlDataGraph();
-                    m_cmnInfo._InDoorControlDataGraph.Owner = (Window)m_cmnInfo._TopWindow;
+                    m_cmnInfo._InDoorControlDataGraph.Owner = m_cmnInfo._TopWindow;
                     m_cmnInfo._InDoorControlDataGraph.Show();
                 }
                 if (InUnitdata_Comparison1_CheckBox.IsChecked == true)
@@ -346,7 +346,7 @@ namespace LinkToolUv
                     F_InDoorGraph1 = false;
                     aButton.IsEnabled = false;
                     m_cmnInfo._InDoorCompression1Graph = new InDoorCompression1Graph();
-                    m_cmnInfo._InDoorCompression1Graph.Owner = (Window)m_cmnInfo._TopWindow;
+                    m_cmnInfo._InDoorCompression1Graph.Owner = m_cmnInfo._TopWindow;
                     m_cmnInfo._InDoorCompression1Graph.Show();
                 }
                 if (InUnitdata_Comparison2_CheckBox.IsChecked == true)
@@ -354,7 +354,7 @@ namespace LinkToolUv
                     F_InDoorGraph1 = false;
                     aButton.IsEnabled = false;
                     m_cmnInfo._InDoorCompression2Graph = new InDoorCompression2Graph();
-                    m_cmnInfo._InDoorCompression2Graph.Owner = (Window)m_cmnInfo._TopWindow;
+                    m_cmnInfo._InDoorCompression2Graph.Owner = m_cmnInfo._TopWindow;
                     m_cmnInfo._InDoorCompression2Graph.Show();
                 }
                 if (InUnitdata_HWM_CheckBox.IsChecked == true)
@@ -362,7 +362,7 @@ namespace LinkToolUv
                     F_InDoorGraph1 = false;
                     aButton.IsEnabled = false;
                     m_cmnInfo._InDoorHwmGraph = new InDoorHwmGraph();
-                    m_cmnInfo._InDoorHwmGraph.Owner = (Window)m_cmnInfo._TopWindow;
+                    m_cmnInfo._InDoorHwmGraph.Owner = m_cmnInfo._TopWindow;
                     m_cmnInfo._InDoorHwmGraph.Show();
                 }
             }
@@ -372,7 +372,7 @@ namespace LinkToolUv
         {
             if(m_cmnInfo.Region == "NA")
             {
-                if((int)m_cmnInfo.capacityWeightUnit == 0)
+                if(m_cmnInfo.capacityWeightUnit == 0)
                 {
                     HPLabel.Content = Properties.Resources.UI04_0024;
                 }

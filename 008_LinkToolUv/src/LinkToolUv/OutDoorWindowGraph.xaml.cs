@@ -475,11 +475,11 @@ namespace LinkToolUv
             {
                 if (Udata.EstimatedCapacity != null)
                 {
-                    uint Data = (uint)((UInt32)Udata.EstimatedCapacity);
+                    uint Data = (UInt32)Udata.EstimatedCapacity;
 
                     uint s = (Data & 0xFF000000) >> 24 | (Data & 0x00FF0000) >> 8
                         | ((Data & 0x0000FF00) << 8) | ((Data & 0x000000FF) << 24);
-                    Data_org = Math.Round((double)s / (double)1000, 1);
+                    Data_org = Math.Round(s / (double)1000, 1);
                 }
                 else
                 {
@@ -490,7 +490,7 @@ namespace LinkToolUv
             {
                 if (Udata.Eer != null)
                 {
-                    Data_org = Math.Round(((double)Udata.Eer / (double)10), 1);
+                    Data_org = Math.Round(((double)Udata.Eer / 10), 1);
                 }
                 else
                 {
@@ -791,7 +791,7 @@ namespace LinkToolUv
 
                 G_His = true;
                 m_cmnInfo._HistoryBar_Graph = new HistoryBar_Graph();
-                m_cmnInfo._HistoryBar_Graph.Owner = (Window)m_cmnInfo._TopWindow;
+                m_cmnInfo._HistoryBar_Graph.Owner = m_cmnInfo._TopWindow;
                 m_cmnInfo._HistoryBar_Graph.Show();
             }
         }

@@ -34,7 +34,7 @@ namespace LinkToolUv
                 //=============LogDBのDBファイル名クリア===========
                 model.CreateDataRun = false;
                 model.NewLogDBFile = null;
-                model.NewLogDBSeqNO = (long)0;
+                model.NewLogDBSeqNO = 0;
                 //=============LogDBのDBファイル名クリア===========
                 if (m_cmnInfo.LoadFilePath == null)
                 {
@@ -252,7 +252,7 @@ namespace LinkToolUv
                                         InData.Run = (byte)(values1_i[i_row++, 2 + i_col].ToString() == "ON" ? 1 : 0);
                                         InData.RealTher = (byte)(values1_i[i_row++, 2 + i_col].ToString() == "ON" ? 1 : 0);
                                         InData.Fan = byte.Parse(values1_i[i_row++, 2 + i_col].ToString());
-                                        InData.Pmv = (ushort)byte.Parse(values1_i[i_row++, 2 + i_col].ToString());
+                                        InData.Pmv = byte.Parse(values1_i[i_row++, 2 + i_col].ToString());
                                         InData.TC2temp = byte.Parse(values1_i[i_row++, 2 + i_col].ToString());
                                         InData.TCJtemp = byte.Parse(values1_i[i_row++, 2 + i_col].ToString());
                                         InData.TC1temp = byte.Parse(values1_i[i_row++, 2 + i_col].ToString());
@@ -498,7 +498,7 @@ namespace LinkToolUv
                                         InData.Run = (byte)(values1_i[i_row++, 2 + i_col].ToString() == "ON" ? 1 : 0);
                                         InData.RealTher = (byte)(values1_i[i_row++, 2 + i_col].ToString() == "ON" ? 1 : 0);
                                         InData.Fan = byte.Parse(values1_i[i_row++, 2 + i_col].ToString());
-                                        InData.Pmv = (ushort)byte.Parse(values1_i[i_row++, 2 + i_col].ToString());
+                                        InData.Pmv = byte.Parse(values1_i[i_row++, 2 + i_col].ToString());
                                         InData.TC2temp = byte.Parse(values1_i[i_row++, 2 + i_col].ToString());
                                         InData.TCJtemp = byte.Parse(values1_i[i_row++, 2 + i_col].ToString());
                                         InData.TC1temp = byte.Parse(values1_i[i_row++, 2 + i_col].ToString());
@@ -603,7 +603,7 @@ namespace LinkToolUv
                 //=============LogDBを開かない状態であるため，DBファイル名クリア===========
                 model.CreateDataRun = true;
                 model.NewLogDBFile = null;
-                model.NewLogDBSeqNO = (long)0; ///< 開いているLogDBのファイル名が未設定であることを示すフラグ
+                model.NewLogDBSeqNO = 0; ///< 開いているLogDBのファイル名が未設定であることを示すフラグ
                                                //=============LogDBを開かない状態であるため，DBファイル名クリア===========
                 m_cmnInfo.DisplaySpan = 0.0;
                 CreateDataVM.DataDefinitionDb = m_cmnInfo.DataDefinitionDBPath;
@@ -654,7 +654,7 @@ namespace LinkToolUv
                     //1011【OP対応】Fi-Fc対応×HD202実施時 LINEADDRESSの表示処理を追加
                     try
                     {
-                        OutUnitTotal.LineAddr = UnitDataSet[0].OutDoorData_get((int)1).LINEADDRESS_strval;
+                        OutUnitTotal.LineAddr = UnitDataSet[0].OutDoorData_get(1).LINEADDRESS_strval;
                     }
                     catch (System.Exception)
                     {

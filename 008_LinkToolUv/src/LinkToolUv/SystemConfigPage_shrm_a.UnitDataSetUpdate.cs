@@ -105,7 +105,7 @@ namespace LinkToolUv {
                             }
                             if (outDoorUnitNo.HasValue) {
                                 OutDoorUnitClass unitOutDoorBase = ((OutDoorUnitClass)outDoorUnitFrameList.get()[outDoorListIndex]).DeepClone();
-                                OutDoorUnitClass unitOutDoor = (OutDoorUnitClass)unitStatus.OutDoorData_get((int)outDoorUnitNo).DeepClone();
+                                OutDoorUnitClass unitOutDoor = unitStatus.OutDoorData_get((int)outDoorUnitNo).DeepClone();
                                 UpdateOutDoorUnit(unitOutDoor, unitOutDoorBase);
                                 if ((int)outDoorUnitNo != 1) {
                      // 室外ユニット番号01以外は、DRIVE MODE/STAR PRIO/DEFROST GRDを今のとの値で上書きする
@@ -260,7 +260,7 @@ namespace LinkToolUv {
                     }
                     if (outDoorUnitNo.HasValue) {
                         OutDoorUnitClass unitOutDoorBase = ((OutDoorUnitClass)outDoorUnitFrameList.get()[outDoorListIndex]).DeepClone();
-                        OutDoorUnitClass unitOutDoor = (OutDoorUnitClass)unitStatus.OutDoorData_get((int)outDoorUnitNo).DeepClone();
+                        OutDoorUnitClass unitOutDoor = unitStatus.OutDoorData_get((int)outDoorUnitNo).DeepClone();
                         UpdateOutDoorUnit(unitOutDoor, unitOutDoorBase);
                         if ((int)outDoorUnitNo != 1) {
                             // 室外ユニット番号01以外は、DRIVE MODE/STAR PRIO/DEFROST GRDを今のとの値で上書きする

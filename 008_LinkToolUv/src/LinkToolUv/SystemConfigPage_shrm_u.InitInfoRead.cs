@@ -268,7 +268,7 @@ namespace LinkToolUv
                                         idu.Run = (byte)(objsIData[u++, 2 + i].ToString() == "ON" ? 1 : 0);
                                         idu.RealTher = (byte)(objsIData[u++, 2 + i].ToString() == "ON" ? 1 : 0);
                                         idu.Fan = byte.Parse(objsIData[u++, 2 + i].ToString());
-                                        idu.Pmv = (UInt16)(byte.Parse(objsIData[u++, 2 + i].ToString()));
+                                        idu.Pmv = byte.Parse(objsIData[u++, 2 + i].ToString());
 
                                         idu.TC2temp = byte.Parse(objsIData[u++, 2 + i].ToString());
                                         idu.TCJtemp = byte.Parse(objsIData[u++, 2 + i].ToString());
@@ -537,7 +537,7 @@ namespace LinkToolUv
                                         idu.Run = (byte)(objsIData[u++, 2 + i].ToString() == "ON" ? 1 : 0);
                                         idu.RealTher = (byte)(objsIData[u++, 2 + i].ToString() == "ON" ? 1 : 0);
                                         idu.Fan = byte.Parse(objsIData[u++, 2 + i].ToString());
-                                        idu.Pmv = (UInt16)(byte.Parse(objsIData[u++, 2 + i].ToString()));
+                                        idu.Pmv = byte.Parse(objsIData[u++, 2 + i].ToString());
 
                                         idu.TC2temp = byte.Parse(objsIData[u++, 2 + i].ToString());
                                         idu.TCJtemp = byte.Parse(objsIData[u++, 2 + i].ToString());

@@ -124,7 +124,7 @@ namespace LinkToolUv
                                 if (no.HasValue)
                                 {
                                     DataFrames.OutDoorUnitClass outDoorData = preDataUnit.OutDoorData_get(no.Value).DeepClone();
-                                    DataFrames.OutDoorUnitClass frame = ((DataFrames.Frame)outDoorUnitFrameList.@get()[od_index]).DeepClone() as DataFrames.OutDoorUnitClass;
+                                    DataFrames.OutDoorUnitClass frame = outDoorUnitFrameList.@get()[od_index].DeepClone() as DataFrames.OutDoorUnitClass;
                                     UpdateOutDoorUnit(outDoorData, frame);
                                     if (no.Value != 1)
                                     {
@@ -186,7 +186,7 @@ namespace LinkToolUv
                                 if (no2.HasValue)
                                 {
                                     DataFrames.InDoorUnitClass inDoorData = preDataUnit.InDoorData_get(no2.Value).DeepClone();
-                                    DataFrames.InDoorUnitClass frame2 = ((DataFrames.Frame)inDoorUnitFrameList.@get()[id_index]).DeepClone() as DataFrames.InDoorUnitClass;
+                                    DataFrames.InDoorUnitClass frame2 = inDoorUnitFrameList.@get()[id_index].DeepClone() as DataFrames.InDoorUnitClass;
                                     UpdateInDoorUnit(inDoorData, frame2);
 
                                     if (preDataUnit.OutDoorData_get(1).IsValid == true)
@@ -330,7 +330,7 @@ namespace LinkToolUv
                         if (no.HasValue)
                         {
                             DataFrames.OutDoorUnitClass outDoorData = preDataUnit.OutDoorData_get(no.Value).DeepClone();
-                            DataFrames.OutDoorUnitClass frame = ((DataFrames.Frame)outDoorUnitFrameList.@get()[od_index]).DeepClone() as DataFrames.OutDoorUnitClass;
+                            DataFrames.OutDoorUnitClass frame = outDoorUnitFrameList.@get()[od_index].DeepClone() as DataFrames.OutDoorUnitClass;
                             UpdateOutDoorUnit(outDoorData, frame); //室外情報更新
                             if (no.Value != 1)
                             {
@@ -344,7 +344,7 @@ namespace LinkToolUv
                         else
                         {
                             DataFrames.OutDoorUnitClass connectData = preDataUnit.OutDoorData_get(1).DeepClone();
-                            DataFrames.OutDoorUnitClass frame2 = ((DataFrames.Frame)outDoorUnitFrameList.@get()[od_index]).DeepClone() as DataFrames.OutDoorUnitClass;
+                            DataFrames.OutDoorUnitClass frame2 = outDoorUnitFrameList.@get()[od_index].DeepClone() as DataFrames.OutDoorUnitClass;
                             connectData.Connect = frame2.Connect;
                             preDataUnit.OutDoorData_set(connectData);
                         }
@@ -404,7 +404,7 @@ namespace LinkToolUv
                         if (no2.HasValue && no2.Value != -1)
                         {
                             DataFrames.InDoorUnitClass inDoorData = preDataUnit.InDoorData_get(no2.Value).DeepClone();
-                            DataFrames.InDoorUnitClass frame = ((DataFrames.Frame)inDoorUnitFrameList.@get()[id_index]).DeepClone() as DataFrames.InDoorUnitClass;
+                            DataFrames.InDoorUnitClass frame = inDoorUnitFrameList.@get()[id_index].DeepClone() as DataFrames.InDoorUnitClass;
                             UpdateInDoorUnit(inDoorData, frame); //室内情報更新
 
                             if (preDataUnit.OutDoorData_get(1).IsValid == true)

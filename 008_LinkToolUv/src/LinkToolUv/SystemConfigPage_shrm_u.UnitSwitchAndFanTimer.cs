@@ -141,7 +141,7 @@ namespace LinkToolUv
                     TimeSpan timeSpan = DateTime.Now - autostart;
                     if (1 < timeSpan.TotalSeconds)
                     {
-                        this.Dispatcher.Invoke((Action)(() =>
+                        this.Dispatcher.Invoke(() =>
                         {
                             if (InUnitSlider.Value == InUnitSlider.Maximum)
                             {
@@ -152,7 +152,7 @@ namespace LinkToolUv
                                 InUnitSlider.Value = InUnitSlider.Value + 1;
                             }
                             autostart = DateTime.Now;
-                        }));
+                        });
                     }
                 }
             }
@@ -212,7 +212,7 @@ namespace LinkToolUv
             if (SelectedInUnitId > 0)
             {
                 byte? data = UnitDataSet[SelectedId].InDoorData_get(SelectedInUnitId).Fan;
-                outDoorFanData = data == null ? (double?)null : (double)data;
+                outDoorFanData = data == null ? null : (double)data;
             }
             outDoorFanData = outDoorFanData ?? 0;
             switch ((int)outDoorFanData)

@@ -288,7 +288,7 @@ namespace LinkToolUv
                                         inunit.Run = (byte)(getvalue2[step++, 2 + idx].ToString() == "ON" ? 0x01 : 0x00);//内部機器運転ON/OFF
                                         inunit.RealTher = (byte)(getvalue2[step++, 2 + idx].ToString() == "ON" ? 0x01 : 0x00);//内部機器サーモON/OFF
                                         inunit.Fan = Byte.Parse(getvalue2[step++, 2 + idx].ToString());//内部機器風量
-                                        inunit.Pmv = (ushort)Byte.Parse(getvalue2[step++, 2 + idx].ToString());//内部機器PMV
+                                        inunit.Pmv = Byte.Parse(getvalue2[step++, 2 + idx].ToString());//内部機器PMV
                                         inunit.TC2temp = Byte.Parse(getvalue2[step++, 2 + idx].ToString());//内部機器TC2温度
                                         inunit.TCJtemp = Byte.Parse(getvalue2[step++, 2 + idx].ToString());//内部機器TCJ温度
                                         inunit.TC1temp = Byte.Parse(getvalue2[step++, 2 + idx].ToString());//内部機器TC1温度
@@ -544,7 +544,7 @@ namespace LinkToolUv
                                         inunit.Run = (byte)(getvalue2[step++, 2 + idx].ToString() == "ON" ? 0x01 : 0x00);//内部機器運転ON/OFF
                                         inunit.RealTher = (byte)(getvalue2[step++, 2 + idx].ToString() == "ON" ? 0x01 : 0x00);//内部機器サーモON/OFF
                                         inunit.Fan = Byte.Parse(getvalue2[step++, 2 + idx].ToString());//内部機器風量
-                                        inunit.Pmv = (ushort)Byte.Parse(getvalue2[step++, 2 + idx].ToString());//内部機器PMV
+                                        inunit.Pmv = Byte.Parse(getvalue2[step++, 2 + idx].ToString());//内部機器PMV
                                         inunit.TC2temp = Byte.Parse(getvalue2[step++, 2 + idx].ToString());//内部機器TC2温度
                                         inunit.TCJtemp = Byte.Parse(getvalue2[step++, 2 + idx].ToString());//内部機器TCJ温度
                                         inunit.TC1temp = Byte.Parse(getvalue2[step++, 2 + idx].ToString());//内部機器TC1温度

@@ -1247,13 +1247,13 @@ namespace LinkToolUv
                         Background = Brushes.Transparent,
                         HorizontalAlignment = HorizontalAlignment.Left
                     });
-                    this.CycleOutUnit128_V.Children.Add((UIElement)stackPanelList[stackPanelList.Count - 1]);
+                    this.CycleOutUnit128_V.Children.Add(stackPanelList[stackPanelList.Count - 1]);
                     Grid element1 = new Grid()
                     {
                         Height = 150.0,
                         Margin = new Thickness(5.0, 0.0, 0.0, 0.0)
                     };
-                    stackPanelList[index / 5].Children.Add((UIElement)element1);
+                    stackPanelList[index / 5].Children.Add(element1);
                     Image element2 = new Image()
                     {
                         Height = 150.0,
@@ -1277,9 +1277,9 @@ namespace LinkToolUv
                         in_bind3.Path = new PropertyPath("TAB2_PIPE_L_Image");
                     }
                     element2.SetBinding(Image.SourceProperty, in_bind3);
-                    element1.Children.Add((UIElement)element2);
+                    element1.Children.Add(element2);
                 }
-                stackPanelList[index / 5].Children.Add((UIElement)list1[index]);
+                stackPanelList[index / 5].Children.Add(list1[index]);
                 this.Tab2_In_Base_Image.Add(new Image()
                 {
                     Height = 150.0,
@@ -1295,7 +1295,7 @@ namespace LinkToolUv
                 tab2_in_base_image_bind.Mode = BindingMode.OneWay;
                 tab2_in_base_image_bind.Path = new PropertyPath("TAB2_BASE_Image");
                 this.Tab2_In_Base_Image[index].SetBinding(Image.SourceProperty, tab2_in_base_image_bind);
-                list1[index].Children.Add((UIElement)this.Tab2_In_Base_Image[index]);
+                list1[index].Children.Add(this.Tab2_In_Base_Image[index]);
                 this.Tab2_In_Unit_Image.Add(new Image()
                 {
                     Height = 150.0,
@@ -1310,7 +1310,7 @@ namespace LinkToolUv
                 tab2_in_unit_image_bind.Mode = BindingMode.OneWay;
                 tab2_in_unit_image_bind.Path = new PropertyPath("TAB2_InUnit_Image");
                 this.Tab2_In_Unit_Image[index].SetBinding(Image.SourceProperty, tab2_in_unit_image_bind);
-                list1[index].Children.Add((UIElement)this.Tab2_In_Unit_Image[index]);
+                list1[index].Children.Add(this.Tab2_In_Unit_Image[index]);
 
                 this.Tab2_In_No.Add(new Label()
                 {
@@ -1319,7 +1319,7 @@ namespace LinkToolUv
                     FontSize = 10.0,
                     FontWeight = FontWeights.Bold
                 });
-                list1[index].Children.Add((UIElement)this.Tab2_In_No[index]);
+                list1[index].Children.Add(this.Tab2_In_No[index]);
                 Binding tab2_In_No_bind = new Binding();
                 tab2_In_No_bind.Source = this.BindInUnitCycleInfoList[index];
                 tab2_In_No_bind.Path = new PropertyPath("INUNITNUM");
@@ -1327,8 +1327,8 @@ namespace LinkToolUv
                 this.Tab2_In_No[index].SetBinding(Label.VisibilityProperty, tab2_In_No_bind);
                 this.Tab2_In_No_Num.Add(new Label()
                 {
-                    Content = (object)("No." + UnitDataSet[SelectedId].InDoorData_get(index+1).No.ToString())
-                    
+                    Content = "No." + UnitDataSet[SelectedId].InDoorData_get(index + 1).No.ToString()
+
                 });
                 this.Tab2_In_No[index].Content = this.Tab2_In_No_Num[index].Content;
 
@@ -1339,7 +1339,7 @@ namespace LinkToolUv
                     FontSize = 10.0,
                     FontWeight = FontWeights.Bold
                 });
-                list1[index].Children.Add((UIElement)this.Tab2_In_KindInfo[index]);
+                list1[index].Children.Add(this.Tab2_In_KindInfo[index]);
                 this.Tab2_In_KindInfo[index].SetBinding(Label.VisibilityProperty, tab2_In_No_bind);
                 this.Tab2_In_KindInfo_Num.Add(new Label());
 
@@ -1357,7 +1357,7 @@ namespace LinkToolUv
                     FontSize = 10.0,
                     FontWeight = FontWeights.Bold
                 });
-                list1[index].Children.Add((UIElement)this.Tab2_In_TypeInfo[index]);
+                list1[index].Children.Add(this.Tab2_In_TypeInfo[index]);
                 this.Tab2_In_TypeInfo[index].SetBinding(Label.VisibilityProperty, tab2_In_No_bind);
                 this.Tab2_In_TypeInfo_Num.Add(new Label());
 
@@ -1376,7 +1376,7 @@ namespace LinkToolUv
                     FontWeight = FontWeights.Bold,
                     HorizontalContentAlignment = HorizontalAlignment.Right
                 });
-                list1[index].Children.Add((UIElement)this.Tab2_In_PMV[index]);
+                list1[index].Children.Add(this.Tab2_In_PMV[index]);
                 this.Tab2_In_PMV[index].SetBinding(Label.VisibilityProperty, tab2_In_No_bind);
                 this.Tab2_In_PMV_Num.Add(new Label());
 
@@ -1395,7 +1395,7 @@ namespace LinkToolUv
                     FontSize = 10.0,
                     FontWeight = FontWeights.Bold
                 });
-                list1[index].Children.Add((UIElement)this.Tab2_In_TC1[index]);
+                list1[index].Children.Add(this.Tab2_In_TC1[index]);
                 this.Tab2_In_TC1[index].SetBinding(Label.VisibilityProperty, tab2_In_No_bind);
                 this.Tab2_In_TC1_Num.Add(new Label());
 
@@ -1414,7 +1414,7 @@ namespace LinkToolUv
                     FontWeight = FontWeights.Bold,
                     HorizontalContentAlignment = HorizontalAlignment.Right
                 });
-                list1[index].Children.Add((UIElement)this.Tab2_In_TC2[index]);
+                list1[index].Children.Add(this.Tab2_In_TC2[index]);
                 this.Tab2_In_TC2[index].SetBinding(Label.VisibilityProperty, tab2_In_No_bind);
                 this.Tab2_In_TC2_Num.Add(new Label());
 
@@ -1433,7 +1433,7 @@ namespace LinkToolUv
                     FontWeight = FontWeights.Bold,
                     HorizontalContentAlignment = HorizontalAlignment.Right
                 });
-                list1[index].Children.Add((UIElement)this.Tab2_In_TCJ[index]);
+                list1[index].Children.Add(this.Tab2_In_TCJ[index]);
                 this.Tab2_In_TCJ[index].SetBinding(Label.VisibilityProperty, tab2_In_No_bind);
                 this.Tab2_In_TCJ_Num.Add(new Label());
 
@@ -1451,7 +1451,7 @@ namespace LinkToolUv
                     FontSize = 10.0,
                     FontWeight = FontWeights.Bold
                 });
-                list1[index].Children.Add((UIElement)this.Tab2_In_TA[index]);
+                list1[index].Children.Add(this.Tab2_In_TA[index]);
                 this.Tab2_In_TA[index].SetBinding(Label.VisibilityProperty, tab2_In_No_bind);
                 this.Tab2_In_TA_Num.Add(new Label());
 
@@ -1469,7 +1469,7 @@ namespace LinkToolUv
                     FontSize = 10.0,
                     FontWeight = FontWeights.Bold
                 });
-                list1[index].Children.Add((UIElement)this.Tab2_In_TF[index]);
+                list1[index].Children.Add(this.Tab2_In_TF[index]);
                 this.Tab2_In_TF[index].SetBinding(Label.VisibilityProperty, tab2_In_No_bind);
                 this.Tab2_In_TF_Num.Add(new Label());
 
@@ -1487,7 +1487,7 @@ namespace LinkToolUv
                     FontSize = 10.0,
                     FontWeight = FontWeights.Bold
                 });
-                list1[index].Children.Add((UIElement)this.Tab2_In_HP[index]);
+                list1[index].Children.Add(this.Tab2_In_HP[index]);
                 this.Tab2_In_HP[index].SetBinding(Label.VisibilityProperty, tab2_In_No_bind);
                 this.Tab2_In_HP_Num.Add(new Label());
 
@@ -1505,7 +1505,7 @@ namespace LinkToolUv
                     FontSize = 10.0,
                     FontWeight = FontWeights.Bold
                 });
-                list1[index].Children.Add((UIElement)this.Tab2_In_Fan[index]);
+                list1[index].Children.Add(this.Tab2_In_Fan[index]);
                 this.Tab2_In_Fan[index].SetBinding(Label.VisibilityProperty, tab2_In_No_bind);
                 this.Tab2_In_Fan_Num.Add(new Label());
 
@@ -1523,7 +1523,7 @@ namespace LinkToolUv
                     FontSize = 10.0,
                     FontWeight = FontWeights.Bold
                 });
-                list1[index].Children.Add((UIElement)this.Tab2_In_OpeReq[index]);
+                list1[index].Children.Add(this.Tab2_In_OpeReq[index]);
                 this.Tab2_In_OpeReq[index].SetBinding(Label.VisibilityProperty, tab2_In_No_bind);
                 this.Tab2_In_Ope_Num.Add(new Label());
 
@@ -1540,7 +1540,7 @@ namespace LinkToolUv
                 Tab2_In_Req_Num_Bind.Mode = BindingMode.OneWay;
                 this.Tab2_In_Req_Num[index].SetBinding(Label.ContentProperty, Tab2_In_Req_Num_Bind);
 
-                this.Tab2_In_OpeReq[index].Content = (object)(this.Tab2_In_Ope_Num[index].Content?.ToString() + " " + this.Tab2_In_Req_Num[index].Content?.ToString());
+                this.Tab2_In_OpeReq[index].Content = this.Tab2_In_Ope_Num[index].Content?.ToString() + " " + this.Tab2_In_Req_Num[index].Content?.ToString();
 
                 this.Tab2_In_Button.Add(new ToggleButton()
                 {
@@ -1549,7 +1549,7 @@ namespace LinkToolUv
                     Tag = index.ToString()
                 });
 
-                list1[index].Children.Add((UIElement)this.Tab2_In_Button[index]);
+                list1[index].Children.Add(this.Tab2_In_Button[index]);
                 this.Tab2_In_Button[index].Click += InUnitClick;
             }
             #endregion

@@ -104,7 +104,7 @@ namespace LinkToolUv
                     }
                     else
                     {
-                        unitDataSet.Add((UnitStatusClass)unitDataSet[unitDataSet.Count - 1].DeepClone());
+                        unitDataSet.Add(unitDataSet[unitDataSet.Count - 1].DeepClone());
                     }
                     UnitStatusClass unitStatus = unitDataSet[unitDataSet.Count - 1];
                     unitDataSet[unitDataSet.Count - 1].Time = nextSaveTime.AddMinutes(displaySpanTime);
@@ -142,7 +142,7 @@ namespace LinkToolUv
 
                             if (outDoorNo.HasValue)
                             {
-                                OutDoorUnitClass OutDoorData = (OutDoorUnitClass)unitStatus.OutDoorData_get(outDoorNo.Value).DeepClone();
+                                OutDoorUnitClass OutDoorData = unitStatus.OutDoorData_get(outDoorNo.Value).DeepClone();
                                 OutDoorUnitClass inputOutDoorData = (OutDoorUnitClass)outDoorUnitFrameList.Frames[outDoorIndex].DeepClone();
                                 this.UpdateOutDoorUnit(OutDoorData, inputOutDoorData);
                                 if (outDoorNo != 1)
@@ -214,7 +214,7 @@ namespace LinkToolUv
 
                             if (inDoorNo.HasValue)
                             {
-                                InDoorUnitClass InDoorData = (InDoorUnitClass)unitStatus.InDoorData_get(inDoorNo.Value).DeepClone();
+                                InDoorUnitClass InDoorData = unitStatus.InDoorData_get(inDoorNo.Value).DeepClone();
                                 InDoorUnitClass inputInDoorData = (InDoorUnitClass)inDoorUnitFrameList.Frames[inDoorIndex].DeepClone();
                                 this.UpdateInDoorUnit(InDoorData, inputInDoorData);
                                 if (unitStatus.OutDoorData_get(1).IsValid == true)
@@ -408,7 +408,7 @@ namespace LinkToolUv
 
                     if (outDoorNo.HasValue)
                     {
-                        OutDoorUnitClass OutDoorData = (OutDoorUnitClass)unitStatus.OutDoorData_get(outDoorNo.Value).DeepClone();
+                        OutDoorUnitClass OutDoorData = unitStatus.OutDoorData_get(outDoorNo.Value).DeepClone();
                         OutDoorUnitClass inputOutDoorData = (OutDoorUnitClass)outDoorUnitFrameList.Frames[i].DeepClone();
                         this.UpdateOutDoorUnit(OutDoorData, inputOutDoorData);
                         if (outDoorNo != 1)
@@ -421,7 +421,7 @@ namespace LinkToolUv
                     }
                     else
                     {
-                        outDoorUnitClass = (OutDoorUnitClass)unitStatus.OutDoorData_get(1).DeepClone();
+                        outDoorUnitClass = unitStatus.OutDoorData_get(1).DeepClone();
                         DataFrames.OutDoorUnitClass multiOutDoor = (OutDoorUnitClass)outDoorUnitFrameList.Frames[i].DeepClone();
                         outDoorUnitClass.Connect = multiOutDoor.Connect;
                         unitStatus.OutDoorData_set(outDoorUnitClass);
@@ -481,7 +481,7 @@ namespace LinkToolUv
 
                     if (inDoorNo.HasValue && (inDoorNo != -1))
                     {
-                        InDoorUnitClass InDoorData = (InDoorUnitClass)unitStatus.InDoorData_get(inDoorNo.Value).DeepClone();
+                        InDoorUnitClass InDoorData = unitStatus.InDoorData_get(inDoorNo.Value).DeepClone();
                         InDoorUnitClass inputInDoorData = (InDoorUnitClass)inDoorUnitFrameList.Frames[i].DeepClone();
                         this.UpdateInDoorUnit(InDoorData, inputInDoorData);
                         if (unitStatus.OutDoorData_get(1).IsValid == true)

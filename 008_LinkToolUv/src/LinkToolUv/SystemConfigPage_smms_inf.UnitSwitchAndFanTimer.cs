@@ -216,7 +216,7 @@ namespace LinkToolUv
 
             if (SelectedInUnitId > 0)
             {
-                ol_WaveDriveRPM = (double?)UnitDataSet[SelectedId].InDoorData_get(SelectedInUnitId).Fan;
+                ol_WaveDriveRPM = UnitDataSet[SelectedId].InDoorData_get(SelectedInUnitId).Fan;
             }
 
             if (ol_WaveDriveRPM == null)

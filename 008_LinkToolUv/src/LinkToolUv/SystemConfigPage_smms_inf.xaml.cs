@@ -231,9 +231,9 @@ namespace LinkToolUv
         {
             InitializeComponent();
             m_cmnInfo._SystemConfigPage = this;
-            ZoomSlider.Maximum = (double)InUnitBottunHeightMax;
+            ZoomSlider.Maximum = InUnitBottunHeightMax;
             m_cmnInfo.ZoomRemember = false;
-            ZoomSlider.Value = (double)InUnitSliderCenterOffset;
+            ZoomSlider.Value = InUnitSliderCenterOffset;
             m_cmnInfo.ZoomRemember = true;
             CreateDataVM = new SystemConfigPage_smms_inf.CreateDataViewModel(this, UnitDataSet, BindOutUnitButtonInfoList, BindInUnitButtonInfoList, BindOutUnitCycleInfoList, BindInUnitCycleInfoList);
             // 表示されなくなった（次のページに替わった）ページは、モデルの変更を受け取らず、ファンのアニメーションも止める
@@ -263,11 +263,11 @@ namespace LinkToolUv
             if (m_cmnInfo._HistoryBar == null)
             {
                 m_cmnInfo._HistoryBar = new HistoryBar();
-                m_cmnInfo._HistoryBar.Owner = (Window)m_cmnInfo._TopWindow;
+                m_cmnInfo._HistoryBar.Owner = m_cmnInfo._TopWindow;
                 m_cmnInfo._HistoryBar.Topmost = true;
             }
             m_cmnInfo._HistoryBar.TimeTextBox.Text = m_cmnInfo._SystemConfigPage.UnitDataSet[m_cmnInfo._SystemConfigPage.SelectedId].Time.ToString("d") + " " + m_cmnInfo._SystemConfigPage.UnitDataSet[m_cmnInfo._SystemConfigPage.SelectedId].Time.ToString("HH:mm:ss");
-            m_cmnInfo._HistoryBar.TimeSlider.Maximum = (double)(UnitDataSet.Count - 1);
+            m_cmnInfo._HistoryBar.TimeSlider.Maximum = UnitDataSet.Count - 1;
             m_cmnInfo._HistoryBar.TimeSlider.Value = 0.0;
             m_cmnInfo._SystemConfigPage.TimeSlider_Changed();
             if (m_cmnInfo.ActionType == CmnInfo.ToolActionTypes.FileReference)

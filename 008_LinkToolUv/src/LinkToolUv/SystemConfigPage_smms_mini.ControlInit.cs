@@ -201,7 +201,7 @@ namespace LinkToolUv
                 {
                     Source = BindOutUnitButtonInfoList[i],
                     Path = new PropertyPath("Exist"),
-                    Converter = (IValueConverter)new VisibilityConverter(),
+                    Converter = new VisibilityConverter(),
                     Mode = BindingMode.OneWay
                 };
 
@@ -209,7 +209,7 @@ namespace LinkToolUv
                 {
                     Source = BindOutUnitButtonInfoList[i],
                     Path = new PropertyPath("TwoComp"),
-                    Converter = (IValueConverter)new VisibilityConverter(),
+                    Converter = new VisibilityConverter(),
                     Mode = BindingMode.OneWay
                 };
 
@@ -378,7 +378,7 @@ namespace LinkToolUv
                 {
                     Source = BindOutUnitButtonInfoList[i],
                     Path = new PropertyPath("CheckCode"),
-                    Converter = (IValueConverter)new IconUriConverter(),
+                    Converter = new IconUriConverter(),
                     Mode = BindingMode.OneWay
                 };
                 OutUnitCheckIcon[i].SetBinding(VisibilityProperty, binding1);
@@ -408,7 +408,7 @@ namespace LinkToolUv
                 {
                     Source = BindOutUnitButtonInfoList[i],
                     Path = new PropertyPath("NoticeCode"),
-                    Converter = (IValueConverter)new IconUriConverter(),
+                    Converter = new IconUriConverter(),
                     Mode = BindingMode.OneWay
                 };
                 OutUnitNoticeIcon[i].SetBinding(VisibilityProperty, binding1);

@@ -656,7 +656,7 @@ namespace LinkToolUv
                     unitDataSet.Add(createEmptyUnitStatusClass(bindOutUnitButtonInfoList, bindInUnitButtonInfoList, bindOutUnitCycleInfoList, bindInUnitCycleInfoList));
                     m_cmnInfo.StartTime = DateTime.Now;
                 }
-                UnitStatusClass unitStatusClass = (UnitStatusClass)unitDataSet[unitDataSet.Count - 1];
+                UnitStatusClass unitStatusClass = unitDataSet[unitDataSet.Count - 1];
 
                 for (int outLoop = 0; outLoop < outCount; ++outLoop)
                 {

@@ -247,7 +247,7 @@ namespace LinkToolUv
                                             updateidu.Run = (byte)(InDoorValues[j++, 2 + i].ToString() == "ON" ? 1 : 0);
                                             updateidu.RealTher = (byte)(InDoorValues[j++, 2 + i].ToString() == "ON" ? 1 : 0);
                                             updateidu.Fan = byte.Parse(InDoorValues[j++, 2 + i].ToString());
-                                            updateidu.Pmv = (ushort)byte.Parse(InDoorValues[j++, 2 + i].ToString());
+                                            updateidu.Pmv = byte.Parse(InDoorValues[j++, 2 + i].ToString());
                                             updateidu.TC2temp = byte.Parse(InDoorValues[j++, 2 + i].ToString());
                                             updateidu.TCJtemp = byte.Parse(InDoorValues[j++, 2 + i].ToString());
                                             updateidu.TC1temp = byte.Parse(InDoorValues[j++, 2 + i].ToString());
@@ -505,7 +505,7 @@ namespace LinkToolUv
                                             updateidu.Run = (byte)(InDoorValues[j++, 2 + i].ToString() == "ON" ? 1 : 0);
                                             updateidu.RealTher = (byte)(InDoorValues[j++, 2 + i].ToString() == "ON" ? 1 : 0);
                                             updateidu.Fan = byte.Parse(InDoorValues[j++, 2 + i].ToString());
-                                            updateidu.Pmv = (ushort)byte.Parse(InDoorValues[j++, 2 + i].ToString());
+                                            updateidu.Pmv = byte.Parse(InDoorValues[j++, 2 + i].ToString());
                                             updateidu.TC2temp = byte.Parse(InDoorValues[j++, 2 + i].ToString());
                                             updateidu.TCJtemp = byte.Parse(InDoorValues[j++, 2 + i].ToString());
                                             updateidu.TC1temp = byte.Parse(InDoorValues[j++, 2 + i].ToString());

@@ -70,7 +70,7 @@ namespace LinkToolUv
                         if (m_cmnInfo._HistoryBar == null)
                         {
                             m_cmnInfo._HistoryBar = new HistoryBar();
-                            m_cmnInfo._HistoryBar.Owner = (Window)m_cmnInfo._TopWindow;
+                            m_cmnInfo._HistoryBar.Owner = m_cmnInfo._TopWindow;
                             m_cmnInfo._HistoryBar.Topmost = true;
                         }
                         Int32 convertDataSetIndex = Convert.ToInt32(m_cmnInfo._HistoryBar.TimeSlider.Value);

@@ -258,7 +258,7 @@ namespace LinkToolUv
                                         mInDataTemp.Run                 = (byte)(mInDoorValueList[ (k++), (2 + j) ].ToString( ) == "ON"? 1:0);
                                         mInDataTemp.RealTher            = (byte)(mInDoorValueList[ (k++), (2 + j) ].ToString( ) == "ON"? 1:0);
                                         mInDataTemp.Fan                 = byte.Parse( mInDoorValueList[ (k++), (2 + j) ].ToString( ) );
-                                        mInDataTemp.Pmv                 = (ushort)byte.Parse(  mInDoorValueList[ (k++), (2 + j) ].ToString( ) );
+                                        mInDataTemp.Pmv                 = byte.Parse(mInDoorValueList[(k++), (2 + j)].ToString());
                                         mInDataTemp.TC2temp             = byte.Parse( mInDoorValueList[ (k++), (2 + j) ].ToString( ) );
                                         mInDataTemp.TCJtemp             = byte.Parse( mInDoorValueList[ (k++), (2 + j) ].ToString( ) );
                                         mInDataTemp.TC1temp             = byte.Parse( mInDoorValueList[ (k++), (2 + j) ].ToString( ) );
@@ -518,7 +518,7 @@ namespace LinkToolUv
                                         mInDataTemp.Run                 = (byte)(mInDoorValueList[ (k++), (2 + j) ].ToString( ) == "ON"? 1:0);
                                         mInDataTemp.RealTher            = (byte)(mInDoorValueList[ (k++), (2 + j) ].ToString( ) == "ON"? 1:0);
                                         mInDataTemp.Fan                 = byte.Parse( mInDoorValueList[ (k++), (2 + j) ].ToString( ) );
-                                        mInDataTemp.Pmv                 = (ushort)byte.Parse(  mInDoorValueList[ (k++), (2 + j) ].ToString( ) );
+                                        mInDataTemp.Pmv                 = byte.Parse(mInDoorValueList[(k++), (2 + j)].ToString());
                                         mInDataTemp.TC2temp             = byte.Parse( mInDoorValueList[ (k++), (2 + j) ].ToString( ) );
                                         mInDataTemp.TCJtemp             = byte.Parse( mInDoorValueList[ (k++), (2 + j) ].ToString( ) );
                                         mInDataTemp.TC1temp             = byte.Parse( mInDoorValueList[ (k++), (2 + j) ].ToString( ) );

@@ -453,7 +453,7 @@ namespace LinkToolUv
         private void DataGrid_Outdoor1_Loaded(object sender, RoutedEventArgs e)
         {
             int t_columnCounter = 0;
-            ID_Outdoor = (int)m_cmnInfo._SystemConfigPage.SelectedId;
+            ID_Outdoor = m_cmnInfo._SystemConfigPage.SelectedId;
 
             foreach (DataAndOrder data in Outdoor_Item1Order)
             {
@@ -622,7 +622,7 @@ namespace LinkToolUv
             PropertyInfo propertyIN;
             PropertyInfo propertyOUT;
 
-            ID_ControlInfo = (int)m_cmnInfo._SystemConfigPage.SelectedId;
+            ID_ControlInfo = m_cmnInfo._SystemConfigPage.SelectedId;
 
 
 

@@ -398,17 +398,16 @@ namespace LinkToolUv
             DataGrid_Outdoor1.Columns[Index].Visibility = Visibility.Hidden;
 
             //1つ目のグリッドのスクロールを2つ目のグリッドに反映する
-            (((VisualTreeHelper.GetChild(DataGrid_Outdoor1, 0)
-                as Decorator).Child as ScrollViewer)
-                 as ScrollViewer).ScrollChanged
+            ((VisualTreeHelper.GetChild(DataGrid_Outdoor1, 0)
+                as Decorator).Child as ScrollViewer).ScrollChanged
                     += new ScrollChangedEventHandler(Outdoor_ScrollChanged1);
         }
 
         //「1つ目のデータグリッド」のスクロール位置合わせ
         private void Outdoor_ScrollChanged1(object sender, ScrollChangedEventArgs e)
         {
-            ScrollViewer target_2 = ((VisualTreeHelper.GetChild(DataGrid_Outdoor2, 0)
-                    as Decorator).Child as ScrollViewer) as ScrollViewer;
+            ScrollViewer target_2 = (VisualTreeHelper.GetChild(DataGrid_Outdoor2, 0)
+                    as Decorator).Child as ScrollViewer;
             var offset = e.HorizontalOffset;
             target_2.ScrollToHorizontalOffset(offset);
         }
@@ -462,9 +461,8 @@ namespace LinkToolUv
             DataGridWidth.BindDataGridColumnsWidth(DataGrid_Outdoor2, DataGrid_Outdoor1);
 
             //2つ目のグリッドのスクロールを1つ目のグリッドに反映する
-            (((VisualTreeHelper.GetChild(DataGrid_Outdoor2, 0)
-                as Decorator).Child as ScrollViewer)
-                 as ScrollViewer).ScrollChanged
+            ((VisualTreeHelper.GetChild(DataGrid_Outdoor2, 0)
+                as Decorator).Child as ScrollViewer).ScrollChanged
                     += new ScrollChangedEventHandler(Outdoor_ScrollChanged2);
 
             DataGrid_Outdoor2.Columns[DataGrid_Outdoor2.Columns.Count - 1].Visibility = Visibility.Hidden;
@@ -473,8 +471,8 @@ namespace LinkToolUv
         //「2つ目のデータグリッド」のスクロール位置合わせ
         private void Outdoor_ScrollChanged2(object sender, ScrollChangedEventArgs e)
         {
-            ScrollViewer target_1 = ((VisualTreeHelper.GetChild(DataGrid_Outdoor1, 0)
-                    as Decorator).Child as ScrollViewer) as ScrollViewer;
+            ScrollViewer target_1 = (VisualTreeHelper.GetChild(DataGrid_Outdoor1, 0)
+                    as Decorator).Child as ScrollViewer;
             var offset = e.HorizontalOffset;
             target_1.ScrollToHorizontalOffset(offset);
         }

@@ -15,7 +15,7 @@ namespace LinkToolUv
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
             var list = ServiceTool.WebActivation.WebLicenseActivator.GetUpdateInformations(m_cmnInfo.Language == "ja");
-            DataGrid_UpdateInfo.ItemsSource = (System.Collections.IEnumerable)list;
+            DataGrid_UpdateInfo.ItemsSource = list;
         }
     }
 }

@@ -148,7 +148,7 @@ namespace LinkToolUv {
                     Ul = (int)element["ul"],
                     Ll = (int)element["ll"],
                     Signed = (int)element["signed"] == 0 ? false : true,
-                    Undef = element.ContainsKey("undef") ? (int)element["undef"] : (int?)null,
+                    Undef = element.ContainsKey("undef") ? (int)element["undef"] : null,
                 };
                 list.Add(info);
             }

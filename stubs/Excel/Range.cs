@@ -46,7 +46,7 @@ namespace Microsoft.Office.Interop.Excel
         public dynamic this[object RowIndex, object ColumnIndex]
         {
             get => this.Cell(RowIndex, ColumnIndex);
-            set => this.Cell(RowIndex, ColumnIndex).Value2 = (object)value;
+            set => this.Cell(RowIndex, ColumnIndex).Value2 = value;
         }
 
         public dynamic Value

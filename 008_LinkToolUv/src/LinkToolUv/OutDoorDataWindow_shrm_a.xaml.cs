@@ -283,45 +283,45 @@ namespace LinkToolUv
         /// </summary>
         private void CheckOutdoorExist()
         {
-            foreach (DataList que in OduDataList)
+            foreach (DataList Odu in OduDataList)
             {
-                if (que.UnitNum == 1)
+                if (Odu.UnitNum == 1)
                 {
                     if (m_cmnInfo._SystemConfigPage.UnitDataSet[m_cmnInfo._SystemConfigPage.UnitDataSet.Count - 1].OutDoorData_get(1).IsValid != true)
                     {
-                        que.OduCheckBox.IsEnabled = false;
+                        Odu.OduCheckBox.IsEnabled = false;
                         CenterGrid.Background = new SolidColorBrush(Color.FromArgb(0xff, 0xe5, 0xe5, 0xe5));
                     }
                 }
-                if (que.UnitNum == 2)
+                if (Odu.UnitNum == 2)
                 {
                     if (m_cmnInfo._SystemConfigPage.UnitDataSet[m_cmnInfo._SystemConfigPage.UnitDataSet.Count - 1].OutDoorData_get(2).IsValid != true)
                     {
-                        que.OduCheckBox.IsEnabled = false;
+                        Odu.OduCheckBox.IsEnabled = false;
                         Term1Grid.Background = new SolidColorBrush(Color.FromArgb(0xff, 0xe5, 0xe5, 0xe5));
                     }
                 }
-                if (que.UnitNum == 3)
+                if (Odu.UnitNum == 3)
                 {
                     if (m_cmnInfo._SystemConfigPage.UnitDataSet[m_cmnInfo._SystemConfigPage.UnitDataSet.Count - 1].OutDoorData_get(3).IsValid != true)
                     {
-                        que.OduCheckBox.IsEnabled = false;
+                        Odu.OduCheckBox.IsEnabled = false;
                         Term2Grid.Background = new SolidColorBrush(Color.FromArgb(0xff, 0xe5, 0xe5, 0xe5));
                     }
                 }
-                if (que.UnitNum == 4)
+                if (Odu.UnitNum == 4)
                 {
                     if (m_cmnInfo._SystemConfigPage.UnitDataSet[m_cmnInfo._SystemConfigPage.UnitDataSet.Count - 1].OutDoorData_get(4).IsValid != true)
                     {
-                        que.OduCheckBox.IsEnabled = false;
+                        Odu.OduCheckBox.IsEnabled = false;
                         Term3Grid.Background = new SolidColorBrush(Color.FromArgb(0xff, 0xe5, 0xe5, 0xe5));
                     }
                 }
-                if (que.UnitNum == 5)
+                if (Odu.UnitNum == 5)
                 {
                     if (m_cmnInfo._SystemConfigPage.UnitDataSet[m_cmnInfo._SystemConfigPage.UnitDataSet.Count - 1].OutDoorData_get(5).IsValid != true)
                     {
-                        que.OduCheckBox.IsEnabled = false;
+                        Odu.OduCheckBox.IsEnabled = false;
                         Term4Grid.Background = new SolidColorBrush(Color.FromArgb(0xff, 0xe5, 0xe5, 0xe5));
                     }
                 }
@@ -343,28 +343,28 @@ namespace LinkToolUv
 
                 if (Check_Count >= Max_Check_Count)
                 {
-                    foreach (DataList kue in OduDataList)
+                    foreach (DataList Odu in OduDataList)
                     {
-                        if (kue.OduCheckBox.IsChecked == false) kue.OduCheckBox.IsEnabled = false;
+                        if (Odu.OduCheckBox.IsChecked == false) Odu.OduCheckBox.IsEnabled = false;
                     }
                 }
             }
             else
             {
-                foreach (DataList kue in OduDataList)
+                foreach (DataList Odu in OduDataList)
                 {
-                    if (kue.OduLabel.Content.ToString() != "" && int.Parse(label.ToString()) < int.Parse(kue.OduLabel.Content.ToString()))
+                    if (Odu.OduLabel.Content.ToString() != "" && int.Parse(label.ToString()) < int.Parse(Odu.OduLabel.Content.ToString()))
                     {
-                        kue.OduLabel.Content = int.Parse(kue.OduLabel.Content.ToString()) - 1;
+                        Odu.OduLabel.Content = int.Parse(Odu.OduLabel.Content.ToString()) - 1;
                     }
 
                     for (int i = 1; i < 6; i++)
                     {
-                        if (kue.UnitNum == i)
+                        if (Odu.UnitNum == i)
                         {
                             if (m_cmnInfo._SystemConfigPage.UnitDataSet[m_cmnInfo._SystemConfigPage.UnitDataSet.Count - 1].OutDoorData_get(i).IsValid == true)
                             {
-                                kue.OduCheckBox.IsEnabled = true;
+                                Odu.OduCheckBox.IsEnabled = true;
                             }
                         }
                     }
@@ -382,15 +382,15 @@ namespace LinkToolUv
         private void OduCheckBox_Click(object sender, RoutedEventArgs e)
         {
 
-            foreach (DataList que in OduDataList)
+            foreach (DataList Odu in OduDataList)
             {
-                if ((CheckBox)sender == que.OduCheckBox)
+                if ((CheckBox)sender == Odu.OduCheckBox)
                 {
-                    que.OduLabel.Content = CheckBox_CountChange(que.OduCheckBox.IsChecked, que.OduLabel.Content);
+                    Odu.OduLabel.Content = CheckBox_CountChange(Odu.OduCheckBox.IsChecked, Odu.OduLabel.Content);
                     
-                    if (int.Parse(que.OduLabel.Content.ToString()) == 0)
+                    if (int.Parse(Odu.OduLabel.Content.ToString()) == 0)
                     {
-                        que.OduLabel.Content = "";
+                        Odu.OduLabel.Content = "";
                         break;
                     }
                     break;
@@ -432,14 +432,14 @@ namespace LinkToolUv
 
                 for (int cnt = 0; cnt < Check_Count; cnt++)
                 {
-                    foreach (DataList que in OduDataList)
+                    foreach (DataList Odu in OduDataList)
                     {
-                        if (que.OduLabel.Content.ToString() != "" && cnt + 1 == int.Parse(que.OduLabel.Content.ToString()))
+                        if (Odu.OduLabel.Content.ToString() != "" && cnt + 1 == int.Parse(Odu.OduLabel.Content.ToString()))
                         {
-                            Graph_Name[cnt] = que.Graph_Name + que.OduCheckBox.Content.ToString().Trim();
+                            Graph_Name[cnt] = Odu.Graph_Name + Odu.OduCheckBox.Content.ToString().Trim();
 
                             int j = 0;
-                            foreach (string str in que.Line_Name)
+                            foreach (string str in Odu.Line_Name)
                             {
                                 Line_Name[cnt][j++] = str;
                             }

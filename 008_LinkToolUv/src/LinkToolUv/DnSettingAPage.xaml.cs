@@ -37,7 +37,7 @@ namespace LinkToolUv
             }
             LordingPanel.Visibility = Visibility.Collapsed;
 
-            for (int i = 1; i <= 128; i++)
+            for (int i = 1; i <= UnitStatusClass.InDoorUnitMax; i++)
             {
                 InDoorUnitClass unit = m_cmnInfo._SystemConfigPage.UnitDataSet[0].InDoorData_get(i);
                 if (unit.IsValid == true)

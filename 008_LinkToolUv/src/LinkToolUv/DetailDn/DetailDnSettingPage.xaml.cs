@@ -14,7 +14,7 @@ namespace LinkToolUv
             m_cmnInfo._DetailDnSettingPage = this;
 
             List<UnitItem> units = new List<UnitItem>();
-            for (int i = 1; i <= 128; i++)
+            for (int i = 1; i <= UnitStatusClass.InDoorUnitMax; i++)
             {
                 InDoorUnitClass unit = m_cmnInfo._SystemConfigPage.UnitDataSet[0].InDoorData_get(i);
                 if (unit.IsValid == true)

@@ -14,7 +14,7 @@ namespace LinkToolUv
             m_cmnInfo._DetailDnSettingPageOutDoorUnit = this;
 
             List<UnitItem> units = new List<UnitItem>();
-            for (int i = 1; i <= 5; i++)
+            for (int i = 1; i <= UnitStatusClass.OutDoorUnitMax; i++)
             {
                 OutDoorUnitClass unit = m_cmnInfo._SystemConfigPage.UnitDataSet[0].OutDoorData_get(i);
                 if (unit.IsValid == true)

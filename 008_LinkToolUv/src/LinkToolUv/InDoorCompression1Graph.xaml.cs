@@ -403,15 +403,12 @@ namespace LinkToolUv
 
                         PMVPlot_MaxMin(PointPMV_org[k], 55, -5, i, PMVPoints[k], 0, ts.TotalSeconds / 60.0, PMVPoints[k].Count);
 
-                        PMVCnt++;
-
                     }
 
                     if (m_cmnInfo._SystemConfigPage.UnitDataSet[0].InDoorData_get(i + 1).Hp.HasValue)//運転モードデータが存在する
                     {
 
                         StatusPlot_MaxMin(PointStatus_org[k], 55, -5, i, StatusPoints[k], 0, ts.TotalSeconds / 60.0, StatusPoints[k].Count);
-                        StatusCnt++;
                     }
                 }
             }

@@ -92,12 +92,6 @@ namespace LinkToolUv {
 			,"#80000000","#80FFFF00","#80FF00FF","#8000FFFF","#FF800000","#FF008000","#FF000080","#FF808000","#FF800080","#FF008080"
 			};
 
-		/// <summary>W_PUMPのプロット数</summary>
-		private int WPUMPCnt;
-		/// <summary>HEATERのプロット数</summary>
-		private int HeaterCnt;
-		/// <summary>VALVEのプロット数</summary>
-		private int ValveCnt;
 		/// <summary>記録GRAPH画面の時間設定変数</summary>
 		public int Unit_select = 60;
 		/// <summary>記録GRAPH画面の時間設定変数</summary>
@@ -130,9 +124,6 @@ namespace LinkToolUv {
 
 			int checkcntall = 0;
 			for( int i = 0; i < m_cmnInfo._InDoorData.InDoorUnitCheckBox.Count; i++ ) {
-				WPUMPCnt = 0;
-				HeaterCnt = 0;
-				ValveCnt = 0;
 				if( m_cmnInfo._InDoorData.InDoorUnitCheckBox[ i ].IsChecked == true ) {
 					CheckNum.Add( i );
 
@@ -187,7 +178,6 @@ namespace LinkToolUv {
 							if( m_cmnInfo._SystemConfigPage.UnitDataSet[ j ].InDoorData_get( i + 1 ).HWMPump != null ) {
 								Plot_WPUMP_MaxMin( Line_W_PUMP[ checkcntall - 1 ], Plot_W_PUMP, Point_W_PUMP[ Point_W_PUMP.Count - 1 ],
 									max, min, i, W_PUMPPoints[ W_PUMPPoints.Count - 1 ], j, j );
-								WPUMPCnt++;
 								Plot_W_PUMP.InvalidatePlot( true );
 
 							}
@@ -195,14 +185,12 @@ namespace LinkToolUv {
 							if( m_cmnInfo._SystemConfigPage.UnitDataSet[ j ].InDoorData_get( i + 1 ).HWMHeater != null ) {
 								Plot_HEATER_MaxMin( Line_HEATER[ checkcntall - 1 ], Plot_HEATER, Point_HEATER[ Point_HEATER.Count - 1 ],
 									max, min, i, HEATERPoints[ W_PUMPPoints.Count - 1 ], j, j );
-								HeaterCnt++;
 								Plot_HEATER.InvalidatePlot( true );
 							}
 							if( m_cmnInfo._SystemConfigPage.UnitDataSet[ j ].InDoorData_get( i + 1 ).HWMValve != null ) {
 
 								Plot_VALVE_MaxMin( Line_VALVE[ checkcntall - 1 ], Plot_VALVE, Point_VALVE[ Point_VALVE.Count - 1 ],
 									max, min, i, VALVEPoints[ W_PUMPPoints.Count - 1 ], j, j );
-								ValveCnt++;
 								Plot_VALVE.InvalidatePlot( true );
 							}
 						}
@@ -401,13 +389,11 @@ namespace LinkToolUv {
 					if( m_cmnInfo._SystemConfigPage.UnitDataSet[ m_cmnInfo._SystemConfigPage.UnitDataSet.Count - 1 ].InDoorData_get( i + 1 ).HWMPump != null ) {
 						Plot_WPUMP_MaxMin( Line_W_PUMP[ k ], Plot_W_PUMP, Point_W_PUMP[ k ],
 							1500, 0, i, W_PUMPPoints[ k ], m_cmnInfo._SystemConfigPage.UnitDataSet.Count - 1, time.TotalSeconds / 60d );
-						WPUMPCnt++;
 					}
 
 					if( m_cmnInfo._SystemConfigPage.UnitDataSet[ m_cmnInfo._SystemConfigPage.UnitDataSet.Count - 1 ].InDoorData_get( i + 1 ).HWMHeater != null ) {
 						Plot_HEATER_MaxMin( Line_HEATER[ k ], Plot_HEATER, Point_HEATER[ k ],
 							1500, 0, i, HEATERPoints[ k ], m_cmnInfo._SystemConfigPage.UnitDataSet.Count - 1, time.TotalSeconds / 60d );
-						HeaterCnt++;
 					}
 
 
@@ -415,7 +401,6 @@ namespace LinkToolUv {
 
 						Plot_VALVE_MaxMin( Line_VALVE[ k ], Plot_VALVE, Point_VALVE[ k ],
 							1500, 0, i, VALVEPoints[ k ], m_cmnInfo._SystemConfigPage.UnitDataSet.Count - 1, time.TotalSeconds / 60d );
-						ValveCnt++;
 					}
 
 				}

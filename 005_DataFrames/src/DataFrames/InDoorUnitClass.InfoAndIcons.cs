@@ -154,12 +154,12 @@ namespace DataFrames
 
                             case 2:
                             case 4:
-                            case 5:
+                            case 6:
                                 strVal = InUnitConst.ReqCapConvCoolingModeT[(int)this.RequirementCapa];
                                 break;
 
                             case 1:
-                            case 6:
+                            case 5:
                                 strVal = InUnitConst.ReqCapConvHeatingModeT[(int)this.RequirementCapa];
                                 break;
                         }

@@ -308,12 +308,18 @@ namespace LinkToolUv
 			File.Delete(archivePath);
 
 			bool checkFlag = false;
+			var entryNames = new HashSet<string>(StringComparer.InvariantCultureIgnoreCase);
 			WaitCursor(true);
 			using (var archive = ZipFile.Open(archivePath, ZipArchiveMode.Create)) {
 				for (int i = 0; i < CompfileList.Count; i++) {
+					// 別フォルダの同名ファイルは "名前 (2).拡張子" などで追加 (展開時に上書きされないように)
+					string entryName = Path.GetFileName(CompfileList[i].Name);
+					for (int n = 2; !entryNames.Add(entryName); n++) {
+						entryName = Path.GetFileNameWithoutExtension(CompfileList[i].Name) + " (" + n + ")" + Path.GetExtension(CompfileList[i].Name);
+					}
 					// 圧縮対象ファイルの内容をzip圧縮ファイルに追加
 					try {
-						ZipFileExtensions.CreateEntryFromFile(archive, CompfileList[i].FilePath, Path.GetFileName(CompfileList[i].Name), CompressionLevel.Optimal);
+						ZipFileExtensions.CreateEntryFromFile(archive, CompfileList[i].FilePath, entryName, CompressionLevel.Optimal);
 					} catch (System.Exception ex) {
 						WaitCursor(false);
 						MessageBox.Show(CompressionErrorMessage.Text, MessageBoxTitle.Text, MessageBoxButton.OK, MessageBoxImage.Warning);

@@ -39,9 +39,20 @@ namespace LinkToolUv
                 MessageBox.Show(Properties.Resources.MsgBox_Error, Title, MessageBoxButton.OK, MessageBoxImage.Error);
                 return;
             }
+            string directory;
+            try
+            {
+                directory = Path.GetDirectoryName(Path.GetFullPath(FileNameTextBox.Text));
+            }
+            catch (System.Exception)
+            {
+                // パスとして使えない名前
+                MessageBox.Show(Properties.Resources.MsgBox_Error, Title, MessageBoxButton.OK, MessageBoxImage.Error);
+                return;
+            }
             // 次にファイルを開くとき、保存したファイルを表示する
             m_cmnInfo.SaveFilePath = FileNameTextBox.Text;
-            m_cmnInfo.InitialPath = Path.GetDirectoryName(Path.GetFullPath(FileNameTextBox.Text));
+            m_cmnInfo.InitialPath = directory;
             DialogResult = true;
         }
     }
